@@ -1,0 +1,13 @@
+namespace AdvanceBackup.Oracle
+{
+    /// <summary>
+    /// Members are numbered from zero in order; reordering changes persisted or compared values.
+    /// </summary>
+    public enum OracleVersion
+    {
+        Oracle9i,
+        Oracle10g,
+        Oracle11g,
+        Oracle0
+    }
+}

@@ -1,0 +1,11 @@
+using IDComponent.Utility;
+
+namespace BrimeRel
+{
+    class Program
+    {
+        static void Main1(string[] args)
+        {
+        }
+    }
+}
