@@ -1,0 +1,77 @@
+using System;
+using System.Linq;
+using System.Text;
+using IDComponent.Utility;
+using IDCommon = IDComponent.AppResource.ResourceDictionary;
+
+namespace IDComponent.Scheduler
+{
+    /// <summary>
+    /// The service's backup runner: it starts the scheduled backup of the profile user's backup set and
+    /// the continuous (CDP) backup of the changed files the CDP watcher listed.
+    /// </summary>
+    public class SchBackup
+    {
+        readonly string APPPATH;
+        readonly string EXEPATH;
+        readonly Util objUtil;
+        readonly string IBCOMMON = IDCommon.Resources.GetResource("IBCOMMON");
+
+        public SchBackup(string sAppPath, string sExePath)
+        {
+            APPPATH = sAppPath;
+            EXEPATH = sExePath;
+            objUtil = new Util(sAppPath, sExePath);
+        }
+
+        /// <summary>
+        /// Backs up the files of the profile user's temporary CDP list: the list moves into the CDP list
+        /// file of this run (each file once), and resetfile tells the list builder to start a new
+        /// temporary list. Nothing happens without a user or with an empty list.
+        /// </summary>
+        public void ExecuteCDPBackup(string sCaller, string sOperation, int iState, bool bFlag)
+        {
+            string sUser = ProfileUser();
+            if (sUser == "")
+                return;
+            string sUserPath = APPPATH + IBCOMMON + "\\" + sUser + "\\";
+            string sList = "";
+            objUtil.Read_File(sUserPath, IDCommon.Resources.GetResource("TempCDPListFileName"), ref sList);
+            string[] files = sList.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Distinct().ToArray();
+            if (files.Length == 0)
+                return;
+            string sListFile = IDCommon.Resources.GetResource("CDPListFileName");
+            objUtil.WriteFile(sUserPath, sListFile, string.Join(Environment.NewLine, files) + Environment.NewLine, Encoding.Unicode);
+            objUtil.WriteUserProfile(APPPATH + IBCOMMON + "\\", IDCommon.Resources.GetResource("WatcherStatusIni"), IDCommon.Resources.GetResource("WatcherIniSection"), "resetfile", "1");
+            RunBackup(sUser, sUserPath + sListFile, sCaller, sOperation, iState, bFlag);
+        }
+
+        /// <summary>Backs up the items of the profile user's backup set, when the set has a content file.</summary>
+        public void ExecuteSchBackup(string sCaller, string sOperation, int iState, bool bFlag)
+        {
+            string sUser = ProfileUser();
+            if (sUser == "")
+                return;
+            string sSetFile = APPPATH + IBCOMMON + "\\" + sUser + "\\" + objUtil.GetBackupsetFilename(IDCommon.Resources.GetResource("BackupsetName"), sUser, false) + ".txt";
+            if (Util.FileExists_Long(sSetFile))
+                RunBackup(sUser, sSetFile, sCaller, sOperation, iState, bFlag);
+        }
+
+        string ProfileUser()
+        {
+            string sUser = "";
+            objUtil.ReadUserProfile(APPPATH + IBCOMMON + "\\", IDCommon.Resources.GetResource("IBWINIDRIVEINI"), IDCommon.Resources.GetResource("ELMERAIDRIVE"), "UserName", ref sUser);
+            return sUser.Trim();
+        }
+
+        /// <summary>
+        /// The transfer starts here: the operation runs for the user on the files listed in sFilesFrom.
+        /// The transfer engine (IDComponent.BackupRestore.Backup) is not part of the library yet, so the
+        /// run is only recorded in the trace file.
+        /// </summary>
+        void RunBackup(string sUser, string sFilesFrom, string sCaller, string sOperation, int iState, bool bFlag)
+        {
+            objUtil.Write_Trace(sCaller + " " + sOperation + " (state " + iState + ") for " + sUser + " of the files in " + sFilesFrom + ": no transfer engine yet");
+        }
+    }
+}
