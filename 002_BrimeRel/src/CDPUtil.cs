@@ -77,16 +77,17 @@ namespace BrimeRel
 
                 foreach (string strDefBItem in (Global.g_arrDefBackupsetItems.Distinct().ToList()))
                 {
-                    string strArrayVal = strDefBItem.Replace(@"\\", @"\");
+                    string strArrayVal = strDefBItem.Replace(@"\\\\", @"\");
                     strArrayVal = strArrayVal.Replace(@"\\\", @"\");
-                    strArrayVal = strArrayVal.Replace(@"\\\\", @"\");
+                    strArrayVal = strArrayVal.Replace(@"\\", @"\");
 
-                    string strVal = strItem.Replace(@"\\", @"\");
+                    string strVal = strItem.Replace(@"\\\\", @"\");
                     strVal = strVal.Replace(@"\\\", @"\");
-                    strVal = strVal.Replace(@"\\\\", @"\");
+                    strVal = strVal.Replace(@"\\", @"\");
 
-
-                    if (strVal.ToLower().IndexOf(strArrayVal.ToLower(), 0) >= 0)
+                    // The item is the backup-set entry itself or lies below it (entry plus a separator).
+                    string strSetItem = strArrayVal.ToLower().TrimEnd('\\', '/');
+                    if (strVal.ToLower() == strSetItem || strVal.ToLower().StartsWith(strSetItem + @"\") || strVal.ToLower().StartsWith(strSetItem + "/"))
                     {
                         bRetVal = true;
                         break;
@@ -117,21 +118,21 @@ namespace BrimeRel
                 }
                 if (strUname!= "")
                 {
-                    strUname.TrimEnd();
-                    strUname.TrimStart();
+                    strUname = strUname.Trim();
                 }
                 string strUserName = strUname;
                 string sBkst_Filename = objUtil.GetBackupsetFilename(BACKUPSET_NAME, strUserName, false);
                 string BackupsetFile = strLocalPath + IBCOMMON + "\\" + strUserName + "\\" + sBkst_Filename + ".txt";
 
+                string strSetFileTime;
                 if (Util.FileExists_Long(BackupsetFile))
                 {
                     FileInfo finfo = new FileInfo(BackupsetFile);                    
-                    if (finfo.LastWriteTime.ToString("MM/dd/yyyy H:mm:ss").ToString() == Global.g_lLMD4BSD)
+                    strSetFileTime = finfo.LastWriteTime.ToString("MM/dd/yyyy H:mm:ss").ToString();
+                    if (strSetFileTime == Global.g_lLMD4BSD)
                     {
                         return true;
                     }
-                    Global.g_lLMD4BSD = finfo.LastWriteTime.ToString("MM/dd/yyyy H:mm:ss").ToString();
                 }
                 else
                     return false;
@@ -153,8 +154,7 @@ namespace BrimeRel
                 }
                 if (!string.IsNullOrEmpty(strBkpMirror))
                 {
-                    strBkpMirror.TrimEnd();
-                    strBkpMirror.TrimStart();
+                    strBkpMirror = strBkpMirror.Trim();
                 }
                 if (strBkpMirror != "1")
                 {
@@ -169,6 +169,7 @@ namespace BrimeRel
                     }
                     catch { }
                 }
+                Global.g_lLMD4BSD = strSetFileTime;
 
                 return true;
             }
@@ -305,6 +306,12 @@ namespace BrimeRel
             uint bufferSize;
             DriveType driveType;
             List<string> lstDrives = new List<string>();
+            Thread thrObj = new Thread(new ThreadStart(() =>
+            {
+                DumpCDPData();
+            }));
+            thrObj.IsBackground = true;
+            thrObj.Start();
             try
             {
                 bufferSize = GetLogicalDriveStrings(512, szTemp);
@@ -330,16 +337,10 @@ namespace BrimeRel
                 {
                     CDPWatcher workerObject = new CDPWatcher(strLocalPath, strExePath);
                     Thread t = new Thread(() => workerObject.WatcherFileFolder(sDrive));
+                    t.IsBackground = true;
                     t.Start();
                     System.Threading.Thread.Sleep(1000);
                 }
-
-                Thread thrObj = new Thread(new ThreadStart(() =>
-                {
-                    DumpCDPData();
-                }));
-                thrObj.Start();
-
             }
             catch (Exception exp)
             {
@@ -387,9 +388,9 @@ namespace BrimeRel
         {
             string frequency = "";
             int iFreqSec = 0;
-            try
+            while (true)
             {
-                while (true)
+                try
                 {
                     if (CheckForCDPStatus())
                     {
@@ -426,7 +427,7 @@ namespace BrimeRel
                             System.Threading.Thread.Sleep(5000);
                             sTMPList = "";
                             objUtil.Read_File(strLocalPath + IBCOMMON + "\\" + sUserName.Trim() + "\\", CDP_TEMP_DUMP_FNAME, ref sTMPList);
-                            if (Util.FileExists_Long(strLocalPath + IBCOMMON + "\\" + sUserName + "\\" + CDP_TEMP_DUMP_FNAME))
+                            if (Util.FileExists_Long(strLocalPath + IBCOMMON + "\\" + sUserName.Trim() + "\\" + CDP_TEMP_DUMP_FNAME))
                             {
                                 if (!string.IsNullOrEmpty(sTMPList))
                                 {
@@ -439,12 +440,12 @@ namespace BrimeRel
                             }
                         }
                     }
-                    System.Threading.Thread.Sleep(10000);
                 }
-            }
-            catch (Exception excp)
-            {
-                objUtil.Write_Trace("Error in StartCDPBackup. Reason: " + excp.ToString());
+                catch (Exception excp)
+                {
+                    objUtil.Write_Trace("Error in StartCDPBackup. Reason: " + excp.ToString());
+                }
+                System.Threading.Thread.Sleep(10000);
             }
         }
         #endregion

@@ -63,9 +63,9 @@ namespace BrimeRel
                         {
                             if (filesize <= MAX_FILE_SIZE_WATCH)
                             {
-                                fileObj = fileObj.Replace(@"\\", @"\");
-                                fileObj = fileObj.Replace(@"\\\", @"\");
                                 fileObj = fileObj.Replace(@"\\\\", @"\");
+                                fileObj = fileObj.Replace(@"\\\", @"\");
+                                fileObj = fileObj.Replace(@"\\", @"\");
                                 Global.listbackup.Add(fileObj);
                             }
                         }

@@ -65,6 +65,7 @@ namespace BrimeRel
                 {
                     MonitorVSSEXE();
                 });
+                Thread.IsBackground = true;
                 Thread.Start();
             }
             catch (Exception ex)

@@ -252,6 +252,7 @@ namespace BrimeRel
             {
                 CDPUtil objCdpUtil = new CDPUtil(localPath, ExePath);
                 Thread T = new Thread(() => { objCdpUtil.StartCDPBackup(sGuid, objSch); });
+                T.IsBackground = true;
                 T.Start();
             }
             catch (Exception ex)
