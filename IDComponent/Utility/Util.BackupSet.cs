@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text;
 using IDComponent.AppResource;
 
 namespace IDComponent.Utility
@@ -22,11 +23,14 @@ namespace IDComponent.Utility
             return sSetName;
         }
 
-        /// <summary>Adds the items of the user's backup set (one a line, blank lines skipped) to lstItems.</summary>
+        /// <summary>
+        /// Adds the items of the user's backup set (one a line, blank lines skipped) to lstItems. The file is
+        /// UTF-8 or, with its byte order mark, Unicode.
+        /// </summary>
         public void ReadBackupSetContent(string sSetName, string sUserName, ref List<string> lstItems)
         {
             string sContent = "";
-            if (Read_File(APPDATA_PATH + IBCOMMON + "\\" + sUserName + "\\", GetBackupsetFilename(sSetName, sUserName, false) + ".txt", ref sContent))
+            if (ReadText(APPDATA_PATH + IBCOMMON + "\\" + sUserName + "\\" + GetBackupsetFilename(sSetName, sUserName, false) + ".txt", Encoding.UTF8, ref sContent))
                 lstItems.AddRange(sContent.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(s => s.Trim()).Where(s => s != ""));
         }
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 
 namespace IDComponent.Utility
 {
@@ -26,7 +27,7 @@ namespace IDComponent.Utility
             {
                 try
                 {
-                    if (!string.Equals(Path.GetFileNameWithoutExtension(process.ProcessName), name, StringComparison.OrdinalIgnoreCase))
+                    if (!IsProcessOf(process, name))
                         continue;
                     bRunning = true;
                     if (bKill)
@@ -37,6 +38,19 @@ namespace IDComponent.Utility
                 }
             }
             return bRunning;
+        }
+
+        /// <summary>
+        /// True when the process runs the program of the name: its own name, or under Mono, where a managed
+        /// program runs as the runtime (mono-sgen), the .exe among the runtime's arguments.
+        /// </summary>
+        static bool IsProcessOf(Process process, string name)
+        {
+            if (string.Equals(process.ProcessName, name, StringComparison.OrdinalIgnoreCase))
+                return true;
+            string cmdline = "/proc/" + process.Id + "/cmdline";
+            return File.Exists(cmdline) && File.ReadAllText(cmdline).Split('\0').Any(arg => arg.EndsWith(".exe", StringComparison.OrdinalIgnoreCase)
+                && string.Equals(Path.GetFileNameWithoutExtension(arg), name, StringComparison.OrdinalIgnoreCase));
         }
     }
 }

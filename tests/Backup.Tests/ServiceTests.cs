@@ -132,8 +132,7 @@ namespace Backup.Tests
             Assert.True(WaitFor(() => File.Exists(ran), 30));
             Assert.True(WaitFor(() => !Util.FileExists_Long(common + "admvss.txt"), 5));
             string status = "";
-            new Util(svc.AppPath, "").Read_File_ASCII(common, "OpenFileLaunchStatus.txt", ref status);
-            Assert.Equal("2", status);
+            Assert.True(WaitFor(() => new Util(svc.AppPath, "").Read_File_ASCII(common, "OpenFileLaunchStatus.txt", ref status) && status == "2", 5));
         }
 
         /// <summary>The CDP trigger thread on its own app path, as OnStart starts it.</summary>
