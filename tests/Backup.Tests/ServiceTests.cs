@@ -23,6 +23,7 @@ namespace Backup.Tests
 
         public ServiceFixture()
         {
+            string dataHome = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Root);
             ResourceDictionary.Resources.LoadResources((int)ResourceDictionary.AppName.BRIMEREL);
             string exePath = "";
@@ -35,6 +36,7 @@ namespace Backup.Tests
             Type service = typeof(CDPUtil).Assembly.GetType("BrimeRel.IDBgLauncher");
             object instance = Activator.CreateInstance(service, true);
             service.GetMethod("OnStart", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(instance, new object[] { new string[0] });
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
             // Each fixed drive gets this watcher; the drive list is the Win32 stand-in's, and under Mono a
             // recursive watch of "/" is refused, so the folder that holds the backup set is watched here.
             new CDPWatcher(AppPath, exePath).WatcherFileFolder(Root);
