@@ -4,35 +4,37 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using IDComponent.Utility;
 
 namespace IDComponent.BackupRestore
 {
     /// <summary>
     /// The account's files on the storage server: each call is one HTTP request to its file calls
-    /// (/evs/&lt;call&gt;), signed in with the account's name and password.
+    /// (/evs/&lt;call&gt;), signed in with the account's name and password (uid, pwd).
     /// </summary>
     public class RemoteFileStore : IFileStore
     {
         private readonly string m_Server;
-        private readonly string m_Auth;
+        private readonly string m_User;
+        private readonly string m_Password;
 
         /// <param name="server">Base address of the server, e.g. http://127.0.0.1:8080/</param>
         public RemoteFileStore(string server, string user, string password)
         {
             m_Server = server.EndsWith("/") ? server : server + "/";
-            m_Auth = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes(user + ":" + password));
+            m_User = user;
+            m_Password = password;
         }
 
         private HttpWebRequest Request(string call, string method, params string[] query)
         {
-            StringBuilder url = new StringBuilder(m_Server + "evs/" + call);
+            StringBuilder url = new StringBuilder(m_Server + "evs/" + call + "?uid=" + Uri.EscapeDataString(m_User ?? "") + "&pwd=" + Uri.EscapeDataString(m_Password ?? ""));
             for (int i = 0; i + 1 < query.Length; i += 2)
             {
-                url.Append(i == 0 ? "?" : "&").Append(query[i]).Append('=').Append(Uri.EscapeDataString(query[i + 1] ?? ""));
+                url.Append("&").Append(query[i]).Append('=').Append(Uri.EscapeDataString(query[i + 1] ?? ""));
             }
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url.ToString());
             request.Method = method;
-            request.Headers["Authorization"] = m_Auth;
             request.Proxy = null;
             return request;
         }
@@ -57,7 +59,12 @@ namespace IDComponent.BackupRestore
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8))
                 {
-                    return reader.ReadToEnd();
+                    string text = reader.ReadToEnd();
+                    if (text.Contains("message=\"ERROR\""))
+                    {
+                        throw new IOException(Util.GetAttributeValue("desc=\"", text));
+                    }
+                    return text;
                 }
             }
             catch (WebException ex) when (ex.Response != null)

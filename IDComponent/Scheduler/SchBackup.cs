@@ -65,13 +65,22 @@ namespace IDComponent.Scheduler
         }
 
         /// <summary>
-        /// The transfer starts here: the operation runs for the user on the files listed in sFilesFrom.
-        /// The transfer engine (IDComponent.BackupRestore.Backup) is not part of the library yet, so the
-        /// run is only recorded in the trace file.
+        /// The transfer starts here: the files listed in sFilesFrom go through the transfer engine
+        /// (IDComponent.BackupRestore.Backup) to the user's account, signed in with the password the
+        /// login stored (IBCOMMON\&lt;user&gt;\&lt;user&gt;.txt).
         /// </summary>
         void RunBackup(string sUser, string sFilesFrom, string sCaller, string sOperation, int iState, bool bFlag)
         {
-            objUtil.Write_Trace(sCaller + " " + sOperation + " (state " + iState + ") for " + sUser + " of the files in " + sFilesFrom + ": no transfer engine yet");
+            string sPassword = "", sErrors = "";
+            objUtil.Read_File(APPPATH + IBCOMMON + "\\" + sUser + "\\", sUser + ".txt", ref sPassword);
+            var strucParams = new GlobalType.StructParams
+            {
+                sUsername = sUser, sPassword = Util.DecryptPwd(sPassword), sOpType = "Backup", OpName = sOperation,
+                sDestination = "/", sBksetFile = sFilesFrom, sAppDataPath = APPPATH, sExePath = EXEPATH, sCLUTempPath = "BackupTemp",
+                sCLUCloseFile = "backup_term.txt", sSessionFile = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss") + ".txt"
+            };
+            bool bDone = new BackupRestore.Backup().DoBackup(strucParams, ref sErrors, 0, null);
+            objUtil.Write_Trace(sCaller + " " + sOperation + " (state " + iState + ") for " + sUser + " of the files in " + sFilesFrom + (bDone ? ": done" : ": " + sErrors));
         }
     }
 }

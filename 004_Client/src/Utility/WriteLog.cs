@@ -577,7 +577,7 @@ namespace Client.Utility
                 IsReindexComplete = false;
                 var evsoutput = TorbetorObj.TORBETOR_API_EXECUTE(global, OptDetail, SearchDetail, RenDetail, UserName,
                     sPassword, GlobalOp.sTerminateFile, string.Empty, GlobalOp.sPortablePath, GlobalOp.sOutputLog, GlobalOp.sErrorLog,
-                    string.Empty, GlobalOp.sArgsFile, string.Empty, string.Empty, string.Empty, out PvtKey,
+                    string.Empty, GlobalOp.sArgsFile, string.Empty, string.Empty, string.Empty, ref PvtKey,
                     GlobalOp.sPvtKey, 0, false, 0, true, string.Empty, GlobalOp.sAppPath, "reindex", UserDetails.GetUserDetailsObj().bIsRsyncUser, string.Empty, string.Empty, true, string.Empty, string.Empty, 0);
 
                 backupForm.ShowProcessing(false, "Re-Indexing Database");

@@ -1,0 +1,159 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using IDComponent.AppResource;
+using IDComponent.BackupRestore;
+using IDComponent.LDB;
+using IDComponent.Scheduler;
+using IDComponent.Utility;
+using Xunit;
+
+namespace Backup.Tests
+{
+    /// <summary>
+    /// The transfer engine: the service's CDP backup through it to the storage server stand-in, then
+    /// the rules later jobs rest on, on a portable folder.
+    /// </summary>
+    public class EngineTests
+    {
+        static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N")) + "/";
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 600 && !condition(); i++)
+                Thread.Sleep(100);
+            return condition();
+        }
+
+        [Fact]
+        public void CdpBackupStoresChangedFileOnServer()
+        {
+            ResourceDictionary.Resources.LoadResources(2);
+            string appPath = NewFolder(), data = NewFolder();
+            var server = new StorageServer.Server(StorageServer.Server.DefaultPort, data);
+            server.Accounts.Add("alice", "secret", "");
+            server.Start();
+            var util = new Util(appPath, appPath);
+            string ibcommon = appPath + "IBCOMMON\\";
+            Directory.CreateDirectory(appPath + "IBCOMMON/alice");
+            util.WriteUserProfile(ibcommon, "Settings.ini", "Settings", "UserName", "alice");
+            util.WriteUserProfile(ibcommon, "Settings.ini", "Settings", "CDPCHECKED", "1");
+            util.WriteUserProfile(ibcommon, "Settings.ini", "Settings", "CDPFREQ", "Real-Time");
+            util.WriteFile(ibcommon + "alice\\", "alice.txt", Util.EncryptPwd("secret"), Encoding.Unicode);
+            string local = appPath + "docs/report.txt";
+            Directory.CreateDirectory(appPath + "docs");
+            File.WriteAllText(local, "first");
+            util.WriteFile(ibcommon + "alice\\", "TempCDPList.txt", local + Environment.NewLine, Encoding.Unicode);
+            var cdp = new Thread(() => new BrimeRel.CDPUtil(appPath, appPath).StartCDPBackup("brimerel", new SchBackup(appPath, appPath))) { IsBackground = true };
+            cdp.Start();
+            try
+            {
+                string stored = Path.Combine(server.Accounts.Find("alice").FilesRoot, local.TrimStart('/'));
+                Assert.True(WaitFor(() => File.Exists(stored) && File.ReadAllText(stored) == "first"));
+                File.WriteAllText(local, "second, changed");
+                File.SetLastWriteTimeUtc(local, DateTime.UtcNow.AddMinutes(1));
+                util.WriteFile(ibcommon + "alice\\", "TempCDPList.txt", local + Environment.NewLine, Encoding.Unicode);
+                Assert.True(WaitFor(() => File.ReadAllText(stored) == "second, changed"));
+                var versions = new RemoteFileStore(ResourceDictionary.Resources.GetResource("StorageServer"), "alice", "secret").Versions(local);
+                Assert.Equal(new[] { 1, 2 }, versions.Select(v => v.Version));
+            }
+            finally
+            {
+                cdp.Abort();
+                server.Stop();
+            }
+        }
+
+        /// <summary>Runs a backup or restore of the listed items on the portable folder.</summary>
+        static bool Run(string appPath, string portable, string op, string list, string destination, string version = "0")
+        {
+            File.WriteAllText(appPath + "list.txt", list);
+            var p = new GlobalType.StructParams
+            {
+                sUsername = "bob", sOpType = op, sBksetFile = appPath + "list.txt", sDestination = destination, sAppDataPath = appPath,
+                sPortablePath = portable, sCLUTempPath = "IDTEMP", sCLUCloseFile = "term.txt", sSessionFile = "session.txt", sRestoreVersion = version
+            };
+            string errors = "";
+            return new IDComponent.BackupRestore.Backup().DoBackup(p, ref errors, 0, null) && errors == "";
+        }
+
+        static string Execute(string appPath, string portable, string op, string source, string filesFrom = "", GlobalType.SearchMethods search = null)
+        {
+            var engine = new TORBETOROperations(appPath, appPath, false);
+            var types = new GlobalType.OperationTypes();
+            engine.InitializeOpStruct(op, ref types);
+            string errors = "";
+            Assert.True(engine.TORBETOR_API_EXECUTE(new TORBETORGlobals { IDRIVEAPPLICATION = 2, sPortablePath = portable }, types,
+                search ?? new GlobalType.SearchMethods(), new GlobalType.RenameDetail(), "bob", "", "term.txt", filesFrom, source,
+                "out.txt", "err.txt", "", "", "", "IDTEMP", "", ref errors, "", 0, false, 0, false, "", "", op, false, "", "", false, "", "", 0), errors);
+            return File.ReadAllText(appPath + "IDTEMP/out.txt");
+        }
+
+        [Fact]
+        public void BackupKeepsVersionsOnlyOfChangedFilesAndRestoresAnyVersion()
+        {
+            ResourceDictionary.Resources.LoadResources(2);
+            string appPath = NewFolder(), portable = NewFolder(), source = NewFolder();
+            File.WriteAllText(source + "a.txt", "one");
+            File.WriteAllText(source + "b.txt", "same");
+            Assert.True(Run(appPath, portable, "Backup", source, portable + "pc/"));
+            File.WriteAllText(source + "a.txt", "two!");
+            File.SetLastWriteTimeUtc(source + "a.txt", DateTime.UtcNow.AddMinutes(1));
+            Assert.True(Run(appPath, portable, "Backup", source, portable + "pc/"));
+            string stored = "/pc" + source.TrimEnd('/');
+            Assert.Contains("Files backed up now: 1", File.ReadAllText(appPath + "IBCOMMON/Session/Backup/session.txt", Encoding.Unicode));
+            Assert.Contains("ver=\"2\"", Execute(appPath, portable, "versions", stored + "/a.txt"));
+            Assert.DoesNotContain("ver=\"2\"", Execute(appPath, portable, "versions", stored + "/b.txt"));
+            Assert.Contains("totpers=\"100\"", File.ReadAllText(appPath + "IDTEMP/OutputFile_Backup.txt"));
+
+            string target = NewFolder();
+            Assert.True(Run(appPath, portable, "Restore", stored + "/a.txt", target, "1"));
+            Assert.Equal("one", File.ReadAllText(target + stored.TrimStart('/') + "/a.txt"));
+
+            var ldb = new ServerEVSLDBOperations(appPath, appPath);
+            ldb.DB_InitializeDB(appPath, "bob", 0);
+            Assert.Equal("0", ldb.DB_GetUsedQuotaFromLDB());
+            ldb.DB_UnInitializeDB();
+            var portableLdb = new PortableEVSLDBOPerations(appPath, appPath);
+            portableLdb.DB_GetDatabaseOperations(appPath, "bob", stored, "term.txt", appPath + "found.txt", "\"'a.txt'\"", "search", portable, new GlobalType.SearchMethods());
+            Assert.Equal(stored + "/a.txt", File.ReadAllText(appPath + "found.txt"));
+            portableLdb.DB_InitializeDB(appPath, "bob", 0);
+            Assert.Equal("8", portableLdb.DB_GetUsedQuotaFromLDB());
+            portableLdb.DB_DeleteRecordDB(stored.TrimStart('/') + "/", true, 1);
+            portableLdb.DB_DeleteRecordDB("NA", false, 2);
+            Assert.Equal("0", portableLdb.DB_GetUsedQuotaFromLDB());
+            portableLdb.DB_UnInitializeDB();
+        }
+
+        [Fact]
+        public void DeletedItemsGoToTrashAndBackAndTerminateFileStopsSearch()
+        {
+            ResourceDictionary.Resources.LoadResources(2);
+            string appPath = NewFolder(), portable = NewFolder();
+            Directory.CreateDirectory(portable + "docs");
+            File.WriteAllText(portable + "docs/x.txt", "x");
+            File.WriteAllText(portable + "docs/y.doc", "yy");
+            Directory.CreateDirectory(appPath + "IDTEMP");
+            File.WriteAllText(appPath + "IDTEMP/files.txt", "/docs/x.txt\r\n");
+            Assert.Contains("fname=\"/docs/x.txt\" tot_items_deleted=\"1\"", Execute(appPath, portable, "delete", "", "files.txt"));
+            Assert.DoesNotContain("x.txt", Execute(appPath, portable, "authlist", "", search: null));
+            string trash = Execute(appPath, portable, "search", "/*.txt", search: new GlobalType.SearchMethods { Trash = true });
+            Assert.Contains("fname=\"/docs/x.txt\"", trash);
+            Assert.Contains("tot_items_moved=\"1\"", Execute(appPath, portable, "mto", "", "files.txt"));
+            Assert.Equal("x", File.ReadAllText(portable + "docs/x.txt"));
+            Assert.Contains("folder_size=\"3\" files_count=\"2\"", Execute(appPath, portable, "getsize", "/docs/"));
+
+            File.WriteAllText(appPath + "term.txt", "3");
+            Assert.Equal("", Execute(appPath, portable, "search", "/*.txt", search: new GlobalType.SearchMethods { search = true }));
+            File.WriteAllText(appPath + "term.txt", "0");
+            Assert.Contains("ref_id=\"1\"", Execute(appPath, portable, "search", "/*.txt", search: new GlobalType.SearchMethods { search = true }));
+        }
+    }
+}
