@@ -69,7 +69,7 @@ namespace StorageServer
             Account account = Accounts.Find(args["uid"]);
             if (account == null || account.Password != (args["pwd"] ?? ""))
             {
-                Reply(context, Element("login", "message", "ERROR", "desc", "Invalid username or password."));
+                Reply(context, Element("login", "message", "ERROR", "desc", "Invalid username or password."), 401);
                 return;
             }
             if (account.Status != "A")
@@ -124,7 +124,7 @@ namespace StorageServer
             string folder = AccountStore.ResolvePath(account, args["p"]);
             if (folder == null || !Directory.Exists(folder))
             {
-                Reply(context, Element("data", "message", "ERROR", "desc", "No such folder."));
+                Reply(context, Element("data", "message", "ERROR", "desc", "No such folder."), 404);
                 return;
             }
             var lines = new StringBuilder();
@@ -160,7 +160,7 @@ namespace StorageServer
             Account account = Accounts.Find(args["uid"]);
             if (account == null || account.Password != (args["pwd"] ?? ""))
             {
-                Reply(context, "ERROR: Invalid username or password.");
+                Reply(context, "ERROR: Invalid username or password.", 401);
                 return;
             }
             var link = new WebLink { Account = account, Operation = (args.GetValues("op_type") ?? new[] { "" })[0] };

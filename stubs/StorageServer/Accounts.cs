@@ -3,7 +3,9 @@
 //   name  password  e-mail  status  plan  quota-bytes  key-type  key-hash
 // status A (active), C (cancelled), E (expired) or M (maintenance); plan "Unpaid" unless the
 // file names another; key-type empty (not set), DEFAULT or PRIVATE. Lines starting with # are
-// comments. Each account's stored files are under <data folder>/<name>/files/.
+// comments. Each account has a folder <data folder>/<name>/ (Account.Folder); its files/ holds the
+// current content of each stored file at its remote path, which browse, download and share read.
+// Other data of an account (older versions, trash, ...) goes into other subfolders of Account.Folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,17 +27,20 @@ namespace StorageServer
         public string KeyType = "";
         public string KeyHash = "";
 
-        /// <summary>The folder that holds the account's stored files.</summary>
+        /// <summary>The account's own folder in the data folder.</summary>
+        public string Folder;
+
+        /// <summary>The folder that holds the account's stored files (Folder/files).</summary>
         public string FilesRoot;
 
-        /// <summary>Bytes used by the stored files.</summary>
+        /// <summary>Bytes used by all the account stores (files, versions, ...).</summary>
         public long UsedBytes
         {
             get
             {
-                if (!Directory.Exists(FilesRoot))
+                if (!Directory.Exists(Folder))
                     return 0;
-                return new DirectoryInfo(FilesRoot).EnumerateFiles("*", SearchOption.AllDirectories).Sum(f => f.Length);
+                return new DirectoryInfo(Folder).EnumerateFiles("*", SearchOption.AllDirectories).Sum(f => f.Length);
             }
         }
 
@@ -86,7 +91,8 @@ namespace StorageServer
 
         void Add(Account account)
         {
-            account.FilesRoot = Path.Combine(DataFolder, account.Name, "files");
+            account.Folder = Path.Combine(DataFolder, account.Name);
+            account.FilesRoot = Path.Combine(account.Folder, "files");
             Directory.CreateDirectory(account.FilesRoot);
             accounts.RemoveAll(a => string.Equals(a.Name, account.Name, StringComparison.OrdinalIgnoreCase));
             accounts.Add(account);

@@ -137,7 +137,7 @@ namespace StorageServer
         }
 
         /// <summary>
-        /// The account named by uid whose password is pwd, or null after replying with an error
+        /// The account named by uid whose password is pwd, or null after replying 401 with an error
         /// element (message="ERROR").
         /// </summary>
         public Account Authenticate(HttpListenerContext context, NameValueCollection args)
@@ -145,7 +145,7 @@ namespace StorageServer
             Account account = Accounts.Find(args["uid"]);
             if (account == null || account.Password != (args["pwd"] ?? ""))
             {
-                Reply(context, Element("data", "message", "ERROR", "desc", "Invalid username or password."));
+                Reply(context, Element("data", "message", "ERROR", "desc", "Invalid username or password."), 401);
                 return null;
             }
             return account;
