@@ -64,7 +64,7 @@ namespace IDComponent.Utility
         /// <summary>
         /// The store the operations work on: the portable folder for application types 2 and 3 (and
         /// for a caller that sets only the portable path),
-        /// else the account on the storage server (resource "StorageServer").
+        /// else the account on the storage server (resource "Server").
         /// </summary>
         public static IFileStore OpenStore(int appType, string portablePath, string user, string password)
         {
@@ -72,7 +72,7 @@ namespace IDComponent.Utility
             {
                 return new FileStore(portablePath.Replace('\\', '/'));
             }
-            return new RemoteFileStore(AppResource.ResourceDictionary.Resources.GetResource("StorageServer"), user, password);
+            return new RemoteFileStore("http://" + AppResource.ResourceDictionary.Resources.GetResource("Server") + "/", user, password);
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace Backup.Tests
                 File.SetLastWriteTimeUtc(local, DateTime.UtcNow.AddMinutes(1));
                 util.WriteFile(ibcommon + "alice\\", "TempCDPList.txt", local + Environment.NewLine, Encoding.Unicode);
                 Assert.True(WaitFor(() => File.ReadAllText(stored) == "second, changed"));
-                var versions = new RemoteFileStore(ResourceDictionary.Resources.GetResource("StorageServer"), "alice", "secret").Versions(local);
+                var versions = new RemoteFileStore("http://" + ResourceDictionary.Resources.GetResource("Server") + "/", "alice", "secret").Versions(local);
                 Assert.Equal(new[] { 1, 2 }, versions.Select(v => v.Version));
             }
             finally
