@@ -142,15 +142,15 @@ namespace IDComponent.Utility
         }
 
         /// <summary>
-        /// An XML element "&lt;item a="v" .../&gt;"; the values go in as they are, the way the readers
-        /// take them out (Util.GetAttributeValue).
+        /// An XML element "&lt;item a="v" .../&gt;" with its values escaped (Util.GetAttributeValue reads
+        /// them back).
         /// </summary>
         public static string Item(params object[] attributes)
         {
             StringBuilder line = new StringBuilder("<item");
             for (int i = 0; i + 1 < attributes.Length; i += 2)
             {
-                line.Append(' ').Append(attributes[i]).Append("=\"").Append(attributes[i + 1]).Append('"');
+                line.Append(' ').Append(attributes[i]).Append("=\"").Append(System.Security.SecurityElement.Escape(Convert.ToString(attributes[i + 1]))).Append('"');
             }
             return line.Append("/>").ToString();
         }
