@@ -29,7 +29,7 @@ namespace IDComponent.BackupRestore
 
         public bool DoBackup(GlobalType.StructParams strucParams, ref string sErrors, long hwnd, Process pWinProcess)
         {
-            // A run with a portable path works on that folder (application types 2 and 3).
+            // A run with a portable folder works on it (application types 2 and 3).
             m_Params = strucParams;
             bool backup = strucParams.sOpType.ToLower() != "restore";
             string appPath = strucParams.sAppDataPath.TrimEnd('\\', '/') + "\\";
@@ -44,7 +44,7 @@ namespace IDComponent.BackupRestore
             {
                 Directory.CreateDirectory(tempFolder);
                 File.WriteAllText(m_OutputFile, "");
-                IFileStore store = TORBETOROperations.OpenStore(string.IsNullOrEmpty(strucParams.sPortablePath) ? 1 : 2, strucParams.sPortablePath, strucParams.sUsername, strucParams.sPassword);
+                IFileStore store = TORBETOROperations.OpenStore(Portable(strucParams.sPortablePath) ? 2 : 1, strucParams.sPortablePath, strucParams.sUsername, strucParams.sPassword);
                 List<string[]> items = backup ? BackupItems() : RestoreItems(store);
                 long total = items.Sum(i => long.Parse(i[2])), cumulative = 0;
                 foreach (string[] item in items)
@@ -107,6 +107,16 @@ namespace IDComponent.BackupRestore
                 sErrors = ex.Message;
                 return false;
             }
+        }
+
+        /// <summary>
+        /// True for a portable folder: a rooted path or one on a drive; a caller without a chosen
+        /// drive gives only the user's name.
+        /// </summary>
+        private static bool Portable(string path)
+        {
+            path = (path ?? "").Replace('\\', '/');
+            return path.StartsWith("/") || path.IndexOf(':') == 1;
         }
 
         private string StoreDestination()

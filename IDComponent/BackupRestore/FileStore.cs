@@ -70,19 +70,22 @@ namespace IDComponent.BackupRestore
 
     /// <summary>
     /// The account's files kept in a folder: the latest version of each file at its own path, older
-    /// versions under .versions/&lt;path&gt;/&lt;n&gt;, deleted items under .trash/&lt;path&gt;. The portable
-    /// mode of the engine works on it directly and the storage server keeps each account in one.
+    /// versions under .versions/&lt;path&gt;/&lt;n&gt;, deleted items under .trash/&lt;path&gt; (of the folder, or
+    /// of a second folder when one is given). The portable mode of the engine works on it directly and
+    /// the storage server keeps each account in one.
     /// </summary>
     public class FileStore : IFileStore
     {
         private const string VERSIONS = ".versions";
         private const string TRASH = ".trash";
         private readonly string m_Root;
+        private readonly string m_AsideRoot;
         public long TotalQuota;
 
-        public FileStore(string root)
+        public FileStore(string root, string asideRoot = null)
         {
             m_Root = root;
+            m_AsideRoot = asideRoot ?? root;
             Directory.CreateDirectory(root);
         }
 
@@ -96,7 +99,7 @@ namespace IDComponent.BackupRestore
             {
                 throw new ArgumentException("Invalid path: " + path);
             }
-            string local = area == null ? m_Root : System.IO.Path.Combine(m_Root, area);
+            string local = area == null ? m_Root : System.IO.Path.Combine(m_AsideRoot, area);
             return parts.Length == 0 ? local : System.IO.Path.Combine(local, System.IO.Path.Combine(parts));
         }
 

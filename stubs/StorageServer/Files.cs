@@ -1,7 +1,8 @@
 // Part of the storage and account server stand-in (see Server.cs): the transfer engine's file
 // calls (IDComponent.BackupRestore.RemoteFileStore). Each call works on the account's files folder
-// through IDComponent.BackupRestore.FileStore, the same store the engine keeps a portable drive
-// in, and answers with one StoreEntry line per item.
+// (older versions and trash in .versions and .trash of the account folder) through
+// IDComponent.BackupRestore.FileStore, the same store the engine keeps a portable drive in, and
+// answers with one StoreEntry line per item.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -37,7 +38,7 @@ namespace StorageServer
             Account account = Authenticate(context, args);
             if (account == null)
                 return;
-            FileStore store = new FileStore(account.FilesRoot) { TotalQuota = account.Quota };
+            FileStore store = new FileStore(account.FilesRoot, account.Folder) { TotalQuota = account.Quota };
             string path = args["path"] ?? "/";
             switch (call)
             {

@@ -129,6 +129,18 @@ namespace Backup.Tests
             portableLdb.DB_DeleteRecordDB(stored.TrimStart('/') + "/", true, 1);
             portableLdb.DB_DeleteRecordDB("NA", false, 2);
             Assert.Equal("0", portableLdb.DB_GetUsedQuotaFromLDB());
+
+            // Reindex: the engine's records rebuild the index through DB_RecreateDatabase.
+            portableLdb.DB_InitializeDB(appPath, "bob", 4);
+            bool complete = false;
+            var engine = new TORBETOROperations(appPath, appPath, false);
+            engine.AuthListOutputReceived += record => complete = portableLdb.DB_RecreateDatabase(record);
+            string errors = "";
+            Assert.True(engine.TORBETOR_API_EXECUTE(new TORBETORGlobals { sPortablePath = portable }, new GlobalType.OperationTypes { reindex = true },
+                new GlobalType.SearchMethods(), new GlobalType.RenameDetail(), "bob", "", "reindex_term.txt", "", "", "", "", "", "", "", "",
+                "", ref errors, "", 0, false, 0, true, "", appPath, "reindex", false, "", "", true, "", "", 0));
+            Assert.True(complete);
+            Assert.Equal("8", portableLdb.DB_GetUsedQuotaFromLDB());
             portableLdb.DB_UnInitializeDB();
         }
 
