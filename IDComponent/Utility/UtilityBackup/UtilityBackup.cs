@@ -13,15 +13,17 @@ namespace IDComponent.Utility.UtilityBackup
         }
 
         /// <summary>
-        /// Merges the profile user's LDB records. The LDB belongs to the transfer engine, which is not part
-        /// of the library yet; the run is recorded in the trace file.
+        /// Merges the backup records of the profile user's local index database (LDB) into its file list.
         /// </summary>
         public void AutoLDBMerge(string sAppPath, string sExePath, string sAppId, string sCaller)
         {
             string sUser = "";
             objUtil.ReadUserProfile(sAppPath + objUtil.IBCOMMON + "\\", objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "UserName", ref sUser);
-            if (sUser.Trim() != "")
-                objUtil.Write_Trace(sCaller + " (app " + sAppId + "): LDB merge for " + sUser.Trim() + "; no transfer engine yet");
+            if (sUser.Trim() == "")
+                return;
+            var ldb = new LDB.ServerEVSLDBOperations(sAppPath, sExePath);
+            ldb.DB_BackupMerge(sUser.Trim());
+            ldb.DB_UnInitializeDB();
         }
     }
 }
