@@ -62,7 +62,7 @@ namespace Client.Utility
             bool bStatus = false;
             try
             {
-                bStatus = Util.CreateTimeStampFile(out sTimestampFile);
+                bStatus = Util.CreateTimeStampFile(ref sTimestampFile);
                 // A delete or "dft" run is filed under Archive Cleanup while sync is not yet
                 // complete, so the folder depends on sync state as well as on OpType.
                 if (m_GlobalOp.OpType.ToLower() == "delete" || m_GlobalOp.OpType.ToLower() == "dft")
@@ -90,7 +90,7 @@ namespace Client.Utility
                 }
                 
                 bool sFilestatus = objUtil.ReadUTF8file(m_GlobalOp.sAppPath + m_GlobalOp.sLocalTemp + "\\", m_GlobalOp.sOutputLog, out sData);
-                Util.CreateXMLTimeStampFile(sTimestampFile, out xmlfilename);
+                Util.CreateXMLTimeStampFile(sTimestampFile, ref xmlfilename);
                 ldbobj = new ServerEVSLDBOperations(m_GlobalOp.sAppPath, m_GlobalOp.sEXEPath);
                 // The database is opened before the output log is validated. Early returns of
                 // false skip DB_UnInitializeDB; only the success and exception paths close it.
@@ -383,7 +383,7 @@ namespace Client.Utility
 
                 Client.Forms.Main_UI backupForm = (Client.Forms.Main_UI)Application.OpenForms["Main_UI"];
                 bool sFilestatus = objUtil.ReadUTF8file(m_GlobalOp.sAppPath + m_GlobalOp.sLocalTemp + "\\", m_GlobalOp.sOutputLog, out optvalues);
-                Util.CreateTimeStampFile(out sTimestampFile);
+                Util.CreateTimeStampFile(ref sTimestampFile);
                 objUtil.Write_Trace("Entered in WriteLog");
                 // Rsync users get the server database class; everyone else gets the portable one.
                 if (UserDetails.GetUserDetailsObj().bIsRsyncUser)
@@ -395,7 +395,7 @@ namespace Client.Utility
                     ldbobj = new PortableEVSLDBOPerations(m_GlobalOp.sAppPath, m_GlobalOp.sEXEPath);
                 }
                 string sTTimestampFile = "";
-                Util.CreateTimeStampFile(out sTTimestampFile);
+                Util.CreateTimeStampFile(ref sTTimestampFile);
                 // This second timestamp name, with spaces turned into underscores, is not read
                 // later in this method.
                 sTTimestampFile = sTTimestampFile.Replace(" ", "_");

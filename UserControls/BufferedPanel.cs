@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 
-namespace Client.Controls
+namespace UserControls
 {
     /// <summary>
     /// This control will hide flickering 
