@@ -104,7 +104,7 @@ namespace IDComponent.Utility
         /// &lt;APPDATA_PATH&gt;IBCOMMON\Session\LOGXML\. sSessionFile is the session log name the operation
         /// wrote under IBCOMMON\Session\&lt;folder&gt;\; for status -2 (an old text log being imported) it is
         /// the "MM-dd-yyyy  HH-mm-ss" of a "&lt;operation&gt; MM-dd-yyyy HH-mm-ss.txt" in IBCOMMON\Session\, which
-        /// the import moves to IBCOMMON\Session\OldLogFiles\. iStatus: 1 success, 0 failure, -1 cancelled.
+        /// the import moves to IBCOMMON\Session\OldLogFiles\ after this call. iStatus: 1 success, 0 failure, -1 cancelled.
         /// iValue1..3 and sType are kept in the record as given.
         /// </summary>
         public void WriteToXMLFile(DateTime dtStart, DateTime dtEnd, string sUserName, string sSessionFile, int iStatus, long lFiles,
@@ -114,11 +114,9 @@ namespace IDComponent.Utility
             string sLogFile = string.Empty;
             if (iStatus == -2)
             {
-                string[] found = Directory.GetFiles(sSession, "* " + string.Join(" ", sSessionFile.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)) + ".txt");
-                if (found.Length > 0)
-                {
-                    sLogFile = sSession + @"OldLogFiles\" + Path.GetFileName(found[0]);
-                }
+                // The old logs of scheduled backups are named "Schedule ...".
+                sLogFile = sSession + @"OldLogFiles\" + (sOperation == "schbackup" ? "Schedule" : sOperation) + " "
+                    + string.Join(" ", sSessionFile.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)) + ".txt";
             }
             else if (sSessionFile != string.Empty && Directory.Exists(sSession))
             {
