@@ -139,6 +139,7 @@ namespace Backup.Tests
             Assert.Equal("[HEADER:]\n[Username: user ]\n[FILES]\n/home/user/a.txt", m_Viewer.rtbDetails.Text.Replace("\r", ""));
             Assert.Equal(new[] { "Summary", "Details" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
 
+            List.SelectedItems.Clear();
             List.Items[1].Selected = true;
 
             Assert.Contains("Files considered for backup: 30000", Field<RichTextBox>("rtbSummary").Text);
@@ -155,8 +156,8 @@ namespace Backup.Tests
             WriteLog("Restore", "restore", DateTime.Now.AddHours(-2), Log("a\r\n", "done\r\n"));
             WriteLog("Delete", "delete", DateTime.Now.AddHours(-1), Log("a\r\n", "done\r\n"));
             m_Viewer.LoadLogs(7);
+            List.SelectedItems.Clear();
             List.Items[1].Selected = true;
-            List.Items[0].Selected = false;
 
             Answer(() => Field<ToolStripMenuItem>("tsmnuDeleteSelectedLogs").PerformClick(), d => Press(d, DialogResult.Yes));
 
@@ -181,7 +182,7 @@ namespace Backup.Tests
             string archive = Path.Combine(m_Data, "archive");
             Directory.CreateDirectory(archive);
             m_Viewer.LoadLogs(7);
-            List.Items[0].Selected = false;
+            List.SelectedItems.Clear();
             List.Items[1].Selected = true;
 
             // The folder dialog is answered as the user would: the folder chosen, then OK.
