@@ -91,6 +91,7 @@ namespace LogViewerControl
             try
             {
                 ((ListView)this.listViewLogs.m_ListViewControl).SelectedIndexChanged += new EventHandler(listViewLogs_SelectedIndexChanged);
+                ((ListView)this.listViewLogs.m_ListViewControl).MouseMove += new MouseEventHandler(m_ListViewControl_MouseMove);
                 ((ListView)this.listViewLogs.m_ListViewControl).CheckBoxes = false;
                 ((ListView)this.listViewLogs.m_ListViewControl).FullRowSelect = true;
                 this.listViewLogs.PropagateItemDrawEvent = true;
