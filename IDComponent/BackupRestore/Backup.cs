@@ -197,7 +197,8 @@ namespace IDComponent.BackupRestore
         }
 
         /// <summary>
-        /// Writes the session log: the items sent, then the summary section.
+        /// Writes the session log (its header, the items sent, then the summary section) and adds the
+        /// run to the log index.
         /// </summary>
         private void WriteSession(bool backup, DateTime start, int considered, List<string> done, int present, List<string> failed)
         {
@@ -209,10 +210,13 @@ namespace IDComponent.BackupRestore
             string folder = m_Params.sAppDataPath.TrimEnd('\\', '/') + "\\" + AppResource.ResourceDictionary.Resources.GetResource("IBCOMMON") + "\\Session\\" + kind + "\\";
             Directory.CreateDirectory(folder);
             StringBuilder log = new StringBuilder();
-            log.Append("[" + kind.ToUpper() + " DETAILS]\r\n");
+            log.Append("[HEADER:]\r\n");
+            log.Append("Username: " + m_Params.sUsername + "\r\n");
+            log.Append(kind + " Location: " + m_Params.sDestination + "\r\n");
+            log.Append("[DETAILS:]\r\n");
             done.ForEach(f => log.Append("[SUCCESS] " + f + "\r\n"));
             failed.ForEach(f => log.Append("[FAILED] " + f + "\r\n"));
-            log.Append("[SUMMARY]\r\n");
+            log.Append("[SUMMARY:]\r\n");
             log.Append(kind + " Start Time: " + start.ToString("MM/dd/yyyy HH:mm:ss") + "\r\n");
             log.Append(kind + " End Time: " + DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss") + "\r\n");
             if (backup)
@@ -229,6 +233,8 @@ namespace IDComponent.BackupRestore
                 log.Append("Files failed to restore : " + failed.Count + "\r\n");
             }
             File.WriteAllText(folder + m_Params.sSessionFile, log.ToString(), Encoding.Unicode);
+            new Util(m_Params.sAppDataPath.TrimEnd('\\', '/') + "\\", m_Params.sExePath).WriteToXMLFile(start, DateTime.Now, m_Params.sUsername, m_Params.sSessionFile,
+                failed.Count == 0 ? 1 : 0, done.Count, 0, 0, 0, (m_Params.OpName == "" ? kind : m_Params.OpName).ToLower(), "string");
         }
 
         /// <summary>

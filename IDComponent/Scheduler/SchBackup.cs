@@ -73,11 +73,14 @@ namespace IDComponent.Scheduler
         {
             string sPassword = "", sErrors = "";
             objUtil.Read_File(APPPATH + IBCOMMON + "\\" + sUser + "\\", sUser + ".txt", ref sPassword);
+            string sSession = "";
+            Util.CreateTimeStampFile(ref sSession);
             var strucParams = new GlobalType.StructParams
             {
-                sUsername = sUser, sPassword = Util.DecryptPwd(sPassword), sOpType = "Backup", OpName = sOperation,
+                sUsername = sUser, sPassword = Util.DecryptPwd(sPassword), sOpType = "Backup",
+                OpName = iState == (int)CurrentSchedulerState.SystemState.CDP_BACKUP ? "cdp" : "schbackup",
                 sDestination = "/", sBksetFile = sFilesFrom, sAppDataPath = APPPATH, sExePath = EXEPATH, sCLUTempPath = "BackupTemp",
-                sCLUCloseFile = "backup_term.txt", sSessionFile = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss") + ".txt"
+                sCLUCloseFile = "backup_term.txt", sSessionFile = sSession
             };
             bool bDone = new BackupRestore.Backup().DoBackup(strucParams, ref sErrors, 0, null);
             objUtil.Write_Trace(sCaller + " " + sOperation + " (state " + iState + ") for " + sUser + " of the files in " + sFilesFrom + (bDone ? ": done" : ": " + sErrors));

@@ -63,6 +63,8 @@ namespace Backup.Tests
                 Assert.True(WaitFor(() => File.ReadAllText(stored) == "second, changed"));
                 var versions = new RemoteFileStore("http://" + ResourceDictionary.Resources.GetResource("Server") + "/", "alice", "secret").Versions(local);
                 Assert.Equal(new[] { 1, 2 }, versions.Select(v => v.Version));
+                Assert.Contains(Directory.GetFiles(appPath + "IBCOMMON/Session/Backup"),
+                    log => IDComponent.Log.LogManager.Instance.GetLogSummarySection(log).Contains("Files backed up now: 1"));
             }
             finally
             {
