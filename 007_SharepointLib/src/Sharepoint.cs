@@ -785,7 +785,7 @@ namespace SharepointLib
                             string[] listdata = xmllist.Split(';');
                             path = path.Replace("//", "/");
                             string strdata = "";
-                            string expandnode = "";
+                            List<string> expandnode = new List<string>();
                             string data = "";
                             if (path != "/")
                             {
@@ -824,9 +824,8 @@ namespace SharepointLib
                                         strdata = nodes[1];
                                     }
 
-                                    // Duplicates are detected by substring search in a
-                                    // concatenated string, so a name that is part of an earlier
-                                    // name (for example "Doc" after "Docs") is skipped too.
+                                    // Each child name is added once, however many URLs run
+                                    // through it.
                                     if (!expandnode.Contains(strdata))
                                     {
 
@@ -836,7 +835,7 @@ namespace SharepointLib
                                             lstSPNode.HasChildren = true;
                                         }
                                         lstNodeData.Add(lstSPNode);
-                                        expandnode = expandnode + strdata;
+                                        expandnode.Add(strdata);
                                     }
                                 }
 
@@ -1219,14 +1218,13 @@ namespace SharepointLib
                     
                     SPImport import = new SPImport(importSettings);
                     import.Run();
-                    
-                    // Restores the unfiltered manifest only when the import succeeds. If it
-                    // throws, the filtered Manifest.xml stays in the backup folder.
-                    File.Copy(path + "\\Manifest_org.xml", path + "\\Manifest.xml", true);
                 }
                 catch
                 {
                 }
+                // Puts the unfiltered manifest back whether the import succeeded or not, so the
+                // next partial restore starts from the full one.
+                File.Copy(path + "\\Manifest_org.xml", path + "\\Manifest.xml", true);
 
                 
                 Writetrace("Completed the Restore of website : Source:: " + srcwebsite + " Destination:: " + DestWebsite, "1");
