@@ -43,6 +43,7 @@ namespace Backup.Tests
         }
     }
 
+    [Collection("AppPath")]
     public class ServiceTests : IClassFixture<ServiceFixture>
     {
         readonly ServiceFixture svc;
