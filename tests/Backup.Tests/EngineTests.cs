@@ -16,6 +16,7 @@ namespace Backup.Tests
     /// The transfer engine: the service's CDP backup through it to the storage server stand-in, then
     /// the rules later jobs rest on, on a portable folder.
     /// </summary>
+    [Collection("AppPath")]
     public class EngineTests
     {
         static string NewFolder()
@@ -32,21 +33,34 @@ namespace Backup.Tests
             return condition();
         }
 
-        [Fact]
-        public void CdpBackupStoresChangedFileOnServer()
+        /// <summary>The storage server stand-in with the account alice, and an app path where alice is signed in.</summary>
+        static StorageServer.Server StartServer(out string appPath)
         {
             ResourceDictionary.Resources.LoadResources(2);
-            string appPath = NewFolder(), data = NewFolder();
-            var server = new StorageServer.Server(StorageServer.Server.DefaultPort, data);
+            appPath = NewFolder();
+            var server = new StorageServer.Server(StorageServer.Server.DefaultPort, NewFolder());
             server.Accounts.Add("alice", "secret", "");
             server.Start();
             var util = new Util(appPath, appPath);
-            string ibcommon = appPath + "IBCOMMON\\";
             Directory.CreateDirectory(appPath + "IBCOMMON/alice");
-            util.WriteUserProfile(ibcommon, "Settings.ini", "Settings", "UserName", "alice");
+            util.WriteUserProfile(appPath + "IBCOMMON\\", "Settings.ini", "Settings", "UserName", "alice");
+            util.WriteFile(appPath + "IBCOMMON\\alice\\", "alice.txt", Util.EncryptPwd("secret"), Encoding.Unicode);
+            return server;
+        }
+
+        static RemoteFileStore AliceStore()
+        {
+            return new RemoteFileStore("http://" + ResourceDictionary.Resources.GetResource("Server") + "/", "alice", "secret");
+        }
+
+        [Fact]
+        public void CdpBackupStoresChangedFileOnServer()
+        {
+            var server = StartServer(out string appPath);
+            var util = new Util(appPath, appPath);
+            string ibcommon = appPath + "IBCOMMON\\";
             util.WriteUserProfile(ibcommon, "Settings.ini", "Settings", "CDPCHECKED", "1");
             util.WriteUserProfile(ibcommon, "Settings.ini", "Settings", "CDPFREQ", "Real-Time");
-            util.WriteFile(ibcommon + "alice\\", "alice.txt", Util.EncryptPwd("secret"), Encoding.Unicode);
             string local = appPath + "docs/report.txt";
             Directory.CreateDirectory(appPath + "docs");
             File.WriteAllText(local, "first");
@@ -61,7 +75,7 @@ namespace Backup.Tests
                 File.SetLastWriteTimeUtc(local, DateTime.UtcNow.AddMinutes(1));
                 util.WriteFile(ibcommon + "alice\\", "TempCDPList.txt", local + Environment.NewLine, Encoding.Unicode);
                 Assert.True(WaitFor(() => File.ReadAllText(stored) == "second, changed"));
-                var versions = new RemoteFileStore("http://" + ResourceDictionary.Resources.GetResource("Server") + "/", "alice", "secret").Versions(local);
+                var versions = AliceStore().Versions(local);
                 Assert.Equal(new[] { 1, 2 }, versions.Select(v => v.Version));
                 Assert.Contains(Directory.GetFiles(appPath + "IBCOMMON/Session/Backup"),
                     log => IDComponent.Log.LogManager.Instance.GetLogSummarySection(log).Contains("Files backed up now: 1"));
@@ -69,6 +83,65 @@ namespace Backup.Tests
             finally
             {
                 cdp.Abort();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void ArchiveCleanupDeletesOnlyBackupSetFilesGoneLocally()
+        {
+            var server = StartServer(out string appPath);
+            try
+            {
+                string docs = appPath + "docs/", other = appPath + "other.txt";
+                Directory.CreateDirectory(docs);
+                File.WriteAllText(docs + "gone.txt", "g");
+                File.WriteAllText(docs + "kept.txt", "k");
+                File.WriteAllText(other, "o");
+                File.WriteAllText(appPath + "IBCOMMON/alice/Default Backupset.txt", docs + "\r\n");
+                new SchBackup(appPath, appPath).ExecuteSchBackup("test", "schbackup", 0, false);
+                var store = AliceStore();
+                store.Put(other, other);
+                File.Delete(docs + "gone.txt");
+                File.Delete(other);
+                new IDComponent.Utility.AutoSync.ArchiveCleanup(appPath, appPath, "2").AutoArchiveCleanup("test");
+                Assert.Null(store.Stat(docs + "gone.txt"));
+                Assert.NotNull(store.Stat(docs + "kept.txt"));
+                Assert.NotNull(store.Stat(other));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void LdbRecalculationRecreatesIndexAndLeavesStatusTheClientReads()
+        {
+            var server = StartServer(out string appPath);
+            try
+            {
+                string local = appPath + "f.txt", ibcommon = appPath + "IBCOMMON\\";
+                File.WriteAllText(local, "12345");
+                AliceStore().Put(local, local);
+                var util = new Util(appPath, appPath);
+                util.WriteUserProfile(ibcommon, "Settings.ini", "Settings", "RecalculateListing", "alice");
+                util.WriteUserProfile(ibcommon, "Settings.ini", "Settings", "ReCalculate_alice", "0<<" + DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                util.WriteUserProfile(ibcommon, "Settings.ini", "Settings", "ReCalculateCurrentUser", "alice");
+                var utilLdb = new IDComponent.Utility.RSyncLDB.UtilLDB(appPath, appPath);
+                utilLdb.AutoRsyncLDBRestore("test");
+                string status = "";
+                int days = -1;
+                utilLdb.GetDBStatusAndDate("alice", util, ref status, ref days);
+                Assert.Equal("1", status);
+                Assert.Equal(0, days);
+                var ldb = new ServerEVSLDBOperations(appPath, appPath);
+                ldb.DB_InitializeDB(appPath, "alice", 0);
+                Assert.Equal("5", ldb.DB_GetUsedQuotaFromLDB());
+                ldb.DB_UnInitializeDB();
+            }
+            finally
+            {
                 server.Stop();
             }
         }

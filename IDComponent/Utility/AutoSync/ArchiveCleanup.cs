@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using IDCommon = IDComponent.AppResource.ResourceDictionary;
 
 namespace IDComponent.Utility.AutoSync
@@ -19,15 +22,42 @@ namespace IDComponent.Utility.AutoSync
         }
 
         /// <summary>
-        /// Runs the cleanup for the signed-in profile user. Comparing the account with the computer is the
-        /// transfer engine's, which is not part of the library yet; the run is recorded in the trace file.
+        /// Runs the cleanup for the signed-in profile user: the files of the account stored under an item of the
+        /// user's backup set (at their local path, as a backup stores them) whose local file is gone are deleted
+        /// from the account through the transfer engine, and their records from the local index database.
         /// </summary>
         public void AutoArchiveCleanup(string sGuid)
         {
             string sUser = "";
             objUtil.ReadUserProfile(APPPATH + objUtil.IBCOMMON + "\\", objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "UserName", ref sUser);
-            if (sUser.Trim() != "")
-                objUtil.Write_Trace(sGuid + " (app " + APPLICATIONID + "): archive cleanup for " + sUser.Trim() + "; no transfer engine yet");
+            sUser = sUser.Trim();
+            List<string> lstItems = new List<string>(), lstGone = new List<string>();
+            if (sUser != "")
+                objUtil.ReadBackupSetContent(IDCommon.Resources.GetResource("BackupsetName"), sUser, ref lstItems);
+            if (lstItems.Count == 0 || !objUtil.RunEngine("ArchiveCleanup", "search", sUser, new string[0], "/*", "", sRecord => lstGone.Add(Util.GetAttributeValue("fname=\"", sRecord))))
+                return;
+            lstGone.RemoveAll(sStored => !IsGone(lstItems, sStored));
+            if (lstGone.Count == 0)
+                return;
+            var ldb = new LDB.ServerEVSLDBOperations(APPPATH, objUtil.EXE_PATH);
+            ldb.DB_InitializeDB(APPPATH, sUser, 0);
+            bool bDone = objUtil.RunEngine("ArchiveCleanup", "archive cleanup", sUser, lstGone, "", "", sRecord => ldb.DB_DeleteRecordDB(Util.GetAttributeValue("fname=\"", sRecord), false, 1));
+            ldb.DB_DeleteRecordDB("NA", false, 2);
+            ldb.DB_UnInitializeDB();
+            if (bDone)
+                objUtil.Write_Trace(sGuid + " (app " + APPLICATIONID + "): archive cleanup of " + sUser + " deleted " + lstGone.Count + " file(s) gone from the computer");
+        }
+
+        /// <summary>True for a stored file under an item of the backup set (stored at its local path) whose local file is gone.</summary>
+        static bool IsGone(List<string> lstItems, string sStored)
+        {
+            foreach (string sLocal in lstItems.Select(s => s.Replace('\\', '/').TrimEnd('/')))
+            {
+                string sPrefix = "/" + sLocal.Replace(":", "").TrimStart('/');
+                if (sStored == sPrefix || sStored.StartsWith(sPrefix + "/"))
+                    return !File.Exists(sLocal + sStored.Substring(sPrefix.Length));
+            }
+            return false;
         }
     }
 }

@@ -34,15 +34,14 @@ namespace IDComponent.Utility.RSyncLDB
         }
 
         /// <summary>
-        /// Starts the recalculation asked for ("0") of the users listed in RecalculateListing: each is marked
-        /// running ("2") with today's date and becomes ReCalculateCurrentUser, one at a time.
+        /// Runs the recalculation asked for ("0") of the users listed in RecalculateListing, one at a time: each
+        /// is marked running ("2") with today's date and becomes ReCalculateCurrentUser, its LDB is recreated
+        /// from the transfer engine's reindex of its account, and it is marked done ("1"), or asked for again
+        /// ("0") when the reindex fails.
         /// </summary>
         public void AutoRsyncLDBRestore(string sGuid)
         {
-            string sPath = APPPATH + objUtil.IBCOMMON + "\\", sUsers = "", sCurrent = "";
-            objUtil.ReadUserProfile(sPath, objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "ReCalculateCurrentUser", ref sCurrent);
-            if (sCurrent != "")
-                return;
+            string sPath = APPPATH + objUtil.IBCOMMON + "\\", sUsers = "";
             objUtil.ReadUserProfile(sPath, objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "RecalculateListing", ref sUsers);
             foreach (string sUser in Util.StripNull(sUsers, false).Split(new[] { "<<" }, StringSplitOptions.RemoveEmptyEntries))
             {
@@ -53,9 +52,12 @@ namespace IDComponent.Utility.RSyncLDB
                     continue;
                 objUtil.WriteUserProfile(sPath, objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "ReCalculate_" + sUser, "2<<" + DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
                 objUtil.WriteUserProfile(sPath, objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "ReCalculateCurrentUser", sUser);
-                // The listing is read into the LDB by the transfer engine, which is not part of the library yet.
-                objUtil.Write_Trace(sGuid + ": LDB recalculation of " + sUser + " started; no transfer engine yet");
-                return;
+                var ldb = new LDB.ServerEVSLDBOperations(APPPATH, objUtil.EXE_PATH);
+                ldb.DB_InitializeDB(APPPATH, sUser, 4);
+                bool bDone = objUtil.RunEngine("RsyncLDB", "reindex", sUser, new string[0], "", "", sRecord => ldb.DB_RecreateDatabase(sRecord));
+                ldb.DB_UnInitializeDB();
+                objUtil.WriteUserProfile(sPath, objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "ReCalculate_" + sUser, (bDone ? "1" : "0") + "<<" + DateTime.Now.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
+                objUtil.Write_Trace(sGuid + ": LDB recalculation of " + sUser + (bDone ? " done" : " failed"));
             }
         }
     }

@@ -17,20 +17,23 @@ namespace IDComponent.Utility.UtilityBackup
             objUtil = new Util(sAppPath, sExePath);
         }
 
-        /// <summary>Every 10 minutes backs up the user's job logs.</summary>
+        /// <summary>Every 10 minutes backs up the user's job logs (IBCOMMON\logs\&lt;user&gt;).</summary>
         public void StartUtilityBackup(string sGuid)
         {
-            Run(sGuid, "backup_restore_logs_do_not_delete");
+            Run("logs", "backup_restore_logs_do_not_delete");
         }
 
-        /// <summary>Every 10 minutes backs up the user's thumbnails.</summary>
+        /// <summary>Every 10 minutes backs up the user's thumbnails (IBCOMMON\IBThumbImages\&lt;user&gt;).</summary>
         public void StartThumbBackup(string sGuid)
         {
-            Run(sGuid, "IBThumbImages");
+            Run("IBThumbImages", "IBThumbImages");
         }
 
-        /// <summary>The transfer is the engine's, which is not part of the library yet; each run is recorded in the trace file.</summary>
-        void Run(string sGuid, string sFolder)
+        /// <summary>
+        /// Backs up the user's folder in IBCOMMON\sLocal through the transfer engine into the account folder
+        /// sFolder, where each file is kept at its local path; an unchanged file is not sent again.
+        /// </summary>
+        void Run(string sLocal, string sFolder)
         {
             while (true)
             {
@@ -38,7 +41,7 @@ namespace IDComponent.Utility.UtilityBackup
                 string sUser = "";
                 objUtil.ReadUserProfile(APPPATH + objUtil.IBCOMMON + "\\", objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "UserName", ref sUser);
                 if (sUser.Trim() != "")
-                    objUtil.Write_Trace(sGuid + ": backup of " + sUser.Trim() + " to " + sFolder + "; no transfer engine yet");
+                    objUtil.RunEngine(sFolder, "backup", sUser.Trim(), new[] { APPPATH + objUtil.IBCOMMON + "\\" + sLocal + "\\" + sUser.Trim() }, "", "/" + sFolder, null);
             }
         }
     }
