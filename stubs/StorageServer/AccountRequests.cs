@@ -9,6 +9,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Web;
+using IDComponent.BackupRestore;
 
 namespace StorageServer
 {
@@ -113,8 +114,8 @@ namespace StorageServer
 
         /// <summary>
         /// Lists one remote folder (read line by line by FolderBrowserModel through Parser's
-        /// "authlist" format for REST replies): one item element a line with resname, size, ver,
-        /// lmd and restype (1 file, 0 folder).
+        /// "authlist" format for REST replies): one item element a line with resname, size, ver
+        /// (the number of versions kept), lmd and restype (1 file, 0 folder).
         /// </summary>
         void BrowseFolder(HttpListenerContext context, NameValueCollection args)
         {
@@ -128,25 +129,20 @@ namespace StorageServer
                 return;
             }
             var lines = new StringBuilder();
-            var dir = new DirectoryInfo(folder);
-            foreach (DirectoryInfo sub in dir.GetDirectories().OrderBy(d => d.Name, StringComparer.OrdinalIgnoreCase))
-                lines.Append(Element("item", "resname", sub.Name, "size", 0, "ver", "", "lmd", sub.LastWriteTime.ToString("yyyy/MM/dd HH:mm:ss"), "restype", 0)).Append('\n');
-            foreach (FileInfo file in dir.GetFiles().OrderBy(f => f.Name, StringComparer.OrdinalIgnoreCase))
-                lines.Append(Element("item", "resname", file.Name, "size", file.Length, "ver", 1, "lmd", file.LastWriteTime.ToString("yyyy/MM/dd HH:mm:ss"), "restype", 1)).Append('\n');
+            foreach (StoreEntry entry in new FileStore(account.FilesRoot, account.Folder).List(args["p"]))
+                lines.Append(Element("item", "resname", entry.Name, "size", entry.Size, "ver", entry.IsFolder ? "" : entry.Version.ToString(),
+                    "lmd", entry.ModTime.ToLocalTime().ToString("yyyy/MM/dd HH:mm:ss"), "restype", entry.IsFolder ? 0 : 1)).Append('\n');
             Reply(context, lines.ToString());
         }
 
-        /// <summary>A stored file's content (the device list of FolderBrowserModel.GetDeviceList); 404 when absent.</summary>
+        /// <summary>
+        /// A stored file's content (the device list of FolderBrowserModel.GetDeviceList), as the
+        /// engine's download call sends it; 404 when absent.
+        /// </summary>
         void DownloadFile(HttpListenerContext context, NameValueCollection args)
         {
-            Account account = Authenticate(context, args);
-            if (account == null)
-                return;
-            string file = AccountStore.ResolvePath(account, args["p"]);
-            if (file == null || !File.Exists(file))
-                Reply(context, "Error: file not found", 404);
-            else
-                ReplyFile(context, file);
+            args["path"] = args["p"];
+            FileCall("download", context, args);
         }
 
         /// <summary>
