@@ -92,7 +92,7 @@ namespace IDComponent.BackupRestore
             request.AllowWriteStreamBuffering = false;
             request.ContentLength = new FileInfo(localFile).Length;
             using (Stream stream = request.GetRequestStream())
-            using (FileStream file = File.OpenRead(localFile))
+            using (FileStream file = new FileStream(localFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
             {
                 file.CopyTo(stream);
             }
