@@ -1,5 +1,6 @@
 // Stand-in for the outside library RichTextBoxLinks (RichTextBoxEx): written here from its callers
 // in 005_LogViewerControl; only the members they call.
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -21,11 +22,35 @@ namespace RichTextBoxLinks
         {
             int start = SelectionStart;
             SelectedText = text;
-            Select(start, text.Length);
-            SelectionColor = Color.Blue;
-            SelectionFont = new Font(Font, FontStyle.Underline);
+            ShowAsLink(start, text.Length);
             Select(start + text.Length, 0);
             m_Links.Add(new KeyValuePair<int, string>(start, text));
+        }
+
+        private void ShowAsLink(int start, int length)
+        {
+            Select(start, length);
+            SelectionColor = Color.Blue;
+            SelectionFont = new Font(Font, FontStyle.Underline);
+        }
+
+        /// <summary>
+        /// Under Mono a box that gets its handle later (on a tab page not shown yet) loses the
+        /// formatting set before: the links are drawn as links again.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            int caret = SelectionStart;
+            DropReplacedLinks();
+            m_Links.ForEach(link => ShowAsLink(link.Key, link.Value.Length));
+            Select(caret, 0);
+        }
+
+        /// <summary>Links whose text has since been replaced (the box was cleared or refilled) are dropped.</summary>
+        private void DropReplacedLinks()
+        {
+            m_Links.RemoveAll(link => link.Key + link.Value.Length > TextLength || Text.Substring(link.Key, link.Value.Length) != link.Value);
         }
 
         /// <summary>
@@ -53,8 +78,7 @@ namespace RichTextBoxLinks
                 return;
             }
             int index = GetCharIndexFromPosition(e.Location);
-            // Links whose text has since been replaced (the box was cleared or refilled) are dropped.
-            m_Links.RemoveAll(link => link.Key + link.Value.Length > TextLength || Text.Substring(link.Key, link.Value.Length) != link.Value);
+            DropReplacedLinks();
             foreach (KeyValuePair<int, string> link in m_Links)
             {
                 if (index >= link.Key && index < link.Key + link.Value.Length)

@@ -57,7 +57,7 @@ namespace StorageServer
             if (found.Count == 0)
                 Reply(context, "Error: account not found for " + email);
             else
-                Reply(context, "Success: " + string.Join("\n", found.Select(a => a.Name + (a.Status == "A" ? ":active" : ":cancel"))));
+                Reply(context, "Success: " + string.Join(" ", found.Select(a => a.Name + (a.Status == "A" ? ":active" : ":cancel"))));
         }
 
         /// <summary>

@@ -1,8 +1,8 @@
 // Part of the storage and account server stand-in (see Server.cs): the account store.
 // Accounts live in <data folder>/accounts.txt, one account a line, tab-separated:
 //   name  password  e-mail  status  plan  quota-bytes  key-type  key-hash
-// status A (active), C (cancelled), E (expired) or M (maintenance); plan "Unpaid" unless the
-// file names another; key-type empty (not set), DEFAULT or PRIVATE. Lines starting with # are
+// status A (active), C (cancelled), E (expired) or M (maintenance); plan is not read back: every
+// account is "Unpaid", only a test's own call sets Account.Plan; key-type empty (not set), DEFAULT or PRIVATE. Lines starting with # are
 // comments. Each account has a folder <data folder>/<name>/ (Account.Folder); its files/ holds the
 // current content of each stored file at its remote path, which browse, download and share read.
 // Other data of an account (older versions, trash, ...) goes into other subfolders of Account.Folder.
@@ -80,7 +80,6 @@ namespace StorageServer
                     var account = new Account { Name = f[0].Trim(), Password = f.Length > 1 ? f[1] : "" };
                     if (f.Length > 2) account.Email = f[2].Trim();
                     if (f.Length > 3 && f[3].Trim() != "") account.Status = f[3].Trim().ToUpper();
-                    if (f.Length > 4 && f[4].Trim() != "") account.Plan = f[4].Trim();
                     if (f.Length > 5 && f[5].Trim() != "") account.Quota = long.Parse(f[5].Trim());
                     if (f.Length > 6) account.KeyType = f[6].Trim().ToUpper();
                     if (f.Length > 7) account.KeyHash = f[7].Trim();
