@@ -38,6 +38,8 @@ namespace Backup.Tests
 
         readonly string root = Path.Combine(Path.GetTempPath(), "sptest" + Guid.NewGuid().ToString("N"));
         readonly string farm, backup, site, common;
+        // 007 keeps its logs beside the program (here the test host's folder): the folder goes again if a test made it.
+        readonly bool madeCommon;
 
         public SharepointTests()
         {
@@ -45,6 +47,7 @@ namespace Backup.Tests
             backup = Path.Combine(root, "backup");
             site = Path.Combine(backup, "127.0.0.1", "sites", "team");
             common = Path.Combine(Application.StartupPath, "IBCOMMON");
+            madeCommon = !Directory.Exists(common);
             Directory.CreateDirectory(farm);
             Directory.CreateDirectory(Path.Combine(site, "Docs"));
             Directory.CreateDirectory(common);
@@ -59,6 +62,10 @@ namespace Backup.Tests
         public void Dispose()
         {
             Directory.Delete(root, true);
+            if (madeCommon)
+            {
+                Directory.Delete(common, true);
+            }
         }
 
         /// <summary>The backup's site node and the manifest's root node under it, as the restore tree shows them.</summary>
