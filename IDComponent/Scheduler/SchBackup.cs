@@ -31,7 +31,7 @@ namespace IDComponent.Scheduler
         /// </summary>
         public void ExecuteCDPBackup(string sCaller, string sOperation, int iState, bool bFlag)
         {
-            string sUser = ProfileUser();
+            string sUser = objUtil.ReadProfileUser();
             if (sUser == "")
                 return;
             string sUserPath = APPPATH + IBCOMMON + "\\" + sUser + "\\";
@@ -49,19 +49,12 @@ namespace IDComponent.Scheduler
         /// <summary>Backs up the items of the profile user's backup set, when the set has a content file.</summary>
         public void ExecuteSchBackup(string sCaller, string sOperation, int iState, bool bFlag)
         {
-            string sUser = ProfileUser();
+            string sUser = objUtil.ReadProfileUser();
             if (sUser == "")
                 return;
             string sSetFile = APPPATH + IBCOMMON + "\\" + sUser + "\\" + objUtil.GetBackupsetFilename(IDCommon.Resources.GetResource("BackupsetName"), sUser, false) + ".txt";
             if (Util.FileExists_Long(sSetFile))
                 RunBackup(sUser, sSetFile, sCaller, sOperation, iState, bFlag);
-        }
-
-        string ProfileUser()
-        {
-            string sUser = "";
-            objUtil.ReadUserProfile(APPPATH + IBCOMMON + "\\", IDCommon.Resources.GetResource("IBWINIDRIVEINI"), IDCommon.Resources.GetResource("ELMERAIDRIVE"), "UserName", ref sUser);
-            return sUser.Trim();
         }
 
         /// <summary>
@@ -71,13 +64,12 @@ namespace IDComponent.Scheduler
         /// </summary>
         void RunBackup(string sUser, string sFilesFrom, string sCaller, string sOperation, int iState, bool bFlag)
         {
-            string sPassword = "", sErrors = "";
-            objUtil.Read_File(APPPATH + IBCOMMON + "\\" + sUser + "\\", sUser + ".txt", ref sPassword);
+            string sErrors = "";
             string sSession = "";
             Util.CreateTimeStampFile(ref sSession);
             var strucParams = new GlobalType.StructParams
             {
-                sUsername = sUser, sPassword = Util.DecryptPwd(sPassword), sOpType = "Backup",
+                sUsername = sUser, sPassword = objUtil.ReadStoredPassword(sUser), sOpType = "Backup",
                 OpName = iState == (int)CurrentSchedulerState.SystemState.CDP_BACKUP ? "cdp" : "schbackup",
                 sDestination = "/", sBksetFile = sFilesFrom, sAppDataPath = APPPATH, sExePath = EXEPATH, sCLUTempPath = "BackupTemp",
                 sCLUCloseFile = "backup_term.txt", sSessionFile = sSession

@@ -9,6 +9,22 @@ namespace IDComponent.Utility
     /// </summary>
     public partial class Util
     {
+        /// <summary>The user the settings name (UserName in the settings INI), trimmed; "" when none.</summary>
+        public string ReadProfileUser()
+        {
+            string sUser = "";
+            ReadUserProfile(APPDATA_PATH + IBCOMMON + "\\", IBWINIDRIVEINI, ELMERAIDRIVE, "UserName", ref sUser);
+            return sUser.Trim();
+        }
+
+        /// <summary>The password the login stored for sUser (IBCOMMON\&lt;user&gt;\&lt;user&gt;.txt), decrypted.</summary>
+        public string ReadStoredPassword(string sUser)
+        {
+            string sPassword = "";
+            Read_File(APPDATA_PATH + IBCOMMON + "\\" + sUser + "\\", sUser + ".txt", ref sPassword);
+            return DecryptPwd(sPassword);
+        }
+
         /// <summary>
         /// Runs one operation of the transfer engine (TORBETOROperations) on the account of sUser, signed in with
         /// the password the login stored (IBCOMMON\&lt;user&gt;\&lt;user&gt;.txt). Its work files are in IDTEMP\&lt;sJob&gt;,
@@ -16,8 +32,7 @@ namespace IDComponent.Utility
         /// </summary>
         public bool RunEngine(string sJob, string sOpType, string sUser, IEnumerable<string> lstItems, string sSource, string sDest, Action<string> onRecord)
         {
-            string sTemp = "IDTEMP/" + sJob, sPassword = "", sErrors = "";
-            Read_File(APPDATA_PATH + IBCOMMON + "\\" + sUser + "\\", sUser + ".txt", ref sPassword);
+            string sTemp = "IDTEMP/" + sJob, sErrors = "";
             Directory.CreateDirectory(APPDATA_PATH + sTemp);
             File.WriteAllLines(APPDATA_PATH + sTemp + "/FilesFrom.txt", lstItems);
             var engine = new TORBETOROperations(APPDATA_PATH, EXE_PATH, false);
@@ -25,7 +40,7 @@ namespace IDComponent.Utility
             engine.InitializeOpStruct(sOpType, ref opTypes);
             engine.AuthListOutputReceived += sRecord => onRecord?.Invoke(sRecord);
             bool bDone = engine.TORBETOR_API_EXECUTE(new TORBETORGlobals(), opTypes, new GlobalType.SearchMethods(), new GlobalType.RenameDetail(), sUser,
-                DecryptPwd(sPassword), "", "FilesFrom.txt", sSource, "", "", "", "", sDest, sTemp, "", ref sErrors, "", 0, false, 0, false, "",
+                ReadStoredPassword(sUser), "", "FilesFrom.txt", sSource, "", "", "", "", sDest, sTemp, "", ref sErrors, "", 0, false, 0, false, "",
                 APPDATA_PATH, sOpType, false, "", "", false, "", "", 0);
             if (!bDone)
                 Write_Trace(sJob + ": " + sOpType + " for " + sUser + " failed: " + sErrors);

@@ -28,9 +28,7 @@ namespace IDComponent.Utility.AutoSync
         /// </summary>
         public void AutoArchiveCleanup(string sGuid)
         {
-            string sUser = "";
-            objUtil.ReadUserProfile(APPPATH + objUtil.IBCOMMON + "\\", objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "UserName", ref sUser);
-            sUser = sUser.Trim();
+            string sUser = objUtil.ReadProfileUser();
             List<string> lstItems = new List<string>(), lstGone = new List<string>();
             if (sUser != "")
                 objUtil.ReadBackupSetContent(IDCommon.Resources.GetResource("BackupsetName"), sUser, ref lstItems);

@@ -38,10 +38,9 @@ namespace IDComponent.Utility.UtilityBackup
             while (true)
             {
                 Thread.Sleep(600000);
-                string sUser = "";
-                objUtil.ReadUserProfile(APPPATH + objUtil.IBCOMMON + "\\", objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "UserName", ref sUser);
-                if (sUser.Trim() != "")
-                    objUtil.RunEngine(sFolder, "backup", sUser.Trim(), new[] { APPPATH + objUtil.IBCOMMON + "\\" + sLocal + "\\" + sUser.Trim() }, "", "/" + sFolder, null);
+                string sUser = objUtil.ReadProfileUser();
+                if (sUser != "")
+                    objUtil.RunEngine(sFolder, "backup", sUser, new[] { APPPATH + objUtil.IBCOMMON + "\\" + sLocal + "\\" + sUser }, "", "/" + sFolder, null);
             }
         }
     }
