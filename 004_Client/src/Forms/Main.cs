@@ -88,19 +88,7 @@ namespace Client.Forms
         [UnmanagedFunctionPointer(CallingConvention.StdCall, CharSet = CharSet.Auto)]
         private delegate int Win32WndProc(int hWnd, int msg, IntPtr Wparam, IntPtr lparam);   
    
-        // Struct responsible for holding folder size list for Backup PreScanner
-        [StructLayout(LayoutKind.Sequential)]
-        public struct FolderSizeList
-        {
-            public string Folderpath;
-            public Int64 FolderSize;
-            public Int64 DateTime;
-            public     int EnumStatus;
-        }
-    
-        private delegate void AddItemCallback();                     
         private delegate void ChangeTabIndex();
-        private delegate void valueDelegate();
         private delegate void delUICall();
         private delegate string PortableDelegate();     
         private delegate string[] copydelegate();  
@@ -113,7 +101,6 @@ namespace Client.Forms
         #endregion
        
         #region DelegateHandler:
-        private delegate List<string> delegateGetList();
         private   delegate DialogResult delDisplaySummary();
         #endregion
     }

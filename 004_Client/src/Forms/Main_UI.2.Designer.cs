@@ -9,13 +9,6 @@ using System.IO;
 using Microsoft.Win32;
 
 
-using UASFlags = Microsoft.Win32.SafeHandles.UnsafeNativeMethods.Advapi32.UserAccountSettingsFlags;
-using DBConnClass = Backup.SQLite.DBACCESS;
-using BSFlag = Backup.AppConstant.BackupSetFlags;
-
-using Constants = Backup.AppConstant;
-using Common = Backup.AppCommon;
-using Errors = Backup.ErrorTable;
 using Microsoft.Win32.SafeHandles;
 #endregion
 

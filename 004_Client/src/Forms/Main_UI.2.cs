@@ -19,7 +19,6 @@ using ListViewEx;
 using TreeView.Controls.Tree;
 using TreeView.Controls.Tree.ExtendedCells;
 using Client.Utility;
-using Client.LogManager;
 using Client.TreeViews;
 using NBS.Service;
 using Backup;

@@ -774,7 +774,7 @@ namespace Client.Forms
                     // the new contents.
                     objUtil.WriteBackupSetContent(m_CurrentBackupSet, objGbl.sUsername, TVControl.EnumBkupSet, 0);
 
-                    LoadBackupSet(false);
+                    LoadBackupSet();
                     traverse(_treeView_Local);
                     var treenode = _treeView_Local.Root.Children[0].Children[0];
                     var nodex = (Client.TreeViews.BaseItem)treenode.Tag;

@@ -669,9 +669,9 @@ namespace Client.Forms
 			{
 				// IsReindexingComplete doubles as a busy flag: it is cleared before the prompt, so
 				// a second click during the prompt or the rebuild does nothing.
-				if (this.m_OperComplete.IsReindexingComplete)
+				if (m_OperComplete.IsReindexingComplete)
 				{
-					this.m_OperComplete.IsReindexingComplete = false;
+					m_OperComplete.IsReindexingComplete = false;
 					DialogResult dialogResult = UserControls.MessageBoxForm.Show("This operation will rearrange and verify integrity of your Express data. This may take several minutes. Would you like to proceed?\n\n Note: During re-indexing you cannot perform Backup, Restore, Delete and Search operations.", "", UserControls.MessageBoxFormButtons.YesNo);
 					if (dialogResult == DialogResult.Yes)
 					{
@@ -693,18 +693,18 @@ namespace Client.Forms
 						while (thread.IsAlive);
 						// The flag is set back on every path, including No at the prompt and the
 						// catch block, so reindexing can be started again afterwards.
-						this.m_OperComplete.IsReindexingComplete = true;
+						m_OperComplete.IsReindexingComplete = true;
 						this.GetPortableQuato();
 						// Space and tree are refreshed only after the rebuild has finished, since
 						// both read the rebuilt index.
 						this.RefreshTree(this._treeView_Remote);
 					}
-					this.m_OperComplete.IsReindexingComplete = true;
+					m_OperComplete.IsReindexingComplete = true;
 				}
 			}
 			catch (Exception ex)
 			{
-				this.m_OperComplete.IsReindexingComplete = true;
+				m_OperComplete.IsReindexingComplete = true;
 				this.Write_Trace("mnu_Reindex_Click: " + ex.Message);
 			}
 		}
@@ -713,7 +713,7 @@ namespace Client.Forms
 		{
 		}
 
-		private void FilterLogFiles_SelectedIndexChanged(object sender, MouseEventArgs e)
+		private void FilterLogFiles_SelectedIndexChanged(object sender, EventArgs e)
 		{
 		}
 

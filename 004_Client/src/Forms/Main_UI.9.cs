@@ -868,7 +868,7 @@ namespace Client.Forms
                     bDefautAdd = false;
                     return;
                 }
-                LoadBackupSet(false);
+                LoadBackupSet();
                 traverse(_treeView_Local);
                 schControl.CurrentBackupsetName = m_CurrentBackupSet;
             }

@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using TreeView.Controls.Tree;
+using TreeView.Controls.Tree.ExtendedCells;
+
+namespace Client.TreeViews
+{
+    /// <summary>
+    /// The file tree of the backup and restore tabs and of LocalBrowse: a TreeViewAdv with a check box
+    /// and the columns Name, Size, Version and Date modified (the local tree removes Version).
+    /// </summary>
+    public class TreeControl : System.Windows.Forms.UserControl
+    {
+        public TreeViewAdv m_treeViewAdv;
+
+        public TreeControl()
+        {
+            m_treeViewAdv = new TreeViewAdv { Dock = DockStyle.Fill };
+            string[] names = { "Name", "Size", "Version", "Date modified" };
+            string[] properties = { "Name", "Size", "Version", "Date" };
+            int[] widths = { 380, 100, 70, 150 };
+            m_treeViewAdv.NodeControls.Add(new NodeCheckBox { DataPropertyName = "IsChecked" });
+            for (int i = 0; i < names.Length; i++)
+            {
+                TreeColumn column = new TreeColumn(names[i], widths[i]);
+                m_treeViewAdv.Columns.Add(column);
+                // The first column shows the item's own text (its display name).
+                m_treeViewAdv.NodeControls.Add(new NodeTextBox { ParentColumn = column, DataPropertyName = i == 0 ? null : properties[i] });
+            }
+            Controls.Add(m_treeViewAdv);
+        }
+    }
+
+    /// <summary>
+    /// The check state of the local tree and the paths it selects: the backup set (EnumBkupSet), the
+    /// special folders (EnumMyFilesSet) and the restore set (EnumRstSet), each with a working copy.
+    /// </summary>
+    public class TreeViewControl
+    {
+        public List<string> EnumBkupSet = new List<string>();
+        public List<string> EnumBkupSetTmp = new List<string>();
+        public List<string> EnumMyFilesSet = new List<string>();
+        public List<string> EnumRefPathSet = new List<string>();
+        public List<TreeNodeAdv> EnumNodeRefPathSet = new List<TreeNodeAdv>();
+        public List<string> EnumRstSet = new List<string>();
+        public List<string> EnumRstSetTmp = new List<string>();
+        /// <summary>The top node of the local tree that holds the special folders.</summary>
+        public TreeNodeAdv nodeRefDrive;
+
+        /// <summary>Sets the check box of each parent above the node from its children: all checked, none, or part.</summary>
+        public void ParentCheck(TreeNodeAdv node)
+        {
+            for (TreeNodeAdv parent = node.Parent; parent != null && parent.Tag is BaseItem; parent = parent.Parent)
+            {
+                int nChecked = 0, nUnchecked = 0;
+                foreach (TreeNodeAdv child in parent.Children)
+                {
+                    CheckState state = ((BaseItem)child.Tag).IsChecked;
+                    if (state == CheckState.Checked) nChecked++;
+                    else if (state == CheckState.Unchecked) nUnchecked++;
+                }
+                ((BaseItem)parent.Tag).IsChecked = nChecked == parent.Children.Count ? CheckState.Checked
+                    : nUnchecked == parent.Children.Count ? CheckState.Unchecked : CheckState.Indeterminate;
+            }
+        }
+
+        /// <summary>Gives the children read below the node the node's own check state.</summary>
+        public void RefreshColChildChecks(TreeNodeAdv node)
+        {
+            CheckState state = ((BaseItem)node.Tag).IsChecked;
+            foreach (TreeNodeAdv child in node.Children)
+            {
+                ((BaseItem)child.Tag).IsChecked = state;
+                RefreshColChildChecks(child);
+            }
+        }
+
+        /// <summary>Unchecks the node and everything read below it.</summary>
+        public void UncheckColTree(TreeNodeAdv node)
+        {
+            ((BaseItem)node.Tag).IsChecked = CheckState.Unchecked;
+            RefreshColChildChecks(node);
+        }
+
+        /// <summary>Unchecks every node of the tree.</summary>
+        public void UnCheckTreeView(TreeViewAdv tree)
+        {
+            foreach (TreeNodeAdv node in tree.Root.Children)
+                UncheckColTree(node);
+            tree.Invalidate();
+        }
+
+        public void TraverseColTreeForBkSetSmart(TreeNodeAdv node, TreeNodeAdv start, ref List<string> bkupSet, ref List<string> bkupSetTmp)
+        {
+            throw new System.NotImplementedException("backup set selection: issue #18");
+        }
+
+        public void UncheckDeleteBkSet(TreeNodeAdv node, List<string> items, ref List<string> bkupSet, bool bAll)
+        {
+            throw new System.NotImplementedException("backup set selection: issue #18");
+        }
+    }
+}

@@ -1,0 +1,319 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using Microsoft.Win32;
+using IDComponent.AppResource;
+
+namespace IDComponent.Utility
+{
+    /// <summary>
+    /// The members the client (004) calls: sizes and conversions, the registry, the client's work files
+    /// and links. The backup-set XML members belong to the backup tab's issue.
+    /// </summary>
+    public partial class Util
+    {
+        /// <summary>The prefix of the help links (resource HelpURL).</summary>
+        public static string HelpURL
+        {
+            get { return ResourceDictionary.Resources.GetResource("HelpURL"); }
+        }
+
+        /// <summary>The sign-up link of the product (resource SignupLink).</summary>
+        public static string ProductSignUpLink
+        {
+            get { return ResourceDictionary.Resources.GetResource("SignupLink"); }
+        }
+
+        /// <summary>True for a co-branded build (resource CoBrand "1"): it shows no own links.</summary>
+        public static bool IsCoBrandProduct
+        {
+            get { return ResourceDictionary.Resources.GetResource("CoBrand") == "1"; }
+        }
+
+        /// <summary>The value as the named type ("int16", "int32", "int64", "double", "bool") in its text form; "0" (or "False") when it doesn't parse.</summary>
+        public static string ConvertToType(string sType, string sValue)
+        {
+            sValue = (sValue ?? "").Trim();
+            switch (sType.ToLower())
+            {
+                case "int16": short s; return short.TryParse(sValue, out s) ? s.ToString() : "0";
+                case "int32": int i; return int.TryParse(sValue, out i) ? i.ToString() : "0";
+                case "int64": long l; return long.TryParse(sValue, out l) ? l.ToString() : "0";
+                case "double": double d; return double.TryParse(sValue, out d) ? d.ToString() : "0";
+                case "bool": bool b; return bool.TryParse(sValue, out b) ? b.ToString() : "False";
+                default: return sValue;
+            }
+        }
+
+        /// <summary>A size in bytes as text: "512 bytes", "1.5 KB", "2.25 MB", "1 GB" (two decimals at most).</summary>
+        public static string FormatSize(long lBytes)
+        {
+            string[] units = { "KB", "MB", "GB", "TB" };
+            if (lBytes < 1024)
+                return lBytes + " bytes";
+            double size = lBytes;
+            int unit = -1;
+            while (size >= 1024 && unit < units.Length - 1)
+            {
+                size /= 1024;
+                unit++;
+            }
+            return Math.Round(size, 2) + " " + units[unit];
+        }
+
+        /// <summary>The byte count of a size written by FormatSize (or a plain number).</summary>
+        public static long GetSizeinBytes(string sSize)
+        {
+            string[] parts = (sSize ?? "").Trim().Split(' ');
+            double value;
+            if (!double.TryParse(parts[0], out value))
+                return 0;
+            string unit = parts.Length > 1 ? parts[1].ToUpper() : "";
+            int power = unit == "KB" ? 1 : unit == "MB" ? 2 : unit == "GB" ? 3 : unit == "TB" ? 4 : 0;
+            return (long)(value * Math.Pow(1024, power));
+        }
+
+        /// <summary>The byte count of a size as text, the form the restore lists keep.</summary>
+        public static string GetProperBytes(string sSize)
+        {
+            return GetSizeinBytes(sSize).ToString();
+        }
+
+        /// <summary>A path with forward slashes.</summary>
+        public static string ConvertToUnixPath(string sPath)
+        {
+            return (sPath ?? "").Replace('\\', '/');
+        }
+
+        /// <summary>The version of the running program.</summary>
+        public static string GetAppVersion()
+        {
+            var assembly = System.Reflection.Assembly.GetEntryAssembly() ?? typeof(Util).Assembly;
+            return assembly.GetName().Version.ToString();
+        }
+
+        /// <summary>The name of this computer as the account keeps its backups under it.</summary>
+        public string GetCompName(string sUserName)
+        {
+            return Environment.MachineName;
+        }
+
+        static RegistryKey Hive(string sHive)
+        {
+            return sHive == "HKEY_LOCAL_MACHINE" ? Registry.LocalMachine : Registry.CurrentUser;
+        }
+
+        /// <summary>The value of the registry key, or "" when it is not there.</summary>
+        public static string ReadFromRegistry(string sHive, string sKey, string sName)
+        {
+            try
+            {
+                using (RegistryKey key = Hive(sHive).OpenSubKey(sKey))
+                    return key == null ? "" : Convert.ToString(key.GetValue(sName, ""));
+            }
+            catch (Exception)
+            {
+                return "";
+            }
+        }
+
+        /// <summary>Writes the registry value, creating the key; sType "String" or "DWord".</summary>
+        public static bool WriteIntoRegistry(string sHive, string sKey, string sName, string sValue, string sType)
+        {
+            try
+            {
+                using (RegistryKey key = Hive(sHive).CreateSubKey(sKey))
+                {
+                    if (sType == "DWord")
+                        key.SetValue(sName, int.Parse(sValue), RegistryValueKind.DWord);
+                    else
+                        key.SetValue(sName, sValue, RegistryValueKind.String);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>Adds the names of the subkeys of the key to lstKeys.</summary>
+        public void ReadSubKeysFromRegistry(string sHive, string sKey, ref List<string> lstKeys)
+        {
+            try
+            {
+                using (RegistryKey key = Hive(sHive).OpenSubKey(sKey))
+                    if (key != null)
+                        lstKeys.AddRange(key.GetSubKeyNames());
+            }
+            catch (Exception ex)
+            {
+                Write_Trace("Error in ReadSubKeysFromRegistry: " + ex.Message);
+            }
+        }
+
+        /// <summary>The mail folders of this user (Outlook data files, Outlook Express store) that exist, by name.</summary>
+        public static void GetMailPaths(ref Hashtable mailPaths)
+        {
+            string local = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+            string[,] folders = { { "Outlook", Path.Combine(local, "Microsoft", "Outlook") }, { "OutlookExpress", Path.Combine(local, "Identities") } };
+            for (int i = 0; i < folders.GetLength(0); i++)
+                if (Directory.Exists(folders[i, 1]))
+                    mailPaths[folders[i, 0]] = folders[i, 1];
+        }
+
+        /// <summary>
+        /// The work file sName+sExt of the folder sPath, emptied for a new run; when it is held by another
+        /// run, the next free numbered name (sName_1, sName_2, ...). sFile is the name without the folder.
+        /// </summary>
+        public void VerifyAndReassignFileName(string sPath, string sName, string sExt, out string sFile)
+        {
+            for (int i = 0; ; i++)
+            {
+                sFile = i == 0 ? sName + sExt : sName + "_" + i + sExt;
+                string full = sPath + sFile;
+                try
+                {
+                    if (File.Exists(full))
+                        File.Delete(full);
+                    return;
+                }
+                catch (IOException)
+                {
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
+            }
+        }
+
+        /// <summary>Writes sData (plus a line end when bNewLine) to the file, appended or in place of it.</summary>
+        public void File_WriteAppend(string sPath, string sFileName, string sData, bool bAppend, bool bNewLine, int iMode, Encoding encoding)
+        {
+            try
+            {
+                Directory.CreateDirectory(sPath);
+                string text = bNewLine ? sData + Environment.NewLine : sData;
+                if (bAppend)
+                    File.AppendAllText(sPath + sFileName, text, encoding);
+                else
+                    File.WriteAllText(sPath + sFileName, text, encoding);
+            }
+            catch (Exception ex)
+            {
+                Write_Trace("Error in File_WriteAppend " + sFileName + ": " + ex.Message);
+            }
+        }
+
+        /// <summary>Writes sData as UTF-8 to the file, appended or in place of it.</summary>
+        public void WriteintoUTF8file(string sPath, string sFileName, string sData, bool bOverwrite)
+        {
+            File_WriteAppend(sPath.EndsWith("\\") ? sPath : sPath + "\\", sFileName, sData, !bOverwrite, false, 0, new UTF8Encoding(false));
+        }
+
+        /// <summary>The whole file sPath+sFileName in the encoding given (a byte order mark decides otherwise); "" when missing.</summary>
+        public bool File_ReadLineAll(string sPath, string sFileName, bool bFlag, Encoding encoding, int iMode, ref string sContent)
+        {
+            return ReadText(sPath + sFileName, encoding, ref sContent);
+        }
+
+        /// <summary>The first line of the file (Unicode or with its byte order mark); false when missing.</summary>
+        public bool Read_File_Line(string sPath, string sFileName, ref string sLine)
+        {
+            string sContent = "";
+            if (!ReadText(sPath + sFileName, Encoding.Unicode, ref sContent))
+                return false;
+            sLine = sContent.Split(new[] { "\r\n", "\n" }, StringSplitOptions.None)[0];
+            return true;
+        }
+
+        /// <summary>Reads the whole file of sPath+sFileName as UTF-8; false when missing.</summary>
+        public bool ReadUTF8file(string sPath, string sFileName, out string sContent)
+        {
+            sContent = "";
+            return ReadUTF8file(sPath, sFileName, ref sContent, 0);
+        }
+
+        /// <summary>
+        /// Reads the next line of the UTF-8 file from the byte offset lStart, moving lStart past it; bEOF
+        /// tells that the file ends there. False when the file can't be read.
+        /// </summary>
+        public bool ReadUTF8FileLine(string sFile, ref long lStart, ref string sLine, ref bool bEOF)
+        {
+            try
+            {
+                using (var stream = new FileStream(sFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                {
+                    stream.Position = Math.Min(lStart, stream.Length);
+                    var bytes = new List<byte>();
+                    int b;
+                    while ((b = stream.ReadByte()) >= 0 && b != '\n')
+                        bytes.Add((byte)b);
+                    lStart = stream.Position;
+                    bEOF = stream.Position >= stream.Length;
+                    sLine = Encoding.UTF8.GetString(bytes.ToArray()).TrimEnd('\r');
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Reads up to iChunk bytes of the UTF-8 file from lStart, ending at the last whole record (from
+        /// sStart to sEnd); the records go to sData and lStart past them. True while more is left.
+        /// </summary>
+        public bool ReadUTF8file(string sFile, ref long lStart, int iChunk, string sStart, string sEnd, ref string sData, ref bool bReadFromLastStopped)
+        {
+            try
+            {
+                using (var stream = new FileStream(sFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete))
+                {
+                    stream.Position = Math.Min(lStart, stream.Length);
+                    byte[] buffer = new byte[iChunk];
+                    int read = stream.Read(buffer, 0, iChunk);
+                    string text = Encoding.UTF8.GetString(buffer, 0, read);
+                    int end = text.LastIndexOf(sEnd, StringComparison.Ordinal);
+                    bool more = stream.Position < stream.Length;
+                    if (more && end >= 0)
+                        text = text.Substring(0, end + sEnd.Length);
+                    sData = text;
+                    lStart += Encoding.UTF8.GetByteCount(text);
+                    bReadFromLastStopped = more;
+                    return more;
+                }
+            }
+            catch (Exception)
+            {
+                sData = "";
+                return false;
+            }
+        }
+
+        /// <summary>Deletes the file (or, with bFolder, the folder and what it holds); false when it can't.</summary>
+        public static bool Delete(bool bFolder, string sPath)
+        {
+            try
+            {
+                if (bFolder)
+                {
+                    if (Directory.Exists(sPath))
+                        Directory.Delete(sPath, true);
+                }
+                else if (File.Exists(sPath))
+                {
+                    File.Delete(sPath);
+                }
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+    }
+}
