@@ -1,0 +1,271 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Res = Backup.Properties.Resources;
+
+namespace Client.Forms
+{
+    /// <summary>
+    /// The look of the main window as its parts change: the button images under the mouse, the lines the
+    /// panels draw, the places of the controls that move with others, the tabs' headers.
+    /// </summary>
+    public partial class Main_UI
+    {
+        private void pic_BkpsetAdd_MouseHover(object sender, EventArgs e)
+        {
+            toolTips.SetToolTip(pic_BkpsetAdd, "Add backup set");
+            pic_BkpsetAdd.Image = Res.ib_ico_bsetadd_ovr;
+        }
+
+        private void pic_BkpsetAdd_MouseLeave(object sender, EventArgs e)
+        {
+            pic_BkpsetAdd.Image = Res.ib_ico_bsetadd_nor;
+        }
+
+        private void pic_BkpsetAdd_MouseDown(object sender, MouseEventArgs e)
+        {
+            pic_BkpsetAdd.Image = Res.ib_ico_bsetadd_click;
+        }
+
+        private void pic_BkpsetRemove_MouseHover(object sender, EventArgs e)
+        {
+            toolTips.SetToolTip(pic_BkpsetRemove, "Remove backup set");
+            pic_BkpsetRemove.Image = Res.ib_ico_bsetdelete_ovr;
+        }
+
+        private void pic_BkpsetRemove_MouseLeave(object sender, EventArgs e)
+        {
+            pic_BkpsetRemove.Image = Res.ib_ico_bsetdelete_nor;
+        }
+
+        private void pic_BkpsetRemove_MouseDown(object sender, MouseEventArgs e)
+        {
+            pic_BkpsetRemove.Image = Res.ib_ico_bsetdelete_clk;
+        }
+
+        private void pic_MultipleBackupset_MouseHover(object sender, EventArgs e)
+        {
+            toolTips.SetToolTip(pic_MultipleBackupset, "Backup sets");
+            pic_MultipleBackupset.Image = Res.ib_btn_backupset_ovr;
+        }
+
+        private void pic_MultipleBackupset_MouseLeave(object sender, EventArgs e)
+        {
+            pic_MultipleBackupset.Image = Res.ib_btn_backupset_nor;
+        }
+
+        private void pic_MultipleBackupset_MouseDown(object sender, MouseEventArgs e)
+        {
+            pic_MultipleBackupset.Image = Res.ib_btn_backupset_clk;
+        }
+
+        /// <summary>The backup location panel follows the backup set button, shown or not.</summary>
+        private void pic_MultipleBackupset_VisibleChanged(object sender, EventArgs e)
+        {
+            pnl_BackupLocation.Left = pic_MultipleBackupset.Visible ? pic_MultipleBackupset.Right + 10 : pic_MultipleBackupset.Left;
+        }
+
+        private void pic_BriveDorSync_MouseHover(object sender, EventArgs e)
+        {
+            pic_BriveDorSync.Image = Res.ide_onlinetour_ovr;
+        }
+
+        private void pic_BriveDorSync_MouseLeave(object sender, EventArgs e)
+        {
+            pic_BriveDorSync.Image = Res.ide_onlinetour_nor;
+        }
+
+        private void pic_BriveDorSync_MouseDown(object sender, MouseEventArgs e)
+        {
+            pic_BriveDorSync.Image = Res.ide_onlinetour_clk;
+        }
+
+        private void pic_RestoreSch_MouseHover(object sender, EventArgs e)
+        {
+            toolTips.SetToolTip(pic_RestoreSch, "Schedule restore");
+            pic_RestoreSch.Image = Res.ib_schedrestore_ovr;
+        }
+
+        private void pic_RestoreSch_MouseLeave(object sender, EventArgs e)
+        {
+            pic_RestoreSch.Image = Res.ib_schedrestore_nor;
+        }
+
+        private void pic_RestoreSch_MouseDown(object sender, MouseEventArgs e)
+        {
+            pic_RestoreSch.Image = Res.ib_schedrestore_clk;
+        }
+
+        private void pictSearchNext_MouseDown(object sender, MouseEventArgs e)
+        {
+            pictSearchNext.Image = Res.search_next_clk;
+        }
+
+        private void pictSearchNext_MouseUp(object sender, MouseEventArgs e)
+        {
+            pictSearchNext.Image = Res.search_next_nor;
+        }
+
+        private void pictSearchNext_EnabledChanged(object sender, EventArgs e)
+        {
+            pictSearchNext.Image = pictSearchNext.Enabled ? Res.search_next_nor : Res.search_next_dis;
+        }
+
+        private void pictSearchPrev_MouseDown(object sender, MouseEventArgs e)
+        {
+            pictSearchPrev.Image = Res.search_prev_clk;
+        }
+
+        private void pictSearchPrev_MouseUp(object sender, MouseEventArgs e)
+        {
+            pictSearchPrev.Image = Res.search_prev_nor;
+        }
+
+        private void pictSearchPrev_EnabledChanged(object sender, EventArgs e)
+        {
+            pictSearchPrev.Image = pictSearchPrev.Enabled ? Res.search_prev_nor : Res.search_prev_dis;
+        }
+
+        /// <summary>The bottom line of the blue strip under the top bar.</summary>
+        private void lbl_BlueStrip_Paint(object sender, PaintEventArgs e)
+        {
+            Control strip = (Control)sender;
+            using (Pen pen = new Pen(Color.FromArgb(200, 200, 200)))
+                e.Graphics.DrawLine(pen, 0, strip.Height - 1, strip.Width, strip.Height - 1);
+        }
+
+        /// <summary>Covers the tab control's border where the tab pages meet the headers.</summary>
+        private void lbl_TabControlPatch_Paint(object sender, PaintEventArgs e)
+        {
+            Control patch = (Control)sender;
+            using (SolidBrush brush = new SolidBrush(patch.BackColor))
+                e.Graphics.FillRectangle(brush, patch.ClientRectangle);
+        }
+
+        /// <summary>The frame of the backup progress panel.</summary>
+        private void panelBackupProg_Paint(object sender, PaintEventArgs e)
+        {
+            Control panel = (Control)sender;
+            using (Pen pen = new Pen(Color.FromArgb(200, 200, 200)))
+                e.Graphics.DrawRectangle(pen, 0, 0, panel.Width - 1, panel.Height - 1);
+        }
+
+        /// <summary>The backup progress panel stays centred on the backup tab.</summary>
+        private void panelBackupProg_Resize(object sender, EventArgs e)
+        {
+            Control panel = (Control)sender;
+            if (panel.Parent != null)
+                panel.Left = Math.Max(0, (panel.Parent.Width - panel.Width) / 2);
+        }
+
+        /// <summary>The top line of the footer under the backup set list.</summary>
+        private void pnl_bkpset_footer_Paint(object sender, PaintEventArgs e)
+        {
+            Control footer = (Control)sender;
+            using (Pen pen = new Pen(Color.FromArgb(200, 200, 200)))
+                e.Graphics.DrawLine(pen, 0, 0, footer.Width, 0);
+        }
+
+        /// <summary>The backup/sync switch: the background of the side the switch stands on.</summary>
+        private void pnl_BackupSyncSwitch_Paint(object sender, PaintEventArgs e)
+        {
+            Image background = pictSwichBtn.Left > pnl_BackupSyncSwitch.Width / 2 ? Res.switchbg_sync : Res.switchbg_backup;
+            if (background != null)
+                e.Graphics.DrawImage(background, pnl_BackupSyncSwitch.ClientRectangle);
+        }
+
+        /// <summary>The stop button stands right of the operation message, whatever its length.</summary>
+        private void lbl_OpeartionMessage_SizeChanged(object sender, EventArgs e)
+        {
+            pic_StopOperartion.Left = lbl_OpeartionMessage.Right + 5;
+        }
+
+        /// <summary>The operation message is centred on the tab it shows over.</summary>
+        private void pnl_OpMessage_VisibleChanged(object sender, EventArgs e)
+        {
+            if (pnl_OpMessage.Visible && pnl_OpMessage.Parent != null)
+                pnl_OpMessage.Location = new Point((pnl_OpMessage.Parent.Width - pnl_OpMessage.Width) / 2, (pnl_OpMessage.Parent.Height - pnl_OpMessage.Height) / 2);
+        }
+
+        /// <summary>The quota bar stays under the quota text.</summary>
+        private void lbl_Quota_LocationChanged(object sender, EventArgs e)
+        {
+            prgs_Quota.Left = lbl_Quota.Left + (lbl_Quota.Width - prgs_Quota.Width) / 2;
+        }
+
+        /// <summary>The backup location text box ends where its browse button begins, or at the panel's end without it.</summary>
+        private void pic_BackupLocationBrowse_VisibleChanged(object sender, EventArgs e)
+        {
+            txt_BackupLocation.Width = (pic_BackupLocationBrowse.Visible ? pic_BackupLocationBrowse.Left : pnl_BackupLocation.Width) - txt_BackupLocation.Left - 5;
+        }
+
+        /// <summary>The "no items" mark of the restore set list shows over the list.</summary>
+        private void lbl_WaterMarkRstset_VisibleChanged(object sender, EventArgs e)
+        {
+            if (lbl_WaterMarkRstset.Visible)
+                lbl_WaterMarkRstset.BringToFront();
+        }
+
+        /// <summary>The restore icons and the restore destination don't overlap: the destination moves up when the icons show.</summary>
+        private void pnl_RestoreIcons_VisibleChanged(object sender, EventArgs e)
+        {
+            AlignRstDestinationPnl();
+        }
+
+        /// <summary>The search result list sorts its columns by their type.</summary>
+        private void listView_Search_Load(object sender, EventArgs e)
+        {
+            listView_Search.EnableDynamicColumns = true;
+        }
+
+        /// <summary>A click on the free part of the restore tab ends an edit in its lists.</summary>
+        private void Restoretabpage_Click(object sender, EventArgs e)
+        {
+            Restoretabpage.Focus();
+        }
+
+        private void tab_MainTabCntrl_Resize(object sender, EventArgs e)
+        {
+            AlignMainUIComponents();
+        }
+
+        /// <summary>The log list reads again when the Logs tab is selected after a login.</summary>
+        private void tab_MainTabCntrl_Selected(object sender, TabControlEventArgs e)
+        {
+            if (e.TabPage == Logtabpage && logViewer.UserName != null)
+                logViewer.Refresh();
+        }
+
+        /// <summary>The visual help pictures belong to the tab that was left: they are hidden.</summary>
+        private void tab_MainTabCntrl_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (tab_MainTabCntrl.SelectedTab != Backuptabpage)
+                ShowHideVisualImg(false, "backup", false);
+            if (tab_MainTabCntrl.SelectedTab != Restoretabpage)
+                ShowHideVisualImg(false, "restore", false);
+            if (tab_MainTabCntrl.SelectedTab != Schtabpage)
+                ShowHideVisualImg(false, "schedule", false);
+        }
+
+        /// <summary>The first item of the search result page (the label left of the dash).</summary>
+        public string SearchStartCount
+        {
+            get { return lbl_SrchPgNo1.Text; }
+            set { lbl_SrchPgNo1.Text = value; }
+        }
+
+        /// <summary>The last item of the search result page (right of the dash).</summary>
+        public string SearchEndCount
+        {
+            get { return lbl_SrchPgNo2.Text; }
+            set { lbl_SrchPgNo2.Text = value; }
+        }
+
+        /// <summary>The total of the search results ("of  many" until it is known).</summary>
+        public string SearchTotalCount
+        {
+            get { return lbl_SrchPgNo3.Text; }
+            set { lbl_SrchPgNo3.Text = value; }
+        }
+    }
+}
