@@ -47,35 +47,7 @@ namespace IDComponent.Utility
             }
         }
 
-        /// <summary>A size in bytes as text: "512 bytes", "1.5 KB", "2.25 MB", "1 GB" (two decimals at most).</summary>
-        public static string FormatSize(long lBytes)
-        {
-            string[] units = { "KB", "MB", "GB", "TB" };
-            if (lBytes < 1024)
-                return lBytes + " bytes";
-            double size = lBytes;
-            int unit = -1;
-            while (size >= 1024 && unit < units.Length - 1)
-            {
-                size /= 1024;
-                unit++;
-            }
-            return Math.Round(size, 2) + " " + units[unit];
-        }
-
-        /// <summary>The byte count of a size written by FormatSize (or a plain number).</summary>
-        public static long GetSizeinBytes(string sSize)
-        {
-            string[] parts = (sSize ?? "").Trim().Split(' ');
-            double value;
-            if (!double.TryParse(parts[0], out value))
-                return 0;
-            string unit = parts.Length > 1 ? parts[1].ToUpper() : "";
-            int power = unit == "KB" ? 1 : unit == "MB" ? 2 : unit == "GB" ? 3 : unit == "TB" ? 4 : 0;
-            return (long)(value * Math.Pow(1024, power));
-        }
-
-        /// <summary>The byte count of a size as text, the form the restore lists keep.</summary>
+        /// <summary>The byte count of a size as text (FormatSize's form or plain), as the restore lists keep it.</summary>
         public static string GetProperBytes(string sSize)
         {
             return GetSizeinBytes(sSize).ToString();
@@ -294,26 +266,48 @@ namespace IDComponent.Utility
             }
         }
 
-        /// <summary>Deletes the file (or, with bFolder, the folder and what it holds); false when it can't.</summary>
-        public static bool Delete(bool bFolder, string sPath)
+        #region Members of the later client issues (#18 backup, #19 restore, #20 other tabs): they replace these bodies
+
+        public string BuildBackupDestination(string sUserName, bool bRsyncUser, ref string sProfilePath, string sClientName, string sNoMirrorPath)
         {
-            try
-            {
-                if (bFolder)
-                {
-                    if (Directory.Exists(sPath))
-                        Directory.Delete(sPath, true);
-                }
-                else if (File.Exists(sPath))
-                {
-                    File.Delete(sPath);
-                }
-                return true;
-            }
-            catch (Exception)
-            {
-                return false;
-            }
+            throw new NotImplementedException("issue #18");
         }
+
+        public bool WriteBackupSetContent(string sSetName, string sUserName, List<string> lstItems, int iMode)
+        {
+            throw new NotImplementedException("issue #18");
+        }
+
+        public bool WriteBackupSetContent(string sSetName, string sUserName, List<string> lstItems, int iMode, bool bFlag)
+        {
+            throw new NotImplementedException("issue #18");
+        }
+
+        public bool UpdateBackupSetXML(string sOldName, string sNewName, string sUserName)
+        {
+            throw new NotImplementedException("issue #18");
+        }
+
+        public bool IsUSBDrive(string sDrive)
+        {
+            throw new NotImplementedException("issue #18");
+        }
+
+        public void SetRestLdbIniUploadListing(string sKey, string sUserName, bool bFlag)
+        {
+            throw new NotImplementedException("issue #19");
+        }
+
+        public static string ParseSnapShotFolders(string sData, string sUserName)
+        {
+            throw new NotImplementedException("issue #19");
+        }
+
+        public static string CreateCDPTimeStampFile()
+        {
+            throw new NotImplementedException("issue #20");
+        }
+
+        #endregion
     }
 }

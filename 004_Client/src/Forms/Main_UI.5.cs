@@ -161,7 +161,7 @@ namespace Client.Forms
         {
             try
             {
-                mnuSearchShare.Visible = bool.Parse(AppResource.ResourceDictionary.Resources.GetResource("MenuSearchShareVisible"));
+                mnuSearchShare.Visible = bool.Parse(IDComponent.AppResource.ResourceDictionary.Resources.GetResource("MenuSearchShareVisible"));
 
                 if (listView_Search.m_ListViewControl.SelectedItems.Count > 0)
                 {

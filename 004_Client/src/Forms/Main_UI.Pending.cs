@@ -132,12 +132,7 @@ namespace Client.Forms
             throw new NotImplementedException("issue #18");
         }
 
-        public string GetExcludepartialitem(bool bFolder, string sPath)
-        {
-            throw new NotImplementedException("issue #18");
-        }
-
-        public bool CheckForSizeCalcComplete()
+        public bool GetExcludepartialitem(bool bFolder, string sPath)
         {
             throw new NotImplementedException("issue #18");
         }
@@ -435,17 +430,17 @@ namespace Client.Forms
             throw new NotImplementedException("issue #20");
         }
 
-        private void advancedBackup1_LaunchSchedulerScreen(object sender)
+        private void advancedBackup1_LaunchSchedulerScreen(IDComponent.Utility.ScheduleEventArgs e)
         {
             throw new NotImplementedException("issue #20");
         }
 
-        private void advancedBackup1_Navigated(object sender)
+        private void advancedBackup1_Navigated(IDComponent.Utility.NavigationEventArgs e)
         {
             throw new NotImplementedException("issue #20");
         }
 
-        private void advancedBackup1_RefreshSchedulerScreen(object sender)
+        private void advancedBackup1_RefreshSchedulerScreen()
         {
             throw new NotImplementedException("issue #20");
         }

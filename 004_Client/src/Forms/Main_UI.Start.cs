@@ -369,6 +369,21 @@ namespace Client.Forms
             objLogin.Activate();
         }
 
+        private System.Threading.Thread m_SizeCalcThread;
+
+        /// <summary>
+        /// True when no size calculation of the backup set list runs; then a new one (Calculatesize, which
+        /// runs while the user stays logged in) is started.
+        /// </summary>
+        private bool CheckForSizeCalcComplete()
+        {
+            if (m_SizeCalcThread != null && m_SizeCalcThread.IsAlive)
+                return false;
+            m_SizeCalcThread = new System.Threading.Thread(Calculatesize) { IsBackground = true };
+            m_SizeCalcThread.Start();
+            return true;
+        }
+
         /// <summary>Opens the upgrade page of the account in the browser.</summary>
         private void UpgradeAccount()
         {
