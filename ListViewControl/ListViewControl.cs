@@ -26,6 +26,11 @@ namespace ListViewControl
         {
             chk_Selectall = new CheckBox() { Text = "Select all", AutoSize = true, Dock = DockStyle.Top, Visible = false };
             m_ListViewControl = new ListView() { View = View.Details, Dock = DockStyle.Fill, FullRowSelect = true, HideSelection = false };
+            // The default columns of a file list (the client's backup set, search and version lists use them);
+            // an owner with columns of its own clears these first.
+            m_ListViewControl.Columns.Add(new ColumnHeader() { Text = "Name", Width = 300, Tag = "string" });
+            m_ListViewControl.Columns.Add(new ColumnHeader() { Text = "Size", Width = 100, Tag = "string" });
+            m_ListViewControl.Columns.Add(new ColumnHeader() { Text = "Date modified", Width = 150, Tag = "DateTime" });
             Controls.Add(m_ListViewControl);
             Controls.Add(chk_Selectall);
 

@@ -420,11 +420,6 @@ namespace Client.Forms
             throw new NotImplementedException("issue #20");
         }
 
-        public void EnableDisableSyncSwitch()
-        {
-            throw new NotImplementedException("issue #20");
-        }
-
         public int CheckSchBkpStatus()
         {
             throw new NotImplementedException("issue #20");

@@ -384,6 +384,24 @@ namespace Client.Forms
             return true;
         }
 
+        /// <summary>
+        /// The backup/sync switch shows for the online application types (1, 4) once the account's sync
+        /// state is known (bIsSyncCGICalled), never for the portable ones or an rsync account.
+        /// </summary>
+        public void EnableDisableSyncSwitch()
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(EnableDisableSyncSwitch));
+                return;
+            }
+            bool bSync = (UserDetails.IDRIVEAPPLICATION == 1 || UserDetails.IDRIVEAPPLICATION == 4)
+                && !UserDetails.GetUserDetailsObj().bIsRsyncUser && bIsSyncCGICalled;
+            pnl_BackupSyncSwitch.Visible = bSync;
+            if (!bSync)
+                pict_VisualSyncExp.Visible = false;
+        }
+
         /// <summary>Opens the upgrade page of the account in the browser.</summary>
         private void UpgradeAccount()
         {
