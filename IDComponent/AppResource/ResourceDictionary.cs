@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Xml;
 
@@ -24,6 +26,9 @@ namespace IDComponent.AppResource
         {
             static Dictionary<string, string> values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
 
+            /// <summary>Text put in place of other text in every value loaded after (the tests point the server's addresses at their own port).</summary>
+            public static readonly ConcurrentDictionary<string, string> Replacements = new ConcurrentDictionary<string, string>();
+
             /// <summary>Loads the set of the given application id; the set loaded last serves GetResource.</summary>
             public static void LoadResources(int appId)
             {
@@ -31,7 +36,7 @@ namespace IDComponent.AppResource
                 var doc = new XmlDocument();
                 doc.Load(Path.Combine(Path.GetDirectoryName(typeof(ResourceDictionary).Assembly.Location), "ResourceDictionary.xml"));
                 foreach (XmlElement item in doc.SelectNodes("/resources/app[@id='" + appId + "']/add"))
-                    loaded[item.GetAttribute("key")] = item.GetAttribute("value");
+                    loaded[item.GetAttribute("key")] = Replacements.Aggregate(item.GetAttribute("value"), (value, r) => value.Replace(r.Key, r.Value));
                 values = loaded;
             }
 

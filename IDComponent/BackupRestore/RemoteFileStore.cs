@@ -71,7 +71,8 @@ namespace IDComponent.BackupRestore
             {
                 using (StreamReader reader = new StreamReader(ex.Response.GetResponseStream(), Encoding.UTF8))
                 {
-                    throw new IOException(reader.ReadToEnd(), ex);
+                    string text = reader.ReadToEnd();
+                    throw new IOException(text.Contains("desc=\"") ? Util.GetAttributeValue("desc=\"", text) : text, ex);
                 }
             }
         }

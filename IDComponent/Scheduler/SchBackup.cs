@@ -26,8 +26,9 @@ namespace IDComponent.Scheduler
 
         /// <summary>
         /// Backs up the files of the profile user's temporary CDP list: the list moves into the CDP list
-        /// file of this run (each file once), and resetfile tells the list builder to start a new
-        /// temporary list. Nothing happens without a user or with an empty list.
+        /// file of this run (each file once); once they are backed up, resetfile tells the list builder to
+        /// start a new temporary list, after a failed backup they stay listed for the next run. Nothing
+        /// happens without a user or with an empty list.
         /// </summary>
         public void ExecuteCDPBackup(string sCaller, string sOperation, int iState, bool bFlag)
         {
@@ -42,8 +43,8 @@ namespace IDComponent.Scheduler
                 return;
             string sListFile = IDCommon.Resources.GetResource("CDPListFileName");
             objUtil.WriteFile(sUserPath, sListFile, string.Join(Environment.NewLine, files) + Environment.NewLine, Encoding.Unicode);
-            objUtil.WriteUserProfile(APPPATH + IBCOMMON + "\\", IDCommon.Resources.GetResource("WatcherStatusIni"), IDCommon.Resources.GetResource("WatcherIniSection"), "resetfile", "1");
-            RunBackup(sUser, sUserPath + sListFile, sCaller, sOperation, iState, bFlag);
+            if (RunBackup(sUser, sUserPath + sListFile, sCaller, sOperation, iState, bFlag))
+                objUtil.WriteUserProfile(APPPATH + IBCOMMON + "\\", IDCommon.Resources.GetResource("WatcherStatusIni"), IDCommon.Resources.GetResource("WatcherIniSection"), "resetfile", "1");
         }
 
         /// <summary>Backs up the items of the profile user's backup set, when the set has a content file.</summary>
@@ -62,7 +63,7 @@ namespace IDComponent.Scheduler
         /// (IDComponent.BackupRestore.Backup) to the user's account, signed in with the password the
         /// login stored (IBCOMMON\&lt;user&gt;\&lt;user&gt;.txt).
         /// </summary>
-        void RunBackup(string sUser, string sFilesFrom, string sCaller, string sOperation, int iState, bool bFlag)
+        bool RunBackup(string sUser, string sFilesFrom, string sCaller, string sOperation, int iState, bool bFlag)
         {
             string sErrors = "";
             string sSession = "";
@@ -76,6 +77,7 @@ namespace IDComponent.Scheduler
             };
             bool bDone = new BackupRestore.Backup().DoBackup(strucParams, ref sErrors, 0, null);
             objUtil.Write_Trace(sCaller + " " + sOperation + " (state " + iState + ") for " + sUser + " of the files in " + sFilesFrom + (bDone ? ": done" : ": " + sErrors));
+            return bDone;
         }
     }
 }

@@ -53,8 +53,15 @@ namespace SharepointRestore
                     if (node != null && path == item)
                     {
                         Console.WriteLine("Restoring " + path + " of " + site.Text + " into " + destination);
+                        string log = Application.StartupPath + "\\IBCOMMON\\IBShareptrestore.txt";
+                        File.Delete(log);
                         sp.RestoreSPData(backup, destination, site.Text, node, path + "/");
-                        Console.Write(File.ReadAllText(Application.StartupPath + "\\IBCOMMON\\IBShareptrestore.txt"));
+                        if (!File.Exists(log))
+                        {
+                            Console.WriteLine("Nothing restored: the library wrote no import log (the destination must be an http URL)");
+                            return 1;
+                        }
+                        Console.Write(File.ReadAllText(log));
                         return 0;
                     }
                 }

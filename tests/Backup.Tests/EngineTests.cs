@@ -33,12 +33,20 @@ namespace Backup.Tests
             return condition();
         }
 
-        /// <summary>The storage server stand-in with the account alice, and an app path where alice is signed in.</summary>
-        static StorageServer.Server StartServer(out string appPath)
+        /// <summary>
+        /// The storage server stand-in on a free port, which the resource values then name, with the account alice,
+        /// and an app path where alice is signed in.
+        /// </summary>
+        internal static StorageServer.Server StartServer(out string appPath)
         {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((System.Net.IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            ResourceDictionary.Resources.Replacements["127.0.0.1:" + StorageServer.Server.DefaultPort] = "127.0.0.1:" + port;
             ResourceDictionary.Resources.LoadResources(2);
             appPath = NewFolder();
-            var server = new StorageServer.Server(StorageServer.Server.DefaultPort, NewFolder());
+            var server = new StorageServer.Server(port, NewFolder());
             server.Accounts.Add("alice", "secret", "");
             server.Start();
             var util = new Util(appPath, appPath);
@@ -83,6 +91,32 @@ namespace Backup.Tests
             finally
             {
                 cdp.Abort();
+                server.Stop();
+            }
+        }
+
+        [Fact]
+        public void CdpBackupLeavesFailedFilesListedForTheNextRun()
+        {
+            var server = StartServer(out string appPath);
+            try
+            {
+                var util = new Util(appPath, appPath);
+                string user = appPath + "IBCOMMON\\alice\\", local = appPath + "d.txt", reset = "";
+                File.WriteAllText(local, "d");
+                util.WriteFile(user, "TempCDPList.txt", local + Environment.NewLine, Encoding.Unicode);
+                util.WriteFile(user, "alice.txt", Util.EncryptPwd("wrong"), Encoding.Unicode);
+                new SchBackup(appPath, appPath).ExecuteCDPBackup("test", "backup", 26, true);
+                util.ReadUserProfile(appPath + "IBCOMMON\\", "WatcherStatus.ini", "CDP", "resetfile", ref reset);
+                Assert.NotEqual("1", reset);
+                util.WriteFile(user, "alice.txt", Util.EncryptPwd("secret"), Encoding.Unicode);
+                new SchBackup(appPath, appPath).ExecuteCDPBackup("test", "backup", 26, true);
+                util.ReadUserProfile(appPath + "IBCOMMON\\", "WatcherStatus.ini", "CDP", "resetfile", ref reset);
+                Assert.Equal("1", reset);
+                Assert.NotNull(AliceStore().Stat(local));
+            }
+            finally
+            {
                 server.Stop();
             }
         }
