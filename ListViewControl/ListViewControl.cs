@@ -25,7 +25,8 @@ namespace ListViewControl
         public ListViewControl()
         {
             chk_Selectall = new CheckBox() { Text = "Select all", AutoSize = true, Dock = DockStyle.Top, Visible = false };
-            m_ListViewControl = new ListView() { View = View.Details, Dock = DockStyle.Fill, FullRowSelect = true, HideSelection = false };
+            // Check boxes by default (the lists without them turn them off: the client's backup and restore sets, the log list).
+            m_ListViewControl = new ListView() { View = View.Details, Dock = DockStyle.Fill, FullRowSelect = true, HideSelection = false, CheckBoxes = true };
             // The default columns of a file list (the client's backup set, search and version lists use them);
             // an owner with columns of its own clears these first.
             m_ListViewControl.Columns.Add(new ColumnHeader() { Text = "Name", Width = 300, Tag = "string" });

@@ -159,7 +159,8 @@ namespace IDComponent.BackupRestore
             string destination = m_Params.sDestination.Replace('\\', '/').TrimEnd('/');
             foreach (string line in ReadList(m_Params.sBksetFile))
             {
-                string stored = TORBETOROperations.StorePath(line, m_Params.sPortablePath);
+                // The restore lists of the client give a file as "path:size".
+                string stored = TORBETOROperations.StorePath(System.Text.RegularExpressions.Regex.Replace(line, ":[0-9]*$", ""), m_Params.sPortablePath);
                 string parent = stored.TrimEnd('/').Substring(0, stored.TrimEnd('/').LastIndexOf('/') + 1);
                 StoreEntry entry = store.Stat(stored);
                 IEnumerable<StoreEntry> files = entry == null ? new StoreEntry[0] : entry.IsFolder ? store.Search(stored, "*", false) : new[] { entry };

@@ -63,6 +63,7 @@ namespace IDComponent.BackupRestore
         List<StoreEntry> Versions(string path);
         List<StoreEntry> Delete(IEnumerable<string> paths);
         List<StoreEntry> MoveToOriginal(IEnumerable<string> paths);
+        List<StoreEntry> Purge(IEnumerable<string> paths);
         bool Rename(string path, string newPath);
         long[] Size(string folder);
         long[] Quota();
@@ -191,11 +192,12 @@ namespace IDComponent.BackupRestore
 
         /// <summary>
         /// The files under a folder (of the stored files, or of the trash) whose name matches the
-        /// pattern; '*' and '?' are wildcards, the match ignores case.
+        /// pattern anywhere in it, as the client's own search matches; '*' and '?' are wildcards, the
+        /// match ignores case.
         /// </summary>
         public List<StoreEntry> Search(string folder, string pattern, bool trash)
         {
-            Regex regex = new Regex("^" + Regex.Escape(string.IsNullOrEmpty(pattern) ? "*" : pattern).Replace("\\*", ".*").Replace("\\?", ".") + "$", RegexOptions.IgnoreCase);
+            Regex regex = new Regex(Regex.Escape(string.IsNullOrEmpty(pattern) ? "*" : pattern).Replace("\\*", ".*").Replace("\\?", "."), RegexOptions.IgnoreCase);
             string area = trash ? TRASH : null;
             string local = Local(folder, area);
             string root = Local("/", area);
@@ -284,6 +286,27 @@ namespace IDComponent.BackupRestore
         public List<StoreEntry> MoveToOriginal(IEnumerable<string> paths)
         {
             return Move(paths, TRASH, null);
+        }
+
+        /// <summary>
+        /// Deletes items of the trash for good.
+        /// </summary>
+        public List<StoreEntry> Purge(IEnumerable<string> paths)
+        {
+            List<StoreEntry> deleted = new List<StoreEntry>();
+            foreach (string path in paths.Where(p => !string.IsNullOrEmpty(p.Trim())))
+            {
+                string local = Local(path, TRASH);
+                if (File.Exists(local) || Directory.Exists(local))
+                {
+                    deleted.Add(Entry(path, local, true));
+                    if (Directory.Exists(local))
+                        Directory.Delete(local, true);
+                    else
+                        File.Delete(local);
+                }
+            }
+            return deleted;
         }
 
         public bool Rename(string path, string newPath)

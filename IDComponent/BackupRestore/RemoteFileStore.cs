@@ -148,6 +148,11 @@ namespace IDComponent.BackupRestore
             return Entries(Call(Request("mto", "POST"), string.Join("\n", paths)));
         }
 
+        public List<StoreEntry> Purge(IEnumerable<string> paths)
+        {
+            return Entries(Call(Request("purge", "POST"), string.Join("\n", paths)));
+        }
+
         public bool Rename(string path, string newPath)
         {
             return Call(Request("rename", "GET", "path", path, "to", newPath)).Trim() == "1";

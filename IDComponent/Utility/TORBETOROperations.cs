@@ -232,7 +232,8 @@ namespace IDComponent.Utility
                 else if (opTypes.delete || opTypes.mto)
                 {
                     List<string> items = File.ReadAllLines(WorkFile(tempFolder, sFilesFrom).Replace('\\', '/')).Select(p => StorePath(p.Trim(), objGlobal.sPortablePath)).Where(p => p != "/").ToList();
-                    List<StoreEntry> done = opTypes.delete ? store.Delete(items) : store.MoveToOriginal(items);
+                    // "dft" deletes items of the trash for good.
+                    List<StoreEntry> done = !opTypes.delete ? store.MoveToOriginal(items) : (sOpType ?? "").ToLower() == "dft" ? store.Purge(items) : store.Delete(items);
                     foreach (StoreEntry entry in done)
                     {
                         Output(Item("fname", entry.Path, opTypes.delete ? "tot_items_deleted" : "tot_items_moved", done.Count));

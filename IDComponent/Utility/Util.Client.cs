@@ -293,14 +293,24 @@ namespace IDComponent.Utility
             throw new NotImplementedException("issue #18");
         }
 
+        /// <summary>Sets the user's flag sKey of the index upload ("BgdLdb": the background index listing) to 1 or 0 in the server profile.</summary>
         public void SetRestLdbIniUploadListing(string sKey, string sUserName, bool bFlag)
         {
-            throw new NotImplementedException("issue #19");
+            WriteUserServerProfile(sKey, bFlag ? "1" : "0", sUserName);
         }
 
+        /// <summary>
+        /// The snapshot folder a line of an rsync root listing names: a plain line (not an item element)
+        /// ending in "/", as "snapshot_2020-01-01/"; "" for any other line or the user's own folder.
+        /// </summary>
         public static string ParseSnapShotFolders(string sData, string sUserName)
         {
-            throw new NotImplementedException("issue #19");
+            string sLine = (sData ?? "").Trim();
+            if (sLine.StartsWith("<") || !sLine.EndsWith("/"))
+                return "";
+            string sName = sLine.TrimEnd('/');
+            sName = sName.Substring(sName.LastIndexOf('/') + 1);
+            return string.Equals(sName, sUserName, StringComparison.OrdinalIgnoreCase) ? "" : sName;
         }
 
         public static string CreateCDPTimeStampFile()

@@ -17,7 +17,7 @@ namespace StorageServer
     {
         partial void AddFileRequests()
         {
-            foreach (string call in new[] { "stat", "upload", "download", "list", "search", "versions", "delete", "mto", "rename", "size", "quota" })
+            foreach (string call in new[] { "stat", "upload", "download", "list", "search", "versions", "delete", "mto", "purge", "rename", "size", "quota" })
             {
                 string name = call;
                 requests["/evs/" + name] = (context, args) => FileCall(name, context, args);
@@ -87,8 +87,9 @@ namespace StorageServer
                     break;
                 case "delete":
                 case "mto":
+                case "purge":
                     string[] paths = new StreamReader(context.Request.InputStream).ReadToEnd().Split('\n');
-                    Reply(context, Lines(call == "delete" ? store.Delete(paths) : store.MoveToOriginal(paths)));
+                    Reply(context, Lines(call == "delete" ? store.Delete(paths) : call == "mto" ? store.MoveToOriginal(paths) : store.Purge(paths)));
                     break;
                 case "rename":
                     Reply(context, store.Rename(path, args["to"] ?? "") ? "1" : "0");

@@ -582,7 +582,7 @@ namespace Client.ClientTORBETOROperations
         {
             try
             {
-                DirectoryInfo dirInfo = new DirectoryInfo(GlobalOp.sAppPath + "IBCOMMON\\" + GlobalOp.sUsername + "\\LDBNEW");
+                DirectoryInfo dirInfo = new DirectoryInfo(GlobalOp.sAppPath + IBCOMMON + "\\" + GlobalOp.sUsername + "\\LDBNEW");
                 if (dirInfo.Exists)
                 {
                     FileInfo fInfo = null;

@@ -107,6 +107,11 @@ namespace Client.ClientTORBETOROperations
                     m_GlobalOp.sTerminateFile = strOutPutfilename;
                     // The operation is given a total retry count of 4.
                     m_GlobalOp.nTotRetryCount = 4;
+                    if (Client.Utility.UserDetails.IDRIVEAPPLICATION == 2 || Client.Utility.UserDetails.IDRIVEAPPLICATION == 3)
+                    {
+                        m_GlobalOp.nPortable = Client.Utility.UserDetails.IDRIVEAPPLICATION;
+                        m_GlobalOp.sPortablePath = m_UIForm.GetPortablePath() + m_GlobalOp.sUsername + "\\";
+                    }
 
                     ShowProcessing(true);
 

@@ -765,9 +765,8 @@ namespace Client.Forms
                     if (!bRefreshCompleted)
                         return;
 
-                    // From here on, every path out must set bRefreshCompleted back to true, or
-                    // later refreshes are refused. Two of the early returns below (the rsync
-                    // backup and restore checks) do not set it.
+                    // From here on, every path out sets bRefreshCompleted back to true, or later
+                    // refreshes are refused.
                     bRefreshCompleted = false;
 
                     if (UserDetails.GetUserDetailsObj().bIsRsyncUser)
@@ -775,12 +774,14 @@ namespace Client.Forms
                         if (bBackupIsRunning && treeView == _treeView_Remote)
                         {
                             MessageBoxForm.Show("Unable to proceed as the backup operation is underway. Try later.");
+                            bRefreshCompleted = true;
                             return;
                         }
 
                         if (bRestoreIsRunning && treeView == _treeView_Remote)
                         {
                             MessageBoxForm.Show("Unable to proceed as the restore operation is underway. Try later.");
+                            bRefreshCompleted = true;
                             return;
                         }
                     } 
@@ -788,6 +789,7 @@ namespace Client.Forms
                     // Skips the refresh while another tree listing is still running.
                     if (!m_OperComplete.IsAuthlistComplete)
                     {
+                        bRefreshCompleted = true;
                         return ;
                     }
 

@@ -149,6 +149,7 @@ namespace Client.Forms
                 };
                 Directory.CreateDirectory(objGlobalOp.sAppPath + IBCOMMON + "\\" + objGlobalOp.sUsername);
                 schControl.CurrentBackupsetName = m_CurrentBackupSet;
+                LoadRemoteTree();
                 if (IsLoadComplete)
                     CommonThreadStart();
             }

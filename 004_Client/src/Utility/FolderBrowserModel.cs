@@ -892,6 +892,12 @@ namespace Client.Utility
                                 items.Add(item);
                             }
                         }
+                        // The root is no listing: the tree is usable again at once.
+                        if (m_mainUI != null && m_TreeType == "Remote")
+                        {
+                            EnableTreeViewMode(true);
+                            Client.Forms.Main_UI.m_OperComplete.IsAuthlistComplete = true;
+                        }
                     }
                     else
                     {
@@ -1200,6 +1206,9 @@ namespace Client.Utility
             }
             // The listing runs on its own thread. The lambda captures itemPath after it has been
             // set above.
+            // The listing's lines are attached under these as they arrive, so they are set first.
+            strPath = path;
+            parentNode = parent;
             System.Threading.Thread CLUTHread = new System.Threading.Thread(new System.Threading.ThreadStart(() => GetAuthList(itemPath, GlobalOp, callBack, parent.Name)));
             CLUTHread.Start();
         }
