@@ -55,6 +55,12 @@ namespace BackupTray
                 action();
         }
 
+        /// <summary>Hides the window from any thread (the tray's progress poll runs on a worker).</summary>
+        public new void Hide()
+        {
+            OnUI(base.Hide);
+        }
+
         public string UserName
         {
             set { OnUI(() => lblUser.Text = "Username: " + value); }

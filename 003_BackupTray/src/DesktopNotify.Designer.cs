@@ -451,6 +451,7 @@ namespace BackupTray
             this.lblErrorMessage.Size = new System.Drawing.Size(88, 15);
             this.lblErrorMessage.TabIndex = 47;
             this.lblErrorMessage.Text = "Error Message";
+            this.lblErrorMessage.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblErrorMessage_LinkClicked);
             // 
             // DesktopNotify
             // 

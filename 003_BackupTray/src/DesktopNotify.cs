@@ -86,7 +86,7 @@ namespace BackupTray
             }
             catch (Exception ex)
             {
-                objUtil.Write_Trace("Tray - Error in DesktopNotify, Reason: " + ex.ToString());
+                new Util(LOCALPATH, FILEPATHNAME).Write_Trace("Tray - Error in DesktopNotify, Reason: " + ex.ToString());
             }
         }
         #endregion
@@ -876,7 +876,7 @@ namespace BackupTray
         #region ChecforQuotaExceed()
 
         /// <summary>
-        /// Returns true only when the shared profile's PLAN is "unpaid" (case-insensitive) and the
+        /// Returns true only when the user's PLAN is "unpaid" (case-insensitive) and the
         /// user's QUOTALIMIT is "1". Any other plan, any other value, or any error gives false.
         /// </summary>
         private bool CheckforQuotaExceed(string strUserName)
@@ -895,7 +895,7 @@ namespace BackupTray
                 }
                 Util objUtil = new Util(LOCALPATH, FILEPATHNAME);
 
-                objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + "\\", IBWINIDRIVEINI,
+                objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + "\\" + strUserName + "\\", IBWINSERVERINI,
                                         ELMERAIDRIVE, "PLAN", ref strPlan);
 
                 if (strPlan.Trim().ToLower() == "Unpaid".ToLower())
@@ -1126,13 +1126,13 @@ namespace BackupTray
                 // The GUI is found by its window title. If no such window exists or the GUI
                 // process is not running, the GUI is started with "schtab". Otherwise the running
                 // window is brought to the front.
-                int Iid = FindWindow(null,"BriveDor");
+                int Iid = FindWindow(null, ELMERAIDRIVE);
                 if (Iid == 0 || !Util.IsExeRunning(BRIVEDOR_GUI_EXE_NAME, false))
                 {
-                    // The GUI is launched only when its executable exists in LOCALPATH.
-                    if (System.IO.File.Exists(LOCALPATH +  BRIVEDOR_GUI_EXE_NAME))
+                    // The GUI is launched only when its executable exists in the program folder.
+                    if (System.IO.File.Exists(FILEPATHNAME +  BRIVEDOR_GUI_EXE_NAME))
                     {
-                        Process.Start(LOCALPATH +  BRIVEDOR_GUI_EXE_NAME, "schtab");
+                        Process.Start(FILEPATHNAME +  BRIVEDOR_GUI_EXE_NAME, "schtab");
                     }
                 }
                 else

@@ -19,8 +19,6 @@ namespace BackupTray
             ManageSch = new SchedulerControl.SchControl { Dock = DockStyle.Fill };
             ClientSize = new Size(ManageSch.Width > 0 ? ManageSch.Width : 800, ManageSch.Height > 0 ? ManageSch.Height : 500);
             Controls.Add(ManageSch);
-            // Closing only hides the window: the tray keeps it for the next opening.
-            FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Hide(); } };
         }
     }
 }

@@ -840,6 +840,7 @@ namespace BackupTray
             String sValue;
             int nhwnd;
             MethodInvoker methodInvokerDelegate = null;
+            bool bSchProgressOnce = false;
             try
             {
                 while (true)
@@ -850,11 +851,12 @@ namespace BackupTray
                     {
                         try
                         {
-                            // When called off the UI thread, the method is re-run on the UI thread
-                            // through Invoke.
+                            // When called off the UI thread, one pass of the method is run on the UI
+                            // thread through Invoke, and the worker polls again.
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
@@ -879,6 +881,7 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
@@ -901,6 +904,7 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 tab_PrefTabCntrl.Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "" && sValue == "1")
                             {
@@ -923,6 +927,7 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
@@ -980,6 +985,7 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
@@ -1013,6 +1019,7 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
@@ -1036,6 +1043,7 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
@@ -1051,7 +1059,11 @@ namespace BackupTray
                         }
                     }
 
-                    Application.DoEvents();
+                    // A pass run on the UI thread (through Invoke above) handles the requests and
+                    // returns; the worker goes on polling and reads the scheduled job's progress.
+                    if (!tab_PrefTabCntrl.InvokeRequired)
+                        return;
+                    ScheduleProgressDetails(ref bSchProgressOnce);
                     // The 300 ms pause sets the polling rate; an exception outside the per-key
                     // handlers ends the loop for good.
                     Thread.Sleep(300);

@@ -354,13 +354,10 @@ namespace BackupTray
                                             if (pauseImmediatebackupstatus == "1")
                                                 strSchProgress = "Backup: Paused";
 
-                                            // Passing IntPtr.Zero is acceptable here only because
-                                            // pReceiveMsg does not unmarshal lparam when it is
-                                            // called with false in that form. Note that the call
-                                            // passes false, so it takes the COPYDATASTRUCT path,
-                                            // not the file path.
+                                            // Without a WM_COPYDATA delivery the progress is read
+                                            // from SchProgress.txt (lparam is ignored then).
                                             if (!bpReceiveCall)
-                                                pReceiveMsg(IntPtr.Zero, false);
+                                                pReceiveMsg(IntPtr.Zero, true);
 
                                         }
                                         else
@@ -494,7 +491,7 @@ namespace BackupTray
                         if (pauseImmediatebackupstatus == "1")
                             strschstatus = "Backup: Paused";
                         if (!bpReceiveCall)
-                            pReceiveMsg(IntPtr.Zero, false);
+                            pReceiveMsg(IntPtr.Zero, true);
                     }
                     else
                     {
@@ -887,9 +884,11 @@ namespace BackupTray
                 else if (bCallfromThread)
                 {
                     Util util = new Util(LOCALPATH, FILEPATHNAME);
-                    // On the file path, strBackupType is still empty, so the balloon reads "
-                    // status: ..." with no type in front. dt_struct is also freshly zeroed here,
-                    // so UpdateProgressBar receives a type of 0.
+                    // The file carries no type: the scheduled job is a restore when it runs the
+                    // restore set, else a backup; dwData keeps it for "Stop the scheduled job".
+                    dt_struct.dwData = (IntPtr)(util.GetCurrentScheduledBackupSetName().ToLower() == RESTORE_SET.ToLower() ? 2 : 1);
+                    strBackupType = (int)dt_struct.dwData == 1 ? "Backup" : "Restore";
+                    frmProgress.SetTitle(strBackupType);
                     util.ReadUTF8file(LOCALPATH + IBCOMMON + "\\", "SchProgress.txt", out strData, -1);
                     if (strData.Trim() != "")
                     {

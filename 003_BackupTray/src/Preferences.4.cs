@@ -472,9 +472,8 @@ namespace BackupTray
         {
             try
             {
-                // The result must be greater than 0, so the progress window opens only when the
-                // tip text holds this phrase after its first character.
-                if (notifyIconTray.BalloonTipText.IndexOf("Click here for details") > 0)
+                // The progress window opens when the tip text holds this phrase anywhere.
+                if (notifyIconTray.BalloonTipText.IndexOf("Click here for details") >= 0)
                     ShowSchProgress();
                 bBallonVisible = false;
             }

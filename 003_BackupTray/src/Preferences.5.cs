@@ -772,11 +772,12 @@ namespace BackupTray
             try
             {
                 objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + "\\", IBWINIDRIVEINI, ELMERAIDRIVE, "UserName", ref sUserName);
-                BackupNotificaiton(true, out m_lastsyncedfiles, out m_lastsyncedsize, out m_lastsyncederrorfiles, out m_lastsyncedskippedfiles, out sBackupStatus);
-                if (frmStatusNotify == null)
+                // The popup exists before BackupNotificaiton, which sets its caption.
+                if (frmStatusNotify == null || frmStatusNotify.IsDisposed)
                 {
                     frmStatusNotify = new DesktopNotify();
                 }
+                BackupNotificaiton(true, out m_lastsyncedfiles, out m_lastsyncedsize, out m_lastsyncederrorfiles, out m_lastsyncedskippedfiles, out sBackupStatus);
 
                 
                 frmStatusNotify.SetUserName(sUserName);

@@ -303,6 +303,8 @@ namespace BackupTray
         {
             try
             {
+                if (frm_ManageSch == null || frm_ManageSch.IsDisposed)
+                    frm_ManageSch = new ManageScheduler();
                 if (frm_ManageSch != null)
                 {
                     frm_ManageSch.ManageSch.Sch_list_lv.Items.Clear();

@@ -506,7 +506,8 @@ namespace BackupTray
 
         /// <summary>
         /// Raised on the UI thread once DoWork returns, even after an exception inside it, so the
-        /// cursor and the Send button are always restored here. The form is hidden, not closed.
+        /// cursor and the Send button are always restored here. After a sent report the form is
+        /// hidden, not closed; after a failed one it stays open and says so.
         /// </summary>
         private void bgSendErrorReport_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
@@ -514,7 +515,15 @@ namespace BackupTray
             {
                 this.Cursor = Cursors.Default;
                 this.btnSend.Enabled = true;
-                this.Hide();
+                if (e.Result is bool && (bool)e.Result)
+                {
+                    this.Hide();
+                }
+                else
+                {
+                    lblErrorMessage.Text = "The report could not be sent. Check your connection and try again.";
+                    lblErrorMessage.Visible = true;
+                }
                 
             }
             catch (Exception Ex)
@@ -621,7 +630,7 @@ namespace BackupTray
 
                 if (File.Exists(LOCALPATH + "\\" + IBCOMMON + "\\ExchBackupTrace.txt"))
                 {
-                    strErrormessage += "\n\n----------ExchangeVSSTrace--------------";
+                    strErrormessage += "\n\n----------ExchangeBackupTrace--------------";
                     strErrormessage = strErrormessage + '\n' + objUtil.ReadLogFile(LOCALPATH + "\\" + IBCOMMON + "\\ExchBackupTrace.txt", '\n', 20480, 1);
                 }
 
@@ -647,7 +656,7 @@ namespace BackupTray
 
                 if (File.Exists(FILEPATHNAME + "\\" + IBCOMMON + "\\IBShpTrace.txt"))
                 {
-                    strErrormessage += "\n\n----------SystemStateBackupTrace--------------";
+                    strErrormessage += "\n\n----------SharePointTrace--------------";
                     //Get the Log File 
                     strErrormessage = strErrormessage + '\n' + objUtil.ReadLogFile(FILEPATHNAME + "\\" + IBCOMMON + "\\IBShpTrace.txt", '\n', 20480, 1);
                 }
@@ -670,10 +679,9 @@ namespace BackupTray
 
                 strErrormessage = strErrormessage + "\n\n\nRelease Date : " + Util.GetReleaseDate();
 
-                // The subject passed here is the third array element; the result of the post is
-                // not used, so the dialog is hidden in RunWorkerCompleted whether or not sending
-                // worked.
-                SendReport("support@backup-support.example", textBox_EmailId.Text.Trim(), strMailMessage, strErrormessage);
+                // The subject passed here is the third array element; the result of the post tells
+                // RunWorkerCompleted whether to hide the dialog or to tell the user it failed.
+                e.Result = SendReport("support@backup-support.example", textBox_EmailId.Text.Trim(), strMailMessage, strErrormessage);
             }
             catch (Exception Ex)
             {
@@ -1018,6 +1026,7 @@ namespace BackupTray
                 }
                 strOSBit = Convert.ToString(Util.getOSArchitecture()).Trim() + " Bit";
                 strOSVersion = Environment.OSVersion.Version.ToString().Trim();
+                strProxyuser = objUtil.GetProxyStatus() ? "Yes" : "No";
                 objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + "\\" + strUserName + "\\", IBWINSERVERINI, ELMERAIDRIVE, "TQUOTA", ref strUserQuota);
                 objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + "\\" + strUserName + "\\", IBWINSERVERINI, ELMERAIDRIVE, "USPACEBYTES", ref strUserSpace);
 
