@@ -906,11 +906,9 @@ namespace BackupTray
                             return;
                         }
                         objParser.XMLParser(strData, out stAttrDtls);
-                        // The tests are in a different order from the COPYDATA path. When a
-                        // percentage is present, any fBkupstart other than "0" counts as progress,
-                        // including "1". The "1" branch is reached only when there is no
-                        // percentage.
-                        if (!string.IsNullOrEmpty(stAttrDtls.fTotpercentage) && stAttrDtls.fBkupstart != "0")
+                        // As on the COPYDATA path, fBkupstart "0" with a percentage is a transfer in
+                        // progress and "1" the job's end.
+                        if (!string.IsNullOrEmpty(stAttrDtls.fTotpercentage) && stAttrDtls.fBkupstart == "0")
                         {
                             strBalloonTipText = strBackupType + " status: " + stAttrDtls.fTotpercentage + "% completed. \n\nClick here for details";
                             frmProgress.SetResetBkpProgressctl(true);

@@ -25,6 +25,7 @@ namespace IDComponent.BackupRestore
 
         private GlobalType.StructParams m_Params;
         private string m_OutputFile;
+        private string m_ProgressFile;
         private Stopwatch m_Watch;
 
         public bool DoBackup(GlobalType.StructParams strucParams, ref string sErrors, long hwnd, Process pWinProcess)
@@ -36,6 +37,8 @@ namespace IDComponent.BackupRestore
             string tempFolder = appPath + (string.IsNullOrEmpty(strucParams.sCLUTempPath) ? "IDTEMP" : strucParams.sCLUTempPath);
             string stopFile = TORBETOROperations.WorkFile(appPath, strucParams.sCLUCloseFile);
             m_OutputFile = tempFolder + "\\OutputFile_" + (backup ? "Backup" : "Restore") + ".txt";
+            // A scheduled run also keeps its latest progress line in IBCOMMON\SchProgress.txt for the tray.
+            m_ProgressFile = strucParams.OpName == "schbackup" ? appPath + AppResource.ResourceDictionary.Resources.GetResource("IBCOMMON") + "\\SchProgress.txt" : null;
             m_Watch = Stopwatch.StartNew();
             DateTime start = DateTime.Now;
             List<string> done = new List<string>(), failed = new List<string>();
@@ -44,6 +47,10 @@ namespace IDComponent.BackupRestore
             {
                 Directory.CreateDirectory(tempFolder);
                 File.WriteAllText(m_OutputFile, "");
+                if (m_ProgressFile != null)
+                {
+                    File.WriteAllText(m_ProgressFile, "");
+                }
                 IFileStore store = TORBETOROperations.OpenStore(Portable(strucParams.sPortablePath) ? 2 : 1, strucParams.sPortablePath, strucParams.sUsername, strucParams.sPassword);
                 List<string[]> items = backup ? BackupItems() : RestoreItems(store);
                 long total = items.Sum(i => long.Parse(i[2])), cumulative = 0;
@@ -191,9 +198,14 @@ namespace IDComponent.BackupRestore
             double rate = cumulative / seconds;
             long percent = total == 0 ? 100 : cumulative * 100 / total;
             long left = rate > 0 ? (long)((total - cumulative) / rate) : 0;
-            Output(TORBETOROperations.Item("fname", entry.Path, "size", entry.Size, "file_ver", entry.Version, "cumsize", cumulative,
+            string line = TORBETOROperations.Item("fname", entry.Path, "size", entry.Size, "file_ver", entry.Version, "cumsize", cumulative,
                 "telapse", (long)seconds, "tleft", left, "totpers", percent, "totrfsize", total, "trfrate", (rate / 1024).ToString("0.00") + " kb/s",
-                "bckstart", state, "type", "F"));
+                "bckstart", state, "type", "F");
+            Output(line);
+            if (m_ProgressFile != null)
+            {
+                File.WriteAllText(m_ProgressFile, line, new UTF8Encoding(false));
+            }
         }
 
         /// <summary>
