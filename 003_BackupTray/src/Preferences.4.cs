@@ -88,8 +88,8 @@ namespace BackupTray
                             // the future, every unit is zero or negative and strtime stays empty.
                             strtime = string.Format("{0} second(s)", tlastBakupDt.Seconds.ToString());
                         }
-                        // strCunrBackupStatus is set to empty above and never read from the
-                        // profile, so the "no backup attempt" text is the one that is built.
+                        // "1" when that backup succeeded (the engine writes both values).
+                        objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + "\\", IBWINIDRIVEINI, ELMERAIDRIVE, "LastBackupStatus-" + strUserName, ref strCunrBackupStatus);
                         if (strCunrBackupStatus.Equals("1"))
                         {
                             strlastBackup = string.Format("Files backed up {0} ago", strtime);
@@ -133,10 +133,8 @@ namespace BackupTray
                         sDTPrvStatus = System.DateTime.Now.ToString();
                     }
                     TimeSpan tTotMin = System.DateTime.Now.Subtract(dtPrvStatus);
-                    // TimeSpan.Minutes is the minutes part of the span, from 0 to 59, not the
-                    // total minutes. A span of 1 hour 1 minute therefore reads as 1 and does not
-                    // reset. Status "2" is rewritten to "0" only while that part is 2 or more.
-                    if (tTotMin.Minutes >= 2)
+                    // Status "2" is rewritten to "0" once two minutes have passed.
+                    if (tTotMin.TotalMinutes >= 2)
                     {
                         objUtil.ChangeSchFileData("0", string.Empty);
                         dtPrvStatus = DateTime.Now;

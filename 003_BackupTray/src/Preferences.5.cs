@@ -783,7 +783,10 @@ namespace BackupTray
                 frmStatusNotify.SetUserName(sUserName);
 
                 // The four counters passed are always zero; the counts read by BackupNotificaiton
-                // are not passed on.
+                // are not passed on. The last backup goes before the next schedule.
+                string sLastBackup = GetLastBackup(sUserName.Trim());
+                if (sLastBackup != "")
+                    sBackupStatus = sLastBackup + Environment.NewLine + sBackupStatus;
                 frmStatusNotify.InitialPanelSettings("status", 0, 0, 0, 0, sBackupStatus, IsShowUpgrade(), CheckforQuotaExceed(sUserName));
                 frmStatusNotify.Show();
             }

@@ -102,6 +102,13 @@ namespace IDComponent.BackupRestore
                 }
                 Progress(new StoreEntry(), cumulative, total, "1");
                 WriteSession(backup, start, items.Count, done, present, failed);
+                if (backup)
+                {
+                    // The tray's status tells when the user's files were last backed up and whether that run succeeded.
+                    Util util = new Util(appPath, strucParams.sExePath);
+                    util.WriteUserProfile(appPath + util.IBCOMMON + "\\", util.IBWINIDRIVEINI, util.ELMERAIDRIVE, "LastBackupMonitor-" + strucParams.sUsername, start.ToString("MM/dd/yyyy/HH/mm/ss", System.Globalization.CultureInfo.InvariantCulture));
+                    util.WriteUserProfile(appPath + util.IBCOMMON + "\\", util.IBWINIDRIVEINI, util.ELMERAIDRIVE, "LastBackupStatus-" + strucParams.sUsername, failed.Count == 0 ? "1" : "0");
+                }
                 if (failed.Count > 0)
                 {
                     sErrors = failed.Count + " file(s) failed to " + (backup ? "backup" : "restore");
