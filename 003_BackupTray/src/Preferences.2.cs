@@ -862,8 +862,8 @@ namespace BackupTray
                             {
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_PREF", "0");
                             }
-                            // Tab 0 is used for the general request, tab 3 for proxy and tab 1 for
-                            // exclusions below.
+                            // Tab 0 is used for the general request and for proxy (its controls are
+                            // moved to the General tab at load), tab 1 for exclusions below.
                             tab_PrefTabCntrl.SelectedIndex = 0;
                             mnuPreferences_Click(null, null);
                         }
@@ -887,7 +887,7 @@ namespace BackupTray
                             {
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_PREF_PROXY", "0");
                             }
-                            tab_PrefTabCntrl.SelectedIndex = 3;
+                            tab_PrefTabCntrl.SelectedIndex = 0;
                             mnuPreferences_Click(null, null);
                         }
                         catch

@@ -104,7 +104,7 @@ namespace BackupTray
                                         string sCanc = string.Empty;
                                         // The account status is read first. For "E" or "C", the
                                         // upgrade offer is turned off on the error popup.
-                                        objUtil.CheckForCancelAccount(strUserName, string.Empty, out sCanc);
+                                        objUtil.CheckForCancelAccount(strUserName, string.Empty, ref sCanc);
                                         if (sCanc != "E" && sCanc != "C")
                                         {
                                             // This result is overwritten right away by the
@@ -182,7 +182,7 @@ namespace BackupTray
 
                             try
                             {
-                                objUtil.Read_File_ASCII(LOCALPATH + "\\" + IBCOMMON + "\\", "ibwincurjobname.txt", out JobType);
+                                objUtil.Read_File_ASCII(LOCALPATH + "\\" + IBCOMMON + "\\", "ibwincurjobname.txt", ref JobType);
                                 // The job-name file works as a one-shot signal. It is read, then
                                 // deleted, then checked again after a short wait. The popup is
                                 // allowed only if the delete really removed the file, which stops
@@ -532,7 +532,7 @@ namespace BackupTray
 
                 lbl_Version.Text = "v" + Util.GetAppVersion() + " Date " + Util.GetReleaseDate();
                 string strTitle = ResourceDictionary.Resources.GetResource("Title");
-                tab_PrefTabCntrl.SetControlType(2);
+                tab_PrefTabCntrl.SetControlType(1);
                 pict_Logo.Location = new System.Drawing.Point(31, 420);
                 pnlMirrRel.Visible = false;
                 chkSleepMode.Hide();
@@ -889,7 +889,7 @@ namespace BackupTray
                     dt_struct.dwData = (IntPtr)(util.GetCurrentScheduledBackupSetName().ToLower() == RESTORE_SET.ToLower() ? 2 : 1);
                     strBackupType = (int)dt_struct.dwData == 1 ? "Backup" : "Restore";
                     frmProgress.SetTitle(strBackupType);
-                    util.ReadUTF8file(LOCALPATH + IBCOMMON + "\\", "SchProgress.txt", out strData, -1);
+                    util.ReadUTF8file(LOCALPATH + IBCOMMON + "\\", "SchProgress.txt", ref strData, -1);
                     if (strData.Trim() != "")
                     {
                         if ((strData.ToLower().IndexOf("?stop")) >= 0)

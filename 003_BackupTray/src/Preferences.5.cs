@@ -585,12 +585,12 @@ namespace BackupTray
                     sPWD = Util.DecryptPwd(sPWD);
                 }
 
-                // With no stored user or password, the fourth tab (index 3) is forced, whichever
-                // tab was picked.
+                // With no stored user or password, the first tab (index 0), which holds the proxy
+                // settings since load, is forced, whichever tab was picked.
                 if (sUserNameLocal == "" || sPWD == "")
                 {
-                    tab_PrefTabCntrl.SelectedIndex = 3;
-                        tab_PrefTabCntrl.SelectedTab = tab_PrefTabCntrl.TabPages[3];
+                    tab_PrefTabCntrl.SelectedIndex = 0;
+                        tab_PrefTabCntrl.SelectedTab = tab_PrefTabCntrl.TabPages[0];
                 }
                 
                 // With no user name this reads from the common folder itself. An empty result

@@ -235,8 +235,9 @@ namespace BackupTray
                 textBox_MPC.Text = sValue.Trim() != "" ? sValue.Trim().ToUpper() : Environment.MachineName.ToUpper();
 
                 objUtil.ReadUserProfile(sUserDir, IBWINSERVERINI, ELMERAIDRIVE, "MIRROR", ref sValue);
+                _NoMirrorPath = sValue.Trim() == "0";
                 bDonotLoadAgain = true;
-                cmbMirrRel.SelectedIndex = sValue.Trim() == "0" ? 1 : 0;
+                cmbMirrRel.SelectedIndex = _NoMirrorPath ? 1 : 0;
                 bDonotLoadAgain = false;
 
                 objUtil.ReadUserProfile(sCommon, IBWINIDRIVEINI, ELMERAIDRIVE, "VERSIONS", ref sValue);
