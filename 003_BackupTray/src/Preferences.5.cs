@@ -585,12 +585,12 @@ namespace BackupTray
                     sPWD = Util.DecryptPwd(sPWD);
                 }
 
-                // With no stored user or password, the fourth tab (index 3) is forced, whichever
-                // tab was picked.
+                // With no stored user or password, the first tab (index 0), which holds the proxy
+                // settings since load, is forced, whichever tab was picked.
                 if (sUserNameLocal == "" || sPWD == "")
                 {
-                    tab_PrefTabCntrl.SelectedIndex = 3;
-                        tab_PrefTabCntrl.SelectedTab = tab_PrefTabCntrl.TabPages[3];
+                    tab_PrefTabCntrl.SelectedIndex = 0;
+                        tab_PrefTabCntrl.SelectedTab = tab_PrefTabCntrl.TabPages[0];
                 }
                 
                 // With no user name this reads from the common folder itself. An empty result
@@ -772,17 +772,21 @@ namespace BackupTray
             try
             {
                 objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + "\\", IBWINIDRIVEINI, ELMERAIDRIVE, "UserName", ref sUserName);
-                BackupNotificaiton(true, out m_lastsyncedfiles, out m_lastsyncedsize, out m_lastsyncederrorfiles, out m_lastsyncedskippedfiles, out sBackupStatus);
-                if (frmStatusNotify == null)
+                // The popup exists before BackupNotificaiton, which sets its caption.
+                if (frmStatusNotify == null || frmStatusNotify.IsDisposed)
                 {
                     frmStatusNotify = new DesktopNotify();
                 }
+                BackupNotificaiton(true, out m_lastsyncedfiles, out m_lastsyncedsize, out m_lastsyncederrorfiles, out m_lastsyncedskippedfiles, out sBackupStatus);
 
                 
                 frmStatusNotify.SetUserName(sUserName);
 
                 // The four counters passed are always zero; the counts read by BackupNotificaiton
-                // are not passed on.
+                // are not passed on. The last backup goes before the next schedule.
+                string sLastBackup = GetLastBackup(sUserName.Trim());
+                if (sLastBackup != "")
+                    sBackupStatus = sLastBackup + Environment.NewLine + sBackupStatus;
                 frmStatusNotify.InitialPanelSettings("status", 0, 0, 0, 0, sBackupStatus, IsShowUpgrade(), CheckforQuotaExceed(sUserName));
                 frmStatusNotify.Show();
             }
