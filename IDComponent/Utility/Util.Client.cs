@@ -77,17 +77,20 @@ namespace IDComponent.Utility
             return sHive == "HKEY_LOCAL_MACHINE" ? Registry.LocalMachine : Registry.CurrentUser;
         }
 
-        /// <summary>The value of the registry key, or "" when it is not there.</summary>
+        /// <summary>The value of the registry key as text, or null when the key or the value is not there.</summary>
         public static string ReadFromRegistry(string sHive, string sKey, string sName)
         {
             try
             {
                 using (RegistryKey key = Hive(sHive).OpenSubKey(sKey))
-                    return key == null ? "" : Convert.ToString(key.GetValue(sName, ""));
+                {
+                    object value = key == null ? null : key.GetValue(sName);
+                    return value == null ? null : Convert.ToString(value);
+                }
             }
             catch (Exception)
             {
-                return "";
+                return null;
             }
         }
 
