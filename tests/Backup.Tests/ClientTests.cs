@@ -32,7 +32,8 @@ namespace Backup.Tests
 
         public void Dispose()
         {
-            m_UI.Dispose();
+            if (m_UI != null)
+                m_UI.Dispose();
             m_Server.Stop();
         }
 
@@ -157,6 +158,23 @@ namespace Backup.Tests
             Call(Panel, "btnContinue_Click");
             Assert.True(TabsEnabled);
             Assert.Equal("key-1234", UserDetails.GetUserDetailsObj().sPvtKey);
+        }
+
+        /// <summary>The key state the login stored from the server decides the key panel: none set, default, or no user.</summary>
+        [Fact]
+        public void KeyStateDecidesTheKeyPanel()
+        {
+            var util = new Util(m_AppPath, m_AppPath);
+            string key = "", dir = m_AppPath + @"IBCOMMON\" + m_Name + @"\";
+            var login = new Login();
+            System.IO.Directory.CreateDirectory(m_AppPath + "IBCOMMON/" + m_Name);
+            util.WriteUserProfile(dir, "Server.ini", "Settings", "KEYSTATUS", "NOT SET");
+            Assert.Equal(2, login.SetGetPvtKey(m_Name, "pw", util, ref key));
+            util.WriteUserProfile(dir, "Server.ini", "Settings", "KEYSTATUS", "SET");
+            util.WriteUserProfile(dir, "Server.ini", "Settings", "KEYTYPE", "DEFAULT");
+            Assert.Equal(3, login.SetGetPvtKey(m_Name, "pw", util, ref key));
+            Assert.Equal(1, login.SetGetPvtKey("", "pw", util, ref key));
+            login.Dispose();
         }
 
         [Fact]
