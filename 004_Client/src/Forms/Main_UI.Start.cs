@@ -258,7 +258,7 @@ namespace Client.Forms
                     return;
                 if (bRestart)
                     Util.IsExeRunning(sTray, true);
-                string sExe = Path.Combine(objGlobalOp.sEXEPath.TrimEnd('\\'), sTray);
+                string sExe = objGlobalOp.sEXEPath + sTray;
                 if (!Util.IsExeRunning(sTray, false) && File.Exists(sExe))
                     Util.StartProcess(sExe, "");
             }

@@ -64,8 +64,10 @@ namespace Client.Utility
                 strTrayExeName = ResourceDictionary.Resources.GetResource("StrTrayExeName");
                 // Must run before GetAppDataPath, which appends the directory name set here.
                 SetAppDirName();
-                // Paths keep a trailing backslash so callers can append file names directly.
-                m_UserDetails.sEXEPath = System.Windows.Forms.Application.StartupPath + @"\";
+                // Paths keep a trailing separator so callers can append file names directly; the
+                // exe folder's is the system's own, as the programs started from it (the tray) are
+                // found by their path ("\" on Windows, "/" under Mono elsewhere).
+                m_UserDetails.sEXEPath = System.Windows.Forms.Application.StartupPath + System.IO.Path.DirectorySeparatorChar;
                 m_UserDetails.sLogPath = m_UserDetails.GetAppDataPath();
                 // The app path and log path start out as the same folder.
                 m_UserDetails.sAppPath = m_UserDetails.sLogPath;
