@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Client.Utility;
 using Res = Backup.Properties.Resources;
 
 namespace Client.Forms
@@ -212,7 +213,7 @@ namespace Client.Forms
             AlignRstDestinationPnl();
         }
 
-        /// <summary>The search result list sorts its columns by their type.</summary>
+        /// <summary>The last column of the search results fills the width the others leave.</summary>
         private void listView_Search_Load(object sender, EventArgs e)
         {
             listView_Search.EnableDynamicColumns = true;
@@ -229,11 +230,19 @@ namespace Client.Forms
             AlignMainUIComponents();
         }
 
-        /// <summary>The log list reads again when the Logs tab is selected after a login.</summary>
+        /// <summary>
+        /// The Logs tab lists the logs again when it is selected after a login, of the days its filter
+        /// names ("Last 7 days"; "All" is every log since the first of 1970).
+        /// </summary>
         private void tab_MainTabCntrl_Selected(object sender, TabControlEventArgs e)
         {
-            if (e.TabPage == Logtabpage && logViewer.UserName != null)
-                logViewer.Refresh();
+            if (e.TabPage != Logtabpage || !UserDetails.GetUserDetailsObj().bLogedin)
+                return;
+            int days;
+            string[] words = FilterLogFiles.Text.Split(' ');
+            if (words.Length < 2 || !int.TryParse(words[1], out days))
+                days = (int)(DateTime.Now.Date - new DateTime(1970, 1, 1)).TotalDays;
+            logViewer.LoadLogs(days);
         }
 
         /// <summary>The visual help pictures belong to the tab that was left: they are hidden.</summary>
