@@ -68,6 +68,8 @@ namespace BrimeRel
 
                 StartCDPThread(guid, objScheduler);
 
+                StartBackUpThread(guid);
+
             }
             catch (Exception ex)
             {
@@ -103,6 +105,7 @@ namespace BrimeRel
             try
             {
                 System.Threading.Thread Thread = new System.Threading.Thread(() => { StartBackup(guid); });
+                Thread.IsBackground = true;
                 Thread.Start();
             }
             catch (Exception ex)

@@ -56,7 +56,7 @@ namespace SchedulerControl
             {
                 m_CurrentBackupset = value ?? "";
                 m_EditUser = "";
-                lbl_Bkpset.Text = m_ShowBackupsetCmbBox ? "Backup set:" : "Backup set: " + m_CurrentBackupset;
+                ShowBackupsetName(m_CurrentBackupset);
                 if (IsHandleCreated)
                     LoadSchedule();
             }
@@ -229,7 +229,7 @@ namespace SchedulerControl
             if (sDisabled.Trim() == "1")
                 sText = "All the scheduled jobs are disabled.";
             else if (next == null)
-                sText = "There are no scheduled jobs.";
+                sText = bCurrentSet ? "The backup set has no schedule." : "There are no scheduled jobs.";
             else if (next.Value == now)
                 sText = "The next scheduled job will start immediately.";
             else
@@ -259,6 +259,11 @@ namespace SchedulerControl
             }
             btn_Remove.Enabled = job != null;
             GetNextScheduleTime(true);
+        }
+
+        private void ShowBackupsetName(string sName)
+        {
+            lbl_Bkpset.Text = m_ShowBackupsetCmbBox ? "Backup set:" : "Backup set: " + sName;
         }
 
         private void FillBackupsetList(string sUser)
@@ -338,7 +343,7 @@ namespace SchedulerControl
                 return;
             var job = (Scheduler.SchJob)Sch_list_lv.SelectedItems[0].Tag;
             m_CurrentBackupset = job.BksetName;
-            lbl_Bkpset.Text = "Backup set: " + job.BksetName + " (" + job.Username + ")";
+            ShowBackupsetName(job.BksetName + " (" + job.Username + ")");
             m_EditUser = job.Username;
             LoadSchedule(false);
         }

@@ -1,4 +1,7 @@
 using System;
+using System.Globalization;
+using System.IO;
+using System.Threading;
 using System.Linq;
 using System.Text;
 using IDComponent.Utility;
@@ -16,6 +19,8 @@ namespace IDComponent.Scheduler
         readonly string EXEPATH;
         readonly Util objUtil;
         readonly string IBCOMMON = IDCommon.Resources.GetResource("IBCOMMON");
+        /// <summary>The terminate file of the service's runs (under the app path): anything but "0" stops the run.</summary>
+        const string SCH_TERM_FILE = "backup_term.txt";
 
         public SchBackup(string sAppPath, string sExePath)
         {
@@ -46,15 +51,48 @@ namespace IDComponent.Scheduler
             RunBackup(sUser, sUserPath + sListFile, sCaller, sOperation, iState, bFlag);
         }
 
-        /// <summary>Backs up the items of the profile user's backup set, when the set has a content file.</summary>
+        /// <summary>
+        /// Backs up the backup set of the schedule that is due (Scheduler.DueSlot: its day and time have come and it
+        /// has not run for that time yet), unless all the scheduled jobs are disabled. The start time is marked as
+        /// run first; while the set is backed up the schedule file's status is 1 with "&lt;user&gt;|&lt;set&gt;", then 2.
+        /// The run stops at the schedule's cut-off time.
+        /// </summary>
         public void ExecuteSchBackup(string sCaller, string sOperation, int iState, bool bFlag)
         {
-            string sUser = objUtil.ReadProfileUser();
-            if (sUser == "")
+            string sDisabled = "";
+            objUtil.ReadUserProfile(APPPATH + IBCOMMON + "\\", objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "DisableAllSchdulers", ref sDisabled);
+            if (sDisabled.Trim() == "1")
                 return;
-            string sSetFile = APPPATH + IBCOMMON + "\\" + sUser + "\\" + objUtil.GetBackupsetFilename(IDCommon.Resources.GetResource("BackupsetName"), sUser, false) + ".txt";
-            if (Util.FileExists_Long(sSetFile))
-                RunBackup(sUser, sSetFile, sCaller, sOperation, iState, bFlag);
+            Scheduler.SchJob due = null;
+            DateTime? slot = null;
+            DateTime now = DateTime.Now;
+            new Scheduler(APPPATH).Update(jobs =>
+            {
+                due = jobs.FirstOrDefault(j => j.BksetName != "Restore ItemSet" && Scheduler.DueSlot(j, now) != null);
+                if (due == null)
+                    return;
+                slot = Scheduler.DueSlot(due, now);
+                due.LastRun = slot.Value.ToString("yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
+            });
+            if (due == null)
+                return;
+            string sSetFile = APPPATH + IBCOMMON + "\\" + due.Username + "\\" + objUtil.GetBackupsetFilename(due.BksetName, due.Username, false) + ".txt";
+            if (!Util.FileExists_Long(sSetFile))
+            {
+                objUtil.Write_Trace(sCaller + " " + sOperation + ": the backup set " + due.BksetName + " of " + due.Username + " has no content file " + sSetFile);
+                return;
+            }
+            string sStopFile = APPPATH + SCH_TERM_FILE;
+            File.WriteAllText(sStopFile, "0");
+            DateTime? cutoff = Scheduler.CutoffOf(due, slot.Value);
+            TimeSpan untilCutoff = cutoff == null ? Timeout.InfiniteTimeSpan : new TimeSpan(Math.Max(0, (cutoff.Value - DateTime.Now).Ticks));
+            using (new Timer(_ => File.WriteAllText(sStopFile, "1"), null, untilCutoff, Timeout.InfiniteTimeSpan))
+            {
+                objUtil.ChangeSchFileData("1", due.Username + "|" + due.BksetName);
+                RunBackup(due.Username, sSetFile, sCaller, sOperation, iState, bFlag);
+                objUtil.ChangeSchFileData("2", due.Username + "|" + due.BksetName);
+            }
+            File.WriteAllText(sStopFile, "0");
         }
 
         /// <summary>
@@ -72,7 +110,7 @@ namespace IDComponent.Scheduler
                 sUsername = sUser, sPassword = objUtil.ReadStoredPassword(sUser), sOpType = "Backup",
                 OpName = iState == (int)CurrentSchedulerState.SystemState.CDP_BACKUP ? "cdp" : "schbackup",
                 sDestination = "/", sBksetFile = sFilesFrom, sAppDataPath = APPPATH, sExePath = EXEPATH, sCLUTempPath = "BackupTemp",
-                sCLUCloseFile = "backup_term.txt", sSessionFile = sSession
+                sCLUCloseFile = SCH_TERM_FILE, sSessionFile = sSession
             };
             bool bDone = new BackupRestore.Backup().DoBackup(strucParams, ref sErrors, 0, null);
             objUtil.Write_Trace(sCaller + " " + sOperation + " (state " + iState + ") for " + sUser + " of the files in " + sFilesFrom + (bDone ? ": done" : ": " + sErrors));

@@ -48,6 +48,40 @@ namespace Backup.Tests
             return server;
         }
 
+        /// <summary>A schedule of alice's set at minutes from now, every day, never run.</summary>
+        static void ScheduleAt(string appPath, string set, int minutes)
+        {
+            new Scheduler(appPath).Update(jobs => jobs.Add(new Scheduler.SchJob { Username = "alice", BksetName = set, Days = "Sun,Mon,Tue,Wed,Thu,Fri,Sat", Time = DateTime.Now.AddMinutes(minutes).ToString("HH:mm") }));
+        }
+
+        [Fact]
+        public void ScheduledBackupRunsTheDueSetOnce()
+        {
+            var server = StartServer(out string appPath);
+            try
+            {
+                string due = appPath + "due.txt", later = appPath + "later.txt";
+                File.WriteAllText(due, "1");
+                File.WriteAllText(later, "2");
+                File.WriteAllText(appPath + "IBCOMMON/alice/Due.txt", due + "\r\n");
+                File.WriteAllText(appPath + "IBCOMMON/alice/Later.txt", later + "\r\n");
+                ScheduleAt(appPath, "Due", -1);
+                ScheduleAt(appPath, "Later", 120);
+                string root = server.Accounts.Find("alice").FilesRoot;
+                new SchBackup(appPath, appPath).ExecuteSchBackup("test", "backup", 25, false);
+                Assert.Equal("1", File.ReadAllText(Path.Combine(root, due.TrimStart('/'))));
+                Assert.False(File.Exists(Path.Combine(root, later.TrimStart('/'))));
+                File.WriteAllText(due, "changed");
+                new SchBackup(appPath, appPath).ExecuteSchBackup("test", "backup", 25, false);
+                Assert.Equal("1", File.ReadAllText(Path.Combine(root, due.TrimStart('/'))));
+                Assert.Equal("2", new Util(appPath, appPath).CustomXMLReadTagValue(appPath + "IBCOMMON\\", "ScheduleData.txt", "status"));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
         static RemoteFileStore AliceStore()
         {
             return new RemoteFileStore("http://" + ResourceDictionary.Resources.GetResource("Server") + "/", "alice", "secret");
@@ -99,6 +133,7 @@ namespace Backup.Tests
                 File.WriteAllText(docs + "kept.txt", "k");
                 File.WriteAllText(other, "o");
                 File.WriteAllText(appPath + "IBCOMMON/alice/Default Backupset.txt", docs + "\r\n");
+                ScheduleAt(appPath, "Default Backupset", -1);
                 new SchBackup(appPath, appPath).ExecuteSchBackup("test", "schbackup", 0, false);
                 var store = AliceStore();
                 store.Put(other, other);
