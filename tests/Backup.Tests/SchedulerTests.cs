@@ -53,5 +53,25 @@ namespace Backup.Tests
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataHome);
             }
         }
+
+        /// <summary>A start time is due within the grace time, later only with "run a missed backup" before its cut-off, once.</summary>
+        [Fact]
+        public void DueStartTimeFollowsGraceMissedBackupCutoffAndLastRun()
+        {
+            DateTime now = new DateTime(2026, 12, 16, 12, 0, 0);
+            var job = new Scheduler.SchJob { Days = "Mon,Wed", Time = "11:55" };
+            Assert.Equal(now.AddMinutes(-5), Scheduler.DueSlot(job, now));
+            Assert.Equal(now, Scheduler.NextRun(job, now));
+            job.Time = "11:30";
+            Assert.Null(Scheduler.DueSlot(job, now));
+            Assert.Equal(new DateTime(2026, 12, 21, 11, 30, 0), Scheduler.NextRun(job, now));
+            job.MissedBackup = true;
+            Assert.Equal(now.AddMinutes(-30), Scheduler.DueSlot(job, now));
+            job.Cutoff = "11:45";
+            Assert.Null(Scheduler.DueSlot(job, now));
+            job.Cutoff = "01:00";
+            job.LastRun = "2026-12-16 11:30";
+            Assert.Null(Scheduler.DueSlot(job, now));
+        }
     }
 }
