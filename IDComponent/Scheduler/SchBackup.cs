@@ -1,16 +1,16 @@
 using System;
 using System.Globalization;
 using System.IO;
-using System.Threading;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using IDComponent.Utility;
 using IDCommon = IDComponent.AppResource.ResourceDictionary;
 
 namespace IDComponent.Scheduler
 {
     /// <summary>
-    /// The service's backup runner: it starts the scheduled backup of the profile user's backup set and
+    /// The service's backup runner: it starts the scheduled backup of the set of the schedule that is due and
     /// the continuous (CDP) backup of the changed files the CDP watcher listed.
     /// </summary>
     public class SchBackup
