@@ -156,7 +156,6 @@ namespace Backup.Tests
             Assert.True(WaitFor(() => ReadList(appPath, "CDPList.txt") != "", 20));
             Assert.Equal("/data/f.txt" + Environment.NewLine, ReadList(appPath, "CDPList.txt"));
             string reset = "";
-            // resetfile is set once the backup of the list is done.
             Assert.True(WaitFor(() => { new Util(appPath, "").ReadUserProfile(appPath + "IBCOMMON\\", "WatcherStatus.ini", "CDP", "resetfile", ref reset); return reset == "1"; }, 20));
         }
 
