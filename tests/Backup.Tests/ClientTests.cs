@@ -28,6 +28,8 @@ namespace Backup.Tests
             user.sAppPath = user.sLogPath = m_AppPath;
             user.bLogedin = false;
             user.sUsername = user.sPassword = user.sPvtKey = "";
+            // The old data beside the program (the test host's folder, which other tests use) is taken over already.
+            new Util(m_AppPath, m_AppPath).WriteUserProfile(m_AppPath + @"IBCOMMON\", "Settings.ini", "Settings", "BackComp", "1");
         }
 
         public void Dispose()
