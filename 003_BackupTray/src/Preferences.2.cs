@@ -840,6 +840,7 @@ namespace BackupTray
             String sValue;
             int nhwnd;
             MethodInvoker methodInvokerDelegate = null;
+            bool bSchProgressOnce = false;
             try
             {
                 while (true)
@@ -850,18 +851,19 @@ namespace BackupTray
                     {
                         try
                         {
-                            // When called off the UI thread, the method is re-run on the UI thread
-                            // through Invoke.
+                            // When called off the UI thread, one pass of the method is run on the UI
+                            // thread through Invoke, and the worker polls again.
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_PREF", "0");
                             }
-                            // Tab 0 is used for the general request, tab 3 for proxy and tab 1 for
-                            // exclusions below.
+                            // Tab 0 is used for the general request and for proxy (its controls are
+                            // moved to the General tab at load), tab 1 for exclusions below.
                             tab_PrefTabCntrl.SelectedIndex = 0;
                             mnuPreferences_Click(null, null);
                         }
@@ -879,12 +881,13 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_PREF_PROXY", "0");
                             }
-                            tab_PrefTabCntrl.SelectedIndex = 3;
+                            tab_PrefTabCntrl.SelectedIndex = 0;
                             mnuPreferences_Click(null, null);
                         }
                         catch
@@ -901,6 +904,7 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 tab_PrefTabCntrl.Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "" && sValue == "1")
                             {
@@ -923,6 +927,7 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
@@ -980,6 +985,7 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
@@ -1013,6 +1019,7 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
@@ -1036,6 +1043,7 @@ namespace BackupTray
                             if (tab_PrefTabCntrl.InvokeRequired)
                             {
                                 Invoke(new RemoteLoadDelegate(RemoteLoadMethod));
+                                continue;
                             }
                             if (sValue != "0" && sValue != "")
                             {
@@ -1051,7 +1059,11 @@ namespace BackupTray
                         }
                     }
 
-                    Application.DoEvents();
+                    // A pass run on the UI thread (through Invoke above) handles the requests and
+                    // returns; the worker goes on polling and reads the scheduled job's progress.
+                    if (!tab_PrefTabCntrl.InvokeRequired)
+                        return;
+                    ScheduleProgressDetails(ref bSchProgressOnce);
                     // The 300 ms pause sets the polling rate; an exception outside the per-key
                     // handlers ends the loop for good.
                     Thread.Sleep(300);
