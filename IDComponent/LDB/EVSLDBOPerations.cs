@@ -166,7 +166,8 @@ namespace IDComponent.LDB
             finally
             {
                 DB_UnInitializeDB();
-                File.WriteAllText(outFile.Replace('\\', '/'), found.ToString().TrimEnd());
+                // The client reads it as UTF-16 (Util.Read_File).
+                File.WriteAllText(outFile.Replace('\\', '/'), found.ToString().TrimEnd(), Encoding.Unicode);
             }
         }
 

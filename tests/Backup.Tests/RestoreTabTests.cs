@@ -22,7 +22,7 @@ namespace Backup.Tests
     {
         readonly StorageServer.Server m_Server;
         public readonly Main_UI m_Form;
-        public readonly string m_Source, m_Portable, m_Drive, m_OldData = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+        public readonly string m_Source, m_Portable, m_Drive;
         public readonly List<string> m_Messages = new List<string>();
         readonly System.Windows.Forms.Timer m_Answer = new System.Windows.Forms.Timer { Interval = 100 };
 
@@ -30,19 +30,16 @@ namespace Backup.Tests
         {
             m_Server = EngineTests.StartServer(out string appPath);
             m_Server.Accounts.Find("alice").KeyType = "DEFAULT";
-            string data = Path.Combine(Path.GetTempPath(), "client19-" + Guid.NewGuid().ToString("N")) + "/";
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
-            string app = data + "BackupSuite/";
-            Directory.CreateDirectory(app + "IBCOMMON/alice");
-            var util = new Util(app, app);
-            util.WriteUserProfile(app + "IBCOMMON\\", "Settings.ini", "Settings", "UserName", "alice");
-            util.WriteUserProfile(app + "IBCOMMON\\", "Settings.ini", "Settings", "StatusKey", "1");
-            util.WriteFile(app + "IBCOMMON\\alice\\", "alice.txt", Util.EncryptPwd("secret"), Encoding.Unicode);
-            Client.Utility.UserDetails.GetUserDetailsObj().sAppPath = Client.Utility.UserDetails.GetUserDetailsObj().sLogPath = app;
+            var user = Client.Utility.UserDetails.GetUserDetailsObj();
+            user.sAppPath = user.sLogPath = appPath;
+            user.bLogedin = false;
+            var util = new Util(appPath, appPath);
+            util.WriteUserProfile(appPath + "IBCOMMON\\", "Settings.ini", "Settings", "StatusKey", "1");
+            util.WriteUserProfile(appPath + "IBCOMMON\\", "Settings.ini", "Settings", "BackComp", "1");
 
-            m_Drive = data + "drive";
+            m_Drive = appPath + "drive";
             m_Portable = m_Drive + "/BackupSuite/alice/";
-            m_Source = data + "src/";
+            m_Source = appPath + "src/";
             Directory.CreateDirectory(m_Source + "docs");
             Directory.CreateDirectory(m_Source + "many");
             for (int i = 0; i < 3; i++)
@@ -82,7 +79,6 @@ namespace Backup.Tests
             Client.Utility.UserDetails.GetUserDetailsObj().bLogedin = false;
             m_Form.Dispose();
             m_Server.Stop();
-            Environment.SetEnvironmentVariable("XDG_DATA_HOME", m_OldData);
         }
 
         public void Backup()
@@ -246,6 +242,15 @@ namespace Backup.Tests
             Click("pictureBox4_Click");
             Assert.False(File.Exists(m_Portable + ".trash/pc" + m_Source + "ren/memo.txt"));
             Assert.Equal(0, SearchList().Items.Count);
+        }
+
+        [Fact]
+        public void RefreshRefusedWhileAListingRunsDoesNotBlockTheNextOne()
+        {
+            Main_UI.m_OperComplete.IsAuthlistComplete = false;
+            m_Form.RefreshTree(Field<TreeViewAdv>("_treeView_Remote"));
+            Main_UI.m_OperComplete.IsAuthlistComplete = true;
+            Assert.True(Field<bool>("bRefreshCompleted"));
         }
     }
 }

@@ -469,7 +469,7 @@ namespace Client.Forms
         private void mnu_Version_Click(object sender, EventArgs e)
         {
             string sPath;
-            if (IsSearchWindow && listView_Search.m_ListViewControl.SelectedItems.Count > 0)
+            if (sender == mnuSearchVersion && listView_Search.m_ListViewControl.SelectedItems.Count > 0)
                 sPath = listView_Search.m_ListViewControl.SelectedItems[0].Text;
             else if (SelectedRemoteItem() != null && SelectedRemoteItem().IsFile)
                 sPath = "/" + SelectedRemoteItem().ItemPath.Replace('\\', '/').TrimStart('/');

@@ -894,10 +894,13 @@ namespace Client.Utility
                         }
                         // The root is no listing: the tree is usable again at once.
                         if (m_mainUI != null && m_TreeType == "Remote")
-                        {
-                            EnableTreeViewMode(true);
-                            Client.Forms.Main_UI.m_OperComplete.IsAuthlistComplete = true;
-                        }
+                            m_mainUI.Invoke((MethodInvoker)delegate()
+                            {
+                                Client.Forms.Main_UI.m_OperComplete.IsAuthlistComplete = true;
+                                m_mainUI.TreeView_Remote.Enabled = true;
+                                m_mainUI.TreeView_Remote.Cursor = Cursors.Arrow;
+                                m_mainUI.ShowProcessing(false, "Retrieving data");
+                            });
                     }
                     else
                     {
