@@ -49,6 +49,10 @@ namespace IDComponent.BackupRestore
                 long total = items.Sum(i => long.Parse(i[2])), cumulative = 0;
                 foreach (string[] item in items)
                 {
+                    while (TORBETOROperations.PauseRequested(stopFile))
+                    {
+                        System.Threading.Thread.Sleep(200);
+                    }
                     if (TORBETOROperations.StopRequested(stopFile))
                     {
                         break;
@@ -132,11 +136,12 @@ namespace IDComponent.BackupRestore
         private List<string[]> BackupItems()
         {
             List<string[]> items = new List<string[]>();
+            List<string> excluded = Excluded();
             foreach (string line in ReadList(m_Params.sBksetFile))
             {
                 string local = line.Replace('\\', '/');
                 IEnumerable<string> files = Directory.Exists(local) ? Directory.GetFiles(local, "*", SearchOption.AllDirectories) : File.Exists(local) ? new[] { local } : new string[0];
-                foreach (string file in files)
+                foreach (string file in files.Where(f => !excluded.Any(x => f == x || f.StartsWith(x + "/"))))
                 {
                     string stored = StoreDestination() + "/" + file.Replace(":", "").TrimStart('/');
                     if (!items.Any(i => i[1] == stored))
@@ -167,6 +172,25 @@ namespace IDComponent.BackupRestore
                 {
                     string relative = m_Params.bNoMirrorTrf ? file.Path.Substring(parent.Length) : file.Path.TrimStart('/');
                     items.Add(new[] { destination + "/" + relative, file.Path, file.Size.ToString() });
+                }
+            }
+            return items;
+        }
+
+        /// <summary>
+        /// The items left out of every backup: the files (ExcludeFileFullpath.txt) and folders
+        /// (ExcludeOption.txt) of IBCOMMON whose line ends in the flag "1", with forward slashes.
+        /// </summary>
+        private List<string> Excluded()
+        {
+            List<string> items = new List<string>();
+            string folder = m_Params.sAppDataPath.TrimEnd('\\', '/') + "/" + AppResource.ResourceDictionary.Resources.GetResource("IBCOMMON") + "/";
+            foreach (string name in new[] { "ExcludeFileFullpath.txt", "ExcludeOption.txt" })
+            {
+                if (File.Exists(folder + name))
+                {
+                    items.AddRange(File.ReadAllText(folder + name, Encoding.Unicode).Split('\r', '\n').Select(l => l.Trim().Trim('\0', '\uFEFF'))
+                        .Where(l => l.Length > 1 && l.EndsWith("1")).Select(l => l.Substring(0, l.Length - 1).Replace('\\', '/').TrimEnd('/')));
                 }
             }
             return items;

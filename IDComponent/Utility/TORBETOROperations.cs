@@ -103,7 +103,23 @@ namespace IDComponent.Utility
         }
 
         /// <summary>
-        /// True when the terminate or the cancel file asks the run to stop (any value but "0").
+        /// True while the terminate file holds "pause": the client's pause of a backup; a run waits for
+        /// another value.
+        /// </summary>
+        public static bool PauseRequested(string file)
+        {
+            try
+            {
+                return !string.IsNullOrEmpty(file) && File.Exists(file) && File.ReadAllText(file).Trim().Trim('\0', '\uFEFF') == "pause";
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// True when the terminate or the cancel file asks the run to stop (any value but "0" and "pause").
         /// </summary>
         public static bool StopRequested(params string[] files)
         {
@@ -114,7 +130,7 @@ namespace IDComponent.Utility
                     if (!string.IsNullOrEmpty(file) && File.Exists(file))
                     {
                         string value = File.ReadAllText(file).Trim().Trim('\0', '\uFEFF');
-                        if (value != "" && value != "0")
+                        if (value != "" && value != "0" && value != "pause")
                         {
                             return true;
                         }

@@ -66,10 +66,15 @@ namespace IDComponent.Utility
             return assembly.GetName().Version.ToString();
         }
 
-        /// <summary>The name of this computer as the account keeps its backups under it.</summary>
+        /// <summary>
+        /// The name of this computer as the account keeps its backups under it: the folder name the
+        /// user gave (IBMPC.txt of the user's folder), else the machine's name.
+        /// </summary>
         public string GetCompName(string sUserName)
         {
-            return Environment.MachineName;
+            string sName = "";
+            Read_File(APPDATA_PATH + ResourceDictionary.Resources.GetResource("IBCOMMON") + "\\" + sUserName + "\\", "IBMPC.txt", ref sName);
+            return sName.Trim() != "" ? sName.Trim() : Environment.MachineName;
         }
 
         static RegistryKey Hive(string sHive)
@@ -267,31 +272,6 @@ namespace IDComponent.Utility
         }
 
         #region Members of the later client issues (#18 backup, #19 restore, #20 other tabs): they replace these bodies
-
-        public string BuildBackupDestination(string sUserName, bool bRsyncUser, ref string sProfilePath, string sClientName, string sNoMirrorPath)
-        {
-            throw new NotImplementedException("issue #18");
-        }
-
-        public bool WriteBackupSetContent(string sSetName, string sUserName, List<string> lstItems, int iMode)
-        {
-            throw new NotImplementedException("issue #18");
-        }
-
-        public bool WriteBackupSetContent(string sSetName, string sUserName, List<string> lstItems, int iMode, bool bFlag)
-        {
-            throw new NotImplementedException("issue #18");
-        }
-
-        public bool UpdateBackupSetXML(string sOldName, string sNewName, string sUserName)
-        {
-            throw new NotImplementedException("issue #18");
-        }
-
-        public bool IsUSBDrive(string sDrive)
-        {
-            throw new NotImplementedException("issue #18");
-        }
 
         public void SetRestLdbIniUploadListing(string sKey, string sUserName, bool bFlag)
         {

@@ -200,7 +200,7 @@ namespace Client.ClientTORBETOROperations
             else
             {
                 sSyncUName = Client.Utility.UserDetails.GetUserDetailsObj().sUsername;
-                sSyncPwd = Client.Utility.UserDetails.GetUserDetailsObj().sUsername;
+                sSyncPwd = Client.Utility.UserDetails.GetUserDetailsObj().sPassword;
                 sUNCTorbetorPath = objEngine.sSourcePath;
             }
 
@@ -349,9 +349,6 @@ namespace Client.ClientTORBETOROperations
             if (Client.Utility.UserDetails.GetUserDetailsObj().bIsRsyncUser)
             {
                 m_Util.ReadUserProfile(objEngine.sAppPath + IBCOMMON + "\\", IBWINIDRIVEINI, ELMERAIDRIVE, "SSL_Enabled", ref _strPort);
-                // This overwrites the SSL_Enabled value just read, so for rsync users the port is
-                // 443 unless no SSL executable is named.
-                _strPort = "1";
                 if (_strPort == "1" || _strPort == "")
                 {
                     _strPort = "443";

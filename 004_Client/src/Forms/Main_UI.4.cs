@@ -151,13 +151,10 @@ namespace Client.Forms
                                             DirectoryInfo prevInfo = new DirectoryInfo(Folders[i]);
                                             DateTime wtime = prevInfo.LastWriteTime;
 
-                                            // The format uses "mm" (minutes) where a month would
-                                            // be expected and "hh" (12-hour clock), so the value
-                                            // is not a sortable date. It is only compared for
-                                            // equality with the stored DataItem.DateTime, so any
-                                            // change to this pattern must match whatever writes
-                                            // that field.
-                                            long fItemDateTime = Convert.ToInt64(wtime.ToString("yyyymmddhhmmss"));
+                                            // It is compared for equality with the stored
+                                            // DataItem.DateTime, so this pattern must match the one
+                                            // addFoldersize writes that field with.
+                                            long fItemDateTime = Convert.ToInt64(wtime.ToString("yyyyMMddHHmmss"));
                                             if (DataItem.DateTime != fItemDateTime)
                                             {
                                                 System.Threading.Thread.Sleep(1);

@@ -1119,7 +1119,7 @@ namespace Client.Forms
                             {
                                 sItem = item.TrimEnd('\\');
                             }
-                            objCommon.WriteFile_Append(objGlobal.sAppPath + "IBCOMMON\\", sFileName, sItem  + "\r", Encoding.Unicode);
+                            objCommon.WriteFile_Append(objGlobal.sAppPath + IBCOMMON + "\\", sFileName, sItem  + "\r", Encoding.Unicode);
                         }
                     }
                 }

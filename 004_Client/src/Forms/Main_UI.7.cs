@@ -703,7 +703,7 @@ namespace Client.Forms
                     // This path always ends in ":\" plus a backslash, so it is never empty; the
                     // machine-name fallback and the Hide branch below are never reached on this
                     // path.
-                    strMachineName = cmbbox_PortableDrive.Text + ":\\" + UserDetails.strPortablePath + "\\";
+                    strMachineName = DriveRoot(cmbbox_PortableDrive.Text) + UserDetails.strPortablePath + "\\";
 
                     if (strMachineName == "")
                     {

@@ -284,7 +284,7 @@ namespace Client.Forms
 					// Environment.GetLogicalDrives returns roots such as "C:\", so dropping the
 					// last two characters leaves the bare letter "C", which is the form stored in
 					// the combo box and in the profile.
-					string text2 = text.Substring(0, text.Length - 2);
+					string text2 = DriveName(text);
 					// The DriveInfo constructor throws ArgumentException for a string that is not
 					// a drive letter or root, so a malformed entry sends the whole refresh to the
 					// catch block and stops adding further drives.
@@ -338,7 +338,7 @@ namespace Client.Forms
 				{
 					// Builds the backup root from the selected letter, for example "E" becomes
 					// "E:\" + strPortablePath + "\", always ending with a backslash.
-					result = this.cmbbox_PortableDrive.Items[this.cmbbox_PortableDrive.SelectedIndex].ToString() + ":\\" + Client.Utility.UserDetails.strPortablePath + "\\";
+					result = DriveRoot(this.cmbbox_PortableDrive.Items[this.cmbbox_PortableDrive.SelectedIndex].ToString()) + Client.Utility.UserDetails.strPortablePath + "\\";
 					result2 = result;
 				}
 				else
@@ -498,7 +498,7 @@ namespace Client.Forms
 						// The drive is rejected when the backup set names the drive root or
 						// already contains the portable backup folder, so a backup never writes
 						// into its own source.
-						if (filename.Contains(str + ":\\" + '\b') || filename.Substring(filename.Length - 3).Contains(str + ":\\") || filename.Contains(this.GetPortablePath()))
+						if (Array.IndexOf(filename.Split('\r', '\n'), DriveRoot(str)) >= 0 || filename.Substring(filename.Length - 3).Contains(DriveRoot(str)) || filename.Contains(this.GetPortablePath()))
 						{
 							result = false;
 							return result;
@@ -559,9 +559,7 @@ namespace Client.Forms
 						}
 						if (!util.ChkforWriteAccess_Folder(string.Concat(new string[]
 						{
-							this.cmbbox_PortableDrive.Text,
-							":",
-							"\\",
+							DriveRoot(this.cmbbox_PortableDrive.Text),
 							Client.Utility.UserDetails.strPortablePath,
 							"\\"
 						})))
@@ -605,7 +603,7 @@ namespace Client.Forms
 				Client.ClientTORBETOROperations.TORBETORDelete torbeTorDelete = new Client.ClientTORBETOROperations.TORBETORDelete(ref this.listView_Search, true, null);
 				// The result is whatever DeleteFolder returns for the user's folder under the
 				// portable path on that drive; any exception is logged and counts as false.
-				if (torbeTorDelete.DeleteFolder(strDriveLetter + ":\\" + Client.Utility.UserDetails.strPortablePath + "\\" + GlobalOp.sUsername, false, objUtil, true))
+				if (torbeTorDelete.DeleteFolder(DriveRoot(strDriveLetter) + Client.Utility.UserDetails.strPortablePath + "\\" + GlobalOp.sUsername, false, objUtil, true))
 				{
 					result = true;
 				}

@@ -564,7 +564,7 @@ namespace Client.Forms
             this.mnuDeleteItem.Image = global::Backup.Properties.Resources.deleteSelected;
             this.mnuDeleteItem.Name = "mnuDeleteItem";
             this.mnuDeleteItem.Size = new System.Drawing.Size(190, 22);
-            this.mnuDeleteItem.Text = "Delete selected item(s)";
+            this.mnuDeleteItem.Text = "Remove selected item(s)  ";
             this.mnuDeleteItem.Click += new System.EventHandler(this.mnuDeleteItem_Click);
             // 
             // mnuDeleteAllItems
@@ -572,7 +572,7 @@ namespace Client.Forms
             this.mnuDeleteAllItems.Image = global::Backup.Properties.Resources.deleteAll;
             this.mnuDeleteAllItems.Name = "mnuDeleteAllItems";
             this.mnuDeleteAllItems.Size = new System.Drawing.Size(190, 22);
-            this.mnuDeleteAllItems.Text = "Delete all items";
+            this.mnuDeleteAllItems.Text = "Remove all items";
             this.mnuDeleteAllItems.Click += new System.EventHandler(this.mnuDeleteAllItems_Click);
             // 
             // mnuViewExclusions

@@ -148,6 +148,8 @@ namespace Client.Forms
                     UserName = objGlobalOp.sUsername
                 };
                 Directory.CreateDirectory(objGlobalOp.sAppPath + IBCOMMON + "\\" + objGlobalOp.sUsername);
+                LoadBackupSet();
+                traverse(_treeView_Local);
                 schControl.CurrentBackupsetName = m_CurrentBackupSet;
                 if (IsLoadComplete)
                     CommonThreadStart();

@@ -19,13 +19,4 @@ namespace Client.Forms
             throw new System.NotImplementedException("archive cleanup: issue #20");
         }
     }
-
-    /// <summary>Asks whether the selected items are removed from the backup or restore set, listing them.</summary>
-    public class BackupSetDeleteForm : Form
-    {
-        public void DisplayFiles(ListView listView)
-        {
-            throw new System.NotImplementedException("backup set: issue #18");
-        }
-    }
 }

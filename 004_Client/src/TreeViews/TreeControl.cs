@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using TreeView.Controls.Tree;
 using TreeView.Controls.Tree.ExtendedCells;
@@ -24,8 +25,8 @@ namespace Client.TreeViews
             {
                 TreeColumn column = new TreeColumn(names[i], widths[i]);
                 m_treeViewAdv.Columns.Add(column);
-                // The first column shows the item's own text (its display name).
-                m_treeViewAdv.NodeControls.Add(new NodeTextBox { ParentColumn = column, DataPropertyName = i == 0 ? null : properties[i] });
+                // The first column shows the item's text (its display name).
+                m_treeViewAdv.NodeControls.Add(new NodeTextBox { ParentColumn = column, DataPropertyName = i == 0 ? "Text" : properties[i] });
             }
             Controls.Add(m_treeViewAdv);
         }
@@ -90,14 +91,71 @@ namespace Client.TreeViews
             tree.Invalidate();
         }
 
-        public void TraverseColTreeForBkSetSmart(TreeNodeAdv node, TreeNodeAdv start, ref List<string> bkupSet, ref List<string> bkupSetTmp)
+        /// <summary>The item as the sets keep it: a file by its path, a folder (or a drive letter's root) with a closing backslash.</summary>
+        public static string SetPath(BaseItem item)
         {
-            throw new System.NotImplementedException("backup set selection: issue #18");
+            if (item.IsFile)
+                return item.ItemPath;
+            return item.ItemPath.Length == 1 && char.IsLetter(item.ItemPath[0]) ? item.ItemPath + ":\\" : item.ItemPath.TrimEnd('\\') + "\\";
         }
 
+        /// <summary>
+        /// Makes the set from the check boxes below the node: a checked item stands for all it holds, a
+        /// partly checked one is walked; below a partly checked folder whose items were never read the
+        /// entries of the old set are kept (and stay pending in bkupSetTmp).
+        /// </summary>
+        public void TraverseColTreeForBkSetSmart(TreeNodeAdv node, TreeNodeAdv start, ref List<string> bkupSet, ref List<string> bkupSetTmp)
+        {
+            List<string> old = bkupSet.Union(bkupSetTmp).ToList(), set = new List<string>(), pending = new List<string>();
+            Collect(node, old, set, pending);
+            bkupSet = set.Distinct().ToList();
+            bkupSetTmp = pending.Distinct().ToList();
+        }
+
+        private static void Collect(TreeNodeAdv node, List<string> old, List<string> set, List<string> pending)
+        {
+            foreach (TreeNodeAdv child in node.Children)
+            {
+                BaseItem item = child.Tag as BaseItem;
+                if (item == null || item.IsChecked == CheckState.Unchecked)
+                    continue;
+                string path = SetPath(item);
+                if (item.IsChecked == CheckState.Checked)
+                    set.Add(path);
+                else if (child.Children.Count == 0)
+                {
+                    List<string> kept = old.Where(p => p.StartsWith(path) && p != path).ToList();
+                    set.AddRange(kept);
+                    pending.AddRange(kept);
+                }
+                else
+                    Collect(child, old, set, pending);
+            }
+        }
+
+        /// <summary>
+        /// Unchecks the read items named in items (all of them with bAll) with all they hold, sets their
+        /// parents' boxes again and takes them out of bkupSet.
+        /// </summary>
         public void UncheckDeleteBkSet(TreeNodeAdv node, List<string> items, ref List<string> bkupSet, bool bAll)
         {
-            throw new System.NotImplementedException("backup set selection: issue #18");
+            foreach (TreeNodeAdv child in node.Children)
+            {
+                BaseItem item = child.Tag as BaseItem;
+                if (item == null)
+                    continue;
+                if (bAll || items.Contains(SetPath(item)) || items.Contains(item.ItemPath))
+                {
+                    UncheckColTree(child);
+                    ParentCheck(child);
+                }
+                else
+                    UncheckDeleteBkSet(child, items, ref bkupSet, bAll);
+            }
+            if (bAll)
+                bkupSet.Clear();
+            else
+                bkupSet.RemoveAll(items.Contains);
         }
     }
 }

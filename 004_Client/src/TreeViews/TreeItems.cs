@@ -37,9 +37,16 @@ namespace Client.TreeViews
         public int nPortable { get; set; }
         public virtual bool IsFile { get { return false; } }
 
+        /// <summary>The text of the node: DisplayName when set, else Name.</summary>
+        public string Text
+        {
+            get { return string.IsNullOrEmpty(DisplayName) ? Name : DisplayName; }
+        }
+
+        /// <summary>The item's path: the callers match nodes, sets and exclude lists by it.</summary>
         public override string ToString()
         {
-            return string.IsNullOrEmpty(DisplayName) ? Name : DisplayName;
+            return ItemPath;
         }
     }
 
