@@ -201,9 +201,17 @@ namespace IDComponent.BackupRestore
             return File.ReadAllLines(file.Replace('\\', '/')).Select(l => l.Trim().Trim('\0', '\uFEFF')).Where(l => l != "");
         }
 
+        /// <summary>
+        /// Appends a line to the output file, sharing it with the client's progress reader (a plain
+        /// append fails under Mono while another handle reads the file).
+        /// </summary>
         private void Output(string line)
         {
-            File.AppendAllText(m_OutputFile, line + "\r\n", new UTF8Encoding(false));
+            using (FileStream stream = new FileStream(m_OutputFile, FileMode.Append, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete))
+            {
+                byte[] bytes = new UTF8Encoding(false).GetBytes(line + "\r\n");
+                stream.Write(bytes, 0, bytes.Length);
+            }
         }
 
         /// <summary>

@@ -150,6 +150,10 @@ namespace Client.Forms
                 if (treeView.Root.Children.Count == 0 || !(treeView.Root.Children[0].Tag is BaseItem))
                     return;
                 TreeNodeAdv top = treeView.Root.Children[0];
+                // The top node ("My Local") shows its items: the drives and special folders the
+                // set's paths are found under.
+                if (!top.IsExpanded)
+                    top.Expand();
                 TVControl.EnumBkupSetTmp = new List<string>(TVControl.EnumBkupSet);
                 ApplySet(top, TVControl.EnumBkupSet);
                 if (top.Children.Count > 0)
@@ -164,19 +168,22 @@ namespace Client.Forms
             }
         }
 
-        private static void ApplySet(TreeNodeAdv node, List<string> set)
+        private void ApplySet(TreeNodeAdv node, List<string> set)
         {
             foreach (TreeNodeAdv child in node.Children)
             {
                 BaseItem item = child.Tag as BaseItem;
                 if (item == null)
                     continue;
-                string sPath = TreeViewControl.SetPath(item);
-                if (set.Contains(sPath) || set.Contains(item.ItemPath))
+                string sPath = TreeViewControl.SetPath(item).Replace('\\', '/');
+                if (set.Any(s => s.Replace('\\', '/').TrimEnd('/') == sPath.TrimEnd('/')))
                     item.IsChecked = CheckState.Checked;
                 else
-                    item.IsChecked = !item.IsFile && set.Any(s => s.StartsWith(sPath)) ? CheckState.Indeterminate : CheckState.Unchecked;
-                ApplySet(child, item.IsChecked == CheckState.Checked ? new List<string> { sPath } : set);
+                    item.IsChecked = !item.IsFile && set.Any(s => s.Replace('\\', '/').StartsWith(sPath)) ? CheckState.Indeterminate : CheckState.Unchecked;
+                if (item.IsChecked == CheckState.Checked)
+                    TVControl.RefreshColChildChecks(child);
+                else
+                    ApplySet(child, set);
             }
         }
 
@@ -424,6 +431,9 @@ namespace Client.Forms
                 objUtil.WriteBackupSetContent(m_CurrentBackupSet, objGlobalOp.sUsername, lstItems, 0);
                 bBackupIsRunning = true;
                 bBackupShowProgreesPanel = true;
+                // The run pumps the window's messages until it ends: the button lets go of the mouse
+                // first, so the clicks on stop, pause and hide reach their controls.
+                pictBackupNow.Capture = false;
                 ShowBackupProgress();
                 new UElmeRa(Handle.ToInt64(), txt_BackupLocation.Text).cont_Backup();
             }

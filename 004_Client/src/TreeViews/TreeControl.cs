@@ -100,36 +100,70 @@ namespace Client.TreeViews
         }
 
         /// <summary>
-        /// Makes the set from the check boxes below the node: a checked item stands for all it holds, a
-        /// partly checked one is walked; below a partly checked folder whose items were never read the
-        /// entries of the old set are kept (and stay pending in bkupSetTmp).
+        /// Makes the set agree with the check boxes read below the node: a checked item stands for all
+        /// it holds, a partly checked one is walked. An entry of the old set whose place below the node
+        /// isn't read (a folder never expanded, or outside the node) stays, and stays pending in
+        /// bkupSetTmp when it is below a partly checked folder.
         /// </summary>
         public void TraverseColTreeForBkSetSmart(TreeNodeAdv node, TreeNodeAdv start, ref List<string> bkupSet, ref List<string> bkupSetTmp)
         {
-            List<string> old = bkupSet.Union(bkupSetTmp).ToList(), set = new List<string>(), pending = new List<string>();
-            Collect(node, old, set, pending);
+            List<string> set = new List<string>(), pending = new List<string>();
+            foreach (string entry in bkupSet.Union(bkupSetTmp))
+            {
+                TreeNodeAdv deepest = Deepest(node, entry);
+                CheckState state = deepest == null ? CheckState.Indeterminate : ((BaseItem)deepest.Tag).IsChecked;
+                if (deepest == null || (state == CheckState.Indeterminate && !Same(SetPath((BaseItem)deepest.Tag), entry)))
+                {
+                    set.Add(entry);
+                    if (deepest != null)
+                        pending.Add(entry);
+                }
+            }
+            Collect(node, set);
             bkupSet = set.Distinct().ToList();
             bkupSetTmp = pending.Distinct().ToList();
         }
 
-        private static void Collect(TreeNodeAdv node, List<string> old, List<string> set, List<string> pending)
+        /// <summary>The deepest read node below node that is the entry or a folder holding it.</summary>
+        private static TreeNodeAdv Deepest(TreeNodeAdv node, string entry)
+        {
+            foreach (TreeNodeAdv child in node.Children)
+            {
+                BaseItem item = child.Tag as BaseItem;
+                if (item == null)
+                    continue;
+                string path = SetPath(item);
+                if (Same(path, entry) || (!item.IsFile && Norm(entry).StartsWith(Norm(path))))
+                    return Deepest(child, entry) ?? child;
+            }
+            return null;
+        }
+
+        private static string Norm(string path)
+        {
+            return path.Replace('\\', '/');
+        }
+
+        private static bool Same(string a, string b)
+        {
+            return Norm(a).TrimEnd('/') == Norm(b).TrimEnd('/');
+        }
+
+        private static void Collect(TreeNodeAdv node, List<string> set)
         {
             foreach (TreeNodeAdv child in node.Children)
             {
                 BaseItem item = child.Tag as BaseItem;
                 if (item == null || item.IsChecked == CheckState.Unchecked)
                     continue;
-                string path = SetPath(item);
                 if (item.IsChecked == CheckState.Checked)
-                    set.Add(path);
-                else if (child.Children.Count == 0)
                 {
-                    List<string> kept = old.Where(p => p.StartsWith(path) && p != path).ToList();
-                    set.AddRange(kept);
-                    pending.AddRange(kept);
+                    string path = SetPath(item);
+                    set.RemoveAll(e => Same(e, path) || (!item.IsFile && Norm(e).StartsWith(Norm(path))));
+                    set.Add(path);
                 }
                 else
-                    Collect(child, old, set, pending);
+                    Collect(child, set);
             }
         }
 
@@ -144,7 +178,7 @@ namespace Client.TreeViews
                 BaseItem item = child.Tag as BaseItem;
                 if (item == null)
                     continue;
-                if (bAll || items.Contains(SetPath(item)) || items.Contains(item.ItemPath))
+                if (bAll || items.Any(i => Same(i, SetPath(item))))
                 {
                     UncheckColTree(child);
                     ParentCheck(child);
