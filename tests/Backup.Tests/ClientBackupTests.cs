@@ -1,0 +1,218 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Client.Forms;
+using Client.TreeViews;
+using Client.Utility;
+using IDComponent.Utility;
+using TreeView.Controls.Tree;
+using Xunit;
+
+namespace Backup.Tests
+{
+    /// <summary>The client's Backup tab (issue #18): the main window as Program makes it, shown, its user logged in.</summary>
+    [Collection("AppPath")]
+    public class ClientBackupTests : IDisposable
+    {
+        readonly StorageServer.Server server;
+        readonly string appPath, home, portable;
+        readonly Main_UI ui;
+
+        public ClientBackupTests()
+        {
+            server = EngineTests.StartServer(out appPath);
+            home = appPath + "home/";
+            portable = appPath + "portable/alice/" + Environment.MachineName + appPath + "home/";
+            Directory.CreateDirectory(home + "docs");
+            Directory.CreateDirectory(home + "pics");
+            UserDetails user = UserDetails.GetUserDetailsObj();
+            user.sAppPath = user.sLogPath = appPath;
+            user.sUsername = "alice";
+            user.sPassword = "secret";
+            user.bLogedin = true;
+            new Util(appPath, appPath).WriteUserProfile(appPath + "IBCOMMON\\", "Settings.ini", "Settings", "BkpDriveDstnMsgShow", "1");
+            ui = new Main_UI("", null);
+            UserDetails.strPortablePath = (appPath + "portable").TrimStart('/');
+            ui.Show();
+            Call("LoadUserDetails");
+        }
+
+        public void Dispose()
+        {
+            UserDetails.GetUserDetailsObj().bLogedin = false;
+            ui.Dispose();
+            server.Stop();
+        }
+
+        object Call(string name, params object[] args)
+        {
+            return typeof(Main_UI).GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                .Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(ui, args);
+        }
+
+        T Get<T>(string name)
+        {
+            return (T)typeof(Main_UI).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(ui);
+        }
+
+        static readonly MouseEventArgs Left = new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0);
+
+        /// <summary>Acts on the next dialog of type T the window opens (a timer of the UI thread, as its modal loop runs).</summary>
+        static void OnDialog<T>(Action<T> act) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (form != null)
+                {
+                    timer.Stop();
+                    act(form);
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>Checks the item of the local tree as a click on its box does.</summary>
+        void Check(TreeNodeAdv node)
+        {
+            ((BaseItem)node.Tag).IsChecked = CheckState.Checked;
+            Call("ApplyCheck", Get<TreeViewAdv>("_treeView_Local"), node);
+        }
+
+        static TreeNodeAdv Child(TreeNodeAdv node, string name)
+        {
+            node.Expand();
+            return node.Children.Single(n => ((BaseItem)n.Tag).Name == name);
+        }
+
+        int Sent(string folder)
+        {
+            return Directory.Exists(portable + folder) ? Directory.GetFiles(portable + folder).Length : 0;
+        }
+
+        [Fact]
+        public void BackupNowSendsCheckedItemsSkipsExcludedAndKeepsVersions()
+        {
+            File.WriteAllText(home + "docs/a.txt", "a");
+            File.WriteAllText(home + "docs/skip.txt", "skip");
+            File.WriteAllText(home + "pics/p.jpg", "p");
+            File.WriteAllText(home + "notes.txt", "v1");
+            File.WriteAllText(home + "other.txt", "o");
+            TreeViewAdv tree = Get<TreeViewAdv>("_treeView_Local");
+            Get<FolderBrowserModel>("m_FBModel").EnumMyFilesSet.Add(appPath + "home");
+            tree.SelectedNode = tree.Root.Children[0];
+            ui.LocalRefreshtree(tree);
+            TreeNodeAdv homeNode = Child(tree.Root.Children[0], "home");
+            Check(Child(homeNode, "docs"));
+            Check(Child(homeNode, "pics"));
+            Check(Child(homeNode, "notes.txt"));
+            Assert.Equal(3, Get<ListView>("Sch_LV_bkset").Items.Count);
+            Assert.Equal(CheckState.Indeterminate, ((BaseItem)homeNode.Tag).IsChecked);
+            ui.AddItemExcludeList("file", ((BaseItem)Child(Child(homeNode, "docs"), "skip.txt").Tag).ItemPath);
+
+            Call("pictBackupNow_MouseUp", null, Left);
+            Assert.Equal("a", File.ReadAllText(portable + "docs/a.txt"));
+            Assert.True(File.Exists(portable + "pics/p.jpg") && File.Exists(portable + "notes.txt"));
+            Assert.False(File.Exists(portable + "docs/skip.txt") || File.Exists(portable + "other.txt"));
+
+            File.WriteAllText(home + "notes.txt", "v2, changed");
+            File.SetLastWriteTimeUtc(home + "notes.txt", DateTime.UtcNow.AddMinutes(1));
+            Call("pictBackupNow_MouseUp", null, Left);
+            Assert.Equal("v2, changed", File.ReadAllText(portable + "notes.txt"));
+            Assert.Equal("v1", File.ReadAllText(appPath + "portable/alice/.versions/" + Environment.MachineName + appPath + "home/notes.txt/1"));
+        }
+
+        [Fact]
+        public void BackupWithNothingSelectedIsRefused()
+        {
+            string message = null;
+            OnDialog<UserControls.MessageBoxForm>(f =>
+            {
+                message = string.Join(" ", f.Controls.OfType<Label>().Select(l => l.Text));
+                f.DialogResult = DialogResult.No;
+            });
+            Call("pictBackupNow_MouseUp", null, Left);
+            Assert.Contains("There are no files / folders selected for backup", message);
+            Assert.False(Directory.Exists(portable));
+        }
+
+        [Fact]
+        public void StopEndsTheBackupWithTheFilesSentSoFar()
+        {
+            Directory.CreateDirectory(home + "many");
+            for (int i = 0; i < 400; i++)
+                File.WriteAllText(home + "many/f" + i + ".txt", new string('x', 2000));
+            Call("Sch_LV_bkset_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { home + "many" }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            var timer = new Timer { Interval = 20 };
+            timer.Tick += (s, e) =>
+            {
+                if (Sent("many") > 5)
+                {
+                    timer.Stop();
+                    Call("pictBkpstop_Click", null, EventArgs.Empty);
+                }
+            };
+            timer.Start();
+            Call("pictBackupNow_MouseUp", null, Left);
+            int sent = Sent("many");
+            Assert.InRange(sent, 6, 399);
+            string log = Directory.GetFiles(appPath + "IBCOMMON/Session/Backup").Single();
+            Assert.Contains("Files backed up now: " + sent, IDComponent.Log.LogManager.Instance.GetLogSummarySection(log));
+        }
+
+        [Fact]
+        public void SecondBackupSetMadeRenamedAndSwitchedToKeepsItsItems()
+        {
+            File.WriteAllText(home + "one.txt", "1");
+            File.WriteAllText(home + "two.txt", "2");
+            ListView list = Get<ListView>("Sch_LV_bkset");
+            ComboBox sets = Get<ComboBox>("cmbbox_BackupsetName");
+            Action<string> drop = f => Call("Sch_LV_bkset_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { home + f }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            drop("one.txt");
+            OnDialog<frmMultipleBackupset>(f =>
+            {
+                f.Controls.Find("txt_BackupsetName", true)[0].Text = "Work";
+                typeof(frmMultipleBackupset).GetMethod("btn_Save_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+            });
+            Call("pic_BkpsetAdd_MouseUp", null, Left);
+            Assert.Equal("Work", sets.Text);
+            Assert.Equal(0, list.Items.Count);
+            drop("two.txt");
+
+            sets.Text = "Office";
+            Call("cmbbox_BackupsetName_KeyDown", null, new KeyEventArgs(Keys.Enter));
+            var names = new List<string>();
+            new Util(appPath, appPath).ReadXMLBackupset("alice", ref names, (int)BackupSetType.Backup);
+            Assert.Equal(new[] { "Default BackupSet", "Office" }, names);
+
+            sets.SelectedIndex = sets.FindStringExact("Default BackupSet");
+            Assert.Equal(new[] { home + "one.txt" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            sets.SelectedIndex = sets.FindStringExact("Office");
+            Assert.Equal(new[] { home + "two.txt" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+        }
+
+        [Fact]
+        public void ExcludeListAndSetSizeRules()
+        {
+            ui.AddItemExcludeList("folder", appPath + "home\\docs");
+            ui.RefreshExcludeList();
+            Assert.True(ui.GetExcludepartialitem(false, appPath + "home\\docs\\a.txt"));
+            Assert.False(ui.GetExcludepartialitem(true, appPath + "home\\docs2"));
+            ui.RemoveItemExcludeList("folder", appPath + "home\\docs");
+            ui.RefreshExcludeList();
+            Assert.False(ui.GetExcludepartialitem(false, appPath + "home\\docs\\a.txt"));
+
+            File.WriteAllText(home + "docs/a.txt", new string('a', 1536));
+            Call("Sch_LV_bkset_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { home + "docs" }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            ui.addFoldersize(home + "docs\\");
+            Assert.Equal("Estimated Backup set size: " + ui.FormatSize("1536"), Get<Label>("lblBkpEstTotalSize").Text);
+            var item = Get<List<Main_UI.FolderSizeList>>("FolderDataItems").Single();
+            Assert.Equal(Convert.ToInt64(new DirectoryInfo(home + "docs").LastWriteTime.ToString("yyyyMMddHHmmss")), item.DateTime);
+        }
+    }
+}
