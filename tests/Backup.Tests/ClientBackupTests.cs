@@ -114,6 +114,9 @@ namespace Backup.Tests
             Assert.Equal(3, Get<ListView>("Sch_LV_bkset").Items.Count);
             Assert.Equal(CheckState.Indeterminate, ((BaseItem)homeNode.Tag).IsChecked);
             ui.AddItemExcludeList("file", ((BaseItem)Child(Child(homeNode, "docs"), "skip.txt").Tag).ItemPath);
+            Get<TextBox>("textBox_MPC").Text = "mpc";
+            Call("textBox_MPC_Leave", null, EventArgs.Empty);
+            string portable = this.portable.Replace("/" + Environment.MachineName + "/", "/MPC/");
 
             Call("pictBackupNow_MouseUp", null, Left);
             Assert.Equal("a", File.ReadAllText(portable + "docs/a.txt"));
@@ -124,7 +127,7 @@ namespace Backup.Tests
             File.SetLastWriteTimeUtc(home + "notes.txt", DateTime.UtcNow.AddMinutes(1));
             Call("pictBackupNow_MouseUp", null, Left);
             Assert.Equal("v2, changed", File.ReadAllText(portable + "notes.txt"));
-            Assert.Equal("v1", File.ReadAllText(appPath + "portable/alice/.versions/" + Environment.MachineName + appPath + "home/notes.txt/1"));
+            Assert.Equal("v1", File.ReadAllText(appPath + "portable/alice/.versions/MPC" + appPath + "home/notes.txt/1"));
         }
 
         [Fact]
