@@ -122,6 +122,7 @@ namespace Backup.Tests
             Assert.Equal("a", File.ReadAllText(portable + "docs/a.txt"));
             Assert.True(File.Exists(portable + "pics/p.jpg") && File.Exists(portable + "notes.txt"));
             Assert.False(File.Exists(portable + "docs/skip.txt") || File.Exists(portable + "other.txt"));
+            Assert.Equal("Space used on your device: 4 B", Get<Label>("lblStorageSpace").Text);
 
             File.WriteAllText(home + "notes.txt", "v2, changed");
             File.SetLastWriteTimeUtc(home + "notes.txt", DateTime.UtcNow.AddMinutes(1));
