@@ -106,9 +106,11 @@ namespace Client.Forms
             }
             else
             {
-                List<string> restoreSet = new List<string>(), pending = new List<string>();
+                // The restore set keeps the account's form of a path: "/a/b/" for a folder, "/a/b.txt" for a file.
+                List<string> restoreSet = new List<string>(TVControl.EnumRstSet), pending = new List<string>(TVControl.EnumRstSetTmp);
                 TVControl.TraverseColTreeForBkSetSmart(top, top, ref restoreSet, ref pending);
-                TVControl.EnumRstSet = restoreSet;
+                TVControl.EnumRstSet = restoreSet.Select(p => "/" + p.Replace('\\', '/').TrimStart('/')).ToList();
+                TVControl.EnumRstSetTmp = pending;
                 LoadRestoreSet();
             }
             treeView.Invalidate();
