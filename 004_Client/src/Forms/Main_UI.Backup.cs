@@ -177,11 +177,11 @@ namespace Client.Forms
                 BaseItem item = child.Tag as BaseItem;
                 if (item == null)
                     continue;
-                string sPath = TreeViewControl.SetPath(item).Replace('\\', '/');
-                if (set.Any(s => s.Replace('\\', '/').TrimEnd('/') == sPath.TrimEnd('/')))
+                string sPath = TreeViewControl.Norm(TreeViewControl.SetPath(item));
+                if (set.Any(s => TreeViewControl.Same(s, sPath)))
                     item.IsChecked = CheckState.Checked;
                 else
-                    item.IsChecked = !item.IsFile && set.Any(s => s.Replace('\\', '/').StartsWith(sPath)) ? CheckState.Indeterminate : CheckState.Unchecked;
+                    item.IsChecked = !item.IsFile && set.Any(s => TreeViewControl.Norm(s).StartsWith(sPath)) ? CheckState.Indeterminate : CheckState.Unchecked;
                 if (item.IsChecked == CheckState.Checked)
                     TVControl.RefreshColChildChecks(child);
                 else

@@ -96,7 +96,9 @@ namespace Client.TreeViews
         {
             if (item.IsFile)
                 return item.ItemPath;
-            return item.ItemPath.Length == 1 && char.IsLetter(item.ItemPath[0]) ? item.ItemPath + ":\\" : item.ItemPath.TrimEnd('\\') + "\\";
+            if (item.ItemPath.Length == 1 && char.IsLetter(item.ItemPath[0]))
+                return item.ItemPath + ":\\";
+            return item.ItemPath.EndsWith("/") ? item.ItemPath : item.ItemPath.TrimEnd('\\') + "\\";
         }
 
         /// <summary>
@@ -139,12 +141,14 @@ namespace Client.TreeViews
             return null;
         }
 
-        private static string Norm(string path)
+        /// <summary>A path with forward slashes, a doubled one (a root's item "/\\tmp") single.</summary>
+        public static string Norm(string path)
         {
-            return path.Replace('\\', '/');
+            return path.Replace('\\', '/').Replace("//", "/");
         }
 
-        private static bool Same(string a, string b)
+        /// <summary>True when the two paths name the same item, whatever their slashes.</summary>
+        public static bool Same(string a, string b)
         {
             return Norm(a).TrimEnd('/') == Norm(b).TrimEnd('/');
         }

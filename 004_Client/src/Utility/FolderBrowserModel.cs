@@ -280,8 +280,8 @@ namespace Client.Utility
                         break;
                 }
                 // A bare drive letter from the "My Local" level becomes a root, for example "C"
-                // becomes "C:\".
-                if (path.Length == 1)
+                // becomes "C:\"; a root without a letter ("/") is one already.
+                if (path.Length == 1 && path != "/")
                     path = path + ":\\";
                 if (!path.EndsWith("\\"))
                     path = path + "\\";
