@@ -39,6 +39,7 @@ namespace Backup.Tests
             UserDetails.strPortablePath = (appPath + "portable").TrimStart('/');
             ui.Show();
             Call("LoadUserDetails");
+            Get<Form>("frmLogin").Hide();
         }
 
         public void Dispose()
@@ -129,6 +130,15 @@ namespace Backup.Tests
             Call("pictBackupNow_MouseUp", null, Left);
             Assert.Equal("v2, changed", File.ReadAllText(portable + "notes.txt"));
             Assert.Equal("v1", File.ReadAllText(appPath + "portable/alice/.versions/MPC" + appPath + "home/notes.txt/1"));
+
+            ListView list = Get<ListView>("Sch_LV_bkset");
+            foreach (ListViewItem item in list.Items.Cast<ListViewItem>().Where(i => !i.Text.Contains("pics")))
+                item.Selected = true;
+            OnDialog<BackupSetDeleteForm>(f => f.DialogResult = DialogResult.Yes);
+            Call("Sch_LV_bkset_KeyDown", list, new KeyEventArgs(Keys.Delete));
+            Assert.Equal(1, list.Items.Count);
+            Assert.Equal(CheckState.Unchecked, ((BaseItem)Child(homeNode, "notes.txt").Tag).IsChecked);
+            Assert.Equal(CheckState.Unchecked, ((BaseItem)Child(homeNode, "docs").Tag).IsChecked);
         }
 
         [Fact]

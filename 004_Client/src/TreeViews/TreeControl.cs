@@ -109,6 +109,7 @@ namespace Client.TreeViews
         /// </summary>
         public void TraverseColTreeForBkSetSmart(TreeNodeAdv node, TreeNodeAdv start, ref List<string> bkupSet, ref List<string> bkupSetTmp)
         {
+            node = Top(node);
             List<string> set = new List<string>(), pending = new List<string>();
             foreach (string entry in bkupSet.Union(bkupSetTmp))
             {
@@ -124,6 +125,14 @@ namespace Client.TreeViews
             Collect(node, set);
             bkupSet = set.Distinct().ToList();
             bkupSetTmp = pending.Distinct().ToList();
+        }
+
+        /// <summary>The top item of the node's tree ("My Local", "My Account"): the sets span the whole tree.</summary>
+        private static TreeNodeAdv Top(TreeNodeAdv node)
+        {
+            while (node.Parent != null && node.Parent.Tag is BaseItem)
+                node = node.Parent;
+            return node;
         }
 
         /// <summary>The deepest read node below node that is the entry or a folder holding it.</summary>
@@ -172,10 +181,21 @@ namespace Client.TreeViews
         }
 
         /// <summary>
-        /// Unchecks the read items named in items (all of them with bAll) with all they hold, sets their
-        /// parents' boxes again and takes them out of bkupSet.
+        /// Unchecks the read items of the node's tree named in items (all of them with bAll) with all they
+        /// hold, sets their parents' boxes again and takes them out of bkupSet.
         /// </summary>
         public void UncheckDeleteBkSet(TreeNodeAdv node, List<string> items, ref List<string> bkupSet, bool bAll)
+        {
+            Uncheck(Top(node), items, bAll);
+            if (node.Tree != null)
+                node.Tree.Invalidate();
+            if (bAll)
+                bkupSet.Clear();
+            else
+                bkupSet.RemoveAll(items.Contains);
+        }
+
+        private void Uncheck(TreeNodeAdv node, List<string> items, bool bAll)
         {
             foreach (TreeNodeAdv child in node.Children)
             {
@@ -188,12 +208,8 @@ namespace Client.TreeViews
                     ParentCheck(child);
                 }
                 else
-                    UncheckDeleteBkSet(child, items, ref bkupSet, bAll);
+                    Uncheck(child, items, bAll);
             }
-            if (bAll)
-                bkupSet.Clear();
-            else
-                bkupSet.RemoveAll(items.Contains);
         }
     }
 }
