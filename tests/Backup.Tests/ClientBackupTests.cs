@@ -34,7 +34,9 @@ namespace Backup.Tests
             user.sUsername = "alice";
             user.sPassword = "secret";
             user.bLogedin = true;
+            // No drive prompt; the old data beside the program (the test host's folder) is taken over already.
             new Util(appPath, appPath).WriteUserProfile(appPath + "IBCOMMON\\", "Settings.ini", "Settings", "BkpDriveDstnMsgShow", "1");
+            new Util(appPath, appPath).WriteUserProfile(appPath + "IBCOMMON\\", "Settings.ini", "Settings", "BackComp", "1");
             ui = new Main_UI("", null);
             UserDetails.strPortablePath = (appPath + "portable").TrimStart('/');
             ui.Show();
