@@ -284,7 +284,8 @@ namespace Client.Forms
 					// Environment.GetLogicalDrives returns roots such as "C:\", so dropping the
 					// last two characters leaves the bare letter "C", which is the form stored in
 					// the combo box and in the profile.
-					string text2 = DriveName(text);
+					// A drive without a letter (a mount point such as "/") is kept whole.
+					string text2 = text.EndsWith(":\\") ? text.Substring(0, text.Length - 2) : text;
 					// The DriveInfo constructor throws ArgumentException for a string that is not
 					// a drive letter or root, so a malformed entry sends the whole refresh to the
 					// catch block and stops adding further drives.
@@ -338,7 +339,8 @@ namespace Client.Forms
 				{
 					// Builds the backup root from the selected letter, for example "E" becomes
 					// "E:\" + strPortablePath + "\", always ending with a backslash.
-					result = DriveRoot(this.cmbbox_PortableDrive.Items[this.cmbbox_PortableDrive.SelectedIndex].ToString()) + Client.Utility.UserDetails.strPortablePath + "\\";
+					string drive = this.cmbbox_PortableDrive.Items[this.cmbbox_PortableDrive.SelectedIndex].ToString();
+					result = (Path.IsPathRooted(drive) ? drive.TrimEnd('/', '\\') + "\\" : drive + ":\\") + Client.Utility.UserDetails.strPortablePath + "\\";
 					result2 = result;
 				}
 				else

@@ -627,12 +627,6 @@ namespace Client.Forms
             return sDrive.StartsWith("/") ? sDrive.TrimEnd('/') + "/" : sDrive + ":\\";
         }
 
-        /// <summary>The drive's name in the drive box: the letter of "C:\", or the root itself where roots have no letter.</summary>
-        private static string DriveName(string sRoot)
-        {
-            return sRoot.StartsWith("/") ? sRoot : sRoot.Substring(0, sRoot.Length - 2);
-        }
-
         /// <summary>Chooses the folder of the account a backup goes to when mirror paths are off.</summary>
         private void pic_BackupLocationBrowse_MouseUp(object sender, MouseEventArgs e)
         {
