@@ -151,6 +151,7 @@ namespace Client.Forms
                 LoadBackupSet();
                 traverse(_treeView_Local);
                 schControl.CurrentBackupsetName = m_CurrentBackupSet;
+                LoadRemoteTree();
                 if (IsLoadComplete)
                     CommonThreadStart();
             }
