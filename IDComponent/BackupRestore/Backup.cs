@@ -56,6 +56,10 @@ namespace IDComponent.BackupRestore
                 long total = items.Sum(i => long.Parse(i[2])), cumulative = 0;
                 foreach (string[] item in items)
                 {
+                    while (TORBETOROperations.PauseRequested(stopFile))
+                    {
+                        System.Threading.Thread.Sleep(200);
+                    }
                     if (TORBETOROperations.StopRequested(stopFile))
                     {
                         break;
@@ -146,11 +150,12 @@ namespace IDComponent.BackupRestore
         private List<string[]> BackupItems()
         {
             List<string[]> items = new List<string[]>();
+            List<string> excluded = Excluded();
             foreach (string line in ReadList(m_Params.sBksetFile))
             {
                 string local = line.Replace('\\', '/');
                 IEnumerable<string> files = Directory.Exists(local) ? Directory.GetFiles(local, "*", SearchOption.AllDirectories) : File.Exists(local) ? new[] { local } : new string[0];
-                foreach (string file in files)
+                foreach (string file in files.Where(f => !excluded.Any(x => f == x || f.StartsWith(x + "/"))))
                 {
                     string stored = StoreDestination() + "/" + file.Replace(":", "").TrimStart('/');
                     if (!items.Any(i => i[1] == stored))
@@ -187,14 +192,41 @@ namespace IDComponent.BackupRestore
             return items;
         }
 
+        /// <summary>
+        /// The items left out of every backup: the files (ExcludeFileFullpath.txt) and folders
+        /// (ExcludeOption.txt) of IBCOMMON whose line ends in the flag "1", with forward slashes.
+        /// </summary>
+        private List<string> Excluded()
+        {
+            List<string> items = new List<string>();
+            string folder = m_Params.sAppDataPath.TrimEnd('\\', '/') + "/" + AppResource.ResourceDictionary.Resources.GetResource("IBCOMMON") + "/";
+            foreach (string name in new[] { "ExcludeFileFullpath.txt", "ExcludeOption.txt" })
+            {
+                if (File.Exists(folder + name))
+                {
+                    items.AddRange(File.ReadAllText(folder + name, Encoding.Unicode).Split('\r', '\n').Select(l => l.Trim().Trim('\0', '\uFEFF'))
+                        .Where(l => l.Length > 1 && l.EndsWith("1")).Select(l => l.Substring(0, l.Length - 1).Replace('\\', '/').TrimEnd('/')));
+                }
+            }
+            return items;
+        }
+
         private static IEnumerable<string> ReadList(string file)
         {
             return File.ReadAllLines(file.Replace('\\', '/')).Select(l => l.Trim().Trim('\0', '\uFEFF')).Where(l => l != "");
         }
 
+        /// <summary>
+        /// Appends a line to the output file, sharing it with the client's progress reader (a plain
+        /// append fails under Mono while another handle reads the file).
+        /// </summary>
         private void Output(string line)
         {
-            File.AppendAllText(m_OutputFile, line + "\r\n", new UTF8Encoding(false));
+            using (FileStream stream = new FileStream(m_OutputFile, FileMode.Append, FileAccess.Write, FileShare.ReadWrite | FileShare.Delete))
+            {
+                byte[] bytes = new UTF8Encoding(false).GetBytes(line + "\r\n");
+                stream.Write(bytes, 0, bytes.Length);
+            }
         }
 
         /// <summary>

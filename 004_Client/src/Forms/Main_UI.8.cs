@@ -500,7 +500,7 @@ namespace Client.Forms
 						// The drive is rejected when the backup set names the drive root or
 						// already contains the portable backup folder, so a backup never writes
 						// into its own source.
-						if (filename.Contains(str + ":\\" + '\b') || filename.Substring(filename.Length - 3).Contains(str + ":\\") || filename.Contains(this.GetPortablePath()))
+						if (Array.IndexOf(filename.Split('\r', '\n'), DriveRoot(str)) >= 0 || filename.Substring(filename.Length - 3).Contains(DriveRoot(str)) || filename.Contains(this.GetPortablePath()))
 						{
 							result = false;
 							return result;
@@ -561,9 +561,7 @@ namespace Client.Forms
 						}
 						if (!util.ChkforWriteAccess_Folder(string.Concat(new string[]
 						{
-							this.cmbbox_PortableDrive.Text,
-							":",
-							"\\",
+							DriveRoot(this.cmbbox_PortableDrive.Text),
 							Client.Utility.UserDetails.strPortablePath,
 							"\\"
 						})))
@@ -607,7 +605,7 @@ namespace Client.Forms
 				Client.ClientTORBETOROperations.TORBETORDelete torbeTorDelete = new Client.ClientTORBETOROperations.TORBETORDelete(ref this.listView_Search, true, null);
 				// The result is whatever DeleteFolder returns for the user's folder under the
 				// portable path on that drive; any exception is logged and counts as false.
-				if (torbeTorDelete.DeleteFolder(strDriveLetter + ":\\" + Client.Utility.UserDetails.strPortablePath + "\\" + GlobalOp.sUsername, false, objUtil, true))
+				if (torbeTorDelete.DeleteFolder(DriveRoot(strDriveLetter) + Client.Utility.UserDetails.strPortablePath + "\\" + GlobalOp.sUsername, false, objUtil, true))
 				{
 					result = true;
 				}

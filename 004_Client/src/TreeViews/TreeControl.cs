@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using TreeView.Controls.Tree;
 using TreeView.Controls.Tree.ExtendedCells;
@@ -24,8 +25,8 @@ namespace Client.TreeViews
             {
                 TreeColumn column = new TreeColumn(names[i], widths[i]);
                 m_treeViewAdv.Columns.Add(column);
-                // The first column shows the item's own text (its display name).
-                m_treeViewAdv.NodeControls.Add(new NodeTextBox { ParentColumn = column, DataPropertyName = i == 0 ? null : properties[i] });
+                // The first column shows the item's text (its display name).
+                m_treeViewAdv.NodeControls.Add(new NodeTextBox { ParentColumn = column, DataPropertyName = i == 0 ? "Text" : properties[i] });
             }
             Controls.Add(m_treeViewAdv);
         }
@@ -90,14 +91,125 @@ namespace Client.TreeViews
             tree.Invalidate();
         }
 
-        public void TraverseColTreeForBkSetSmart(TreeNodeAdv node, TreeNodeAdv start, ref List<string> bkupSet, ref List<string> bkupSetTmp)
+        /// <summary>The item as the sets keep it: a file by its path, a folder (or a drive letter's root) with a closing backslash.</summary>
+        public static string SetPath(BaseItem item)
         {
-            throw new System.NotImplementedException("backup set selection: issue #18");
+            if (item.IsFile)
+                return item.ItemPath;
+            if (item.ItemPath.Length == 1 && char.IsLetter(item.ItemPath[0]))
+                return item.ItemPath + ":\\";
+            return item.ItemPath.EndsWith("/") ? item.ItemPath : item.ItemPath.TrimEnd('\\') + "\\";
         }
 
+        /// <summary>
+        /// Makes the set agree with the check boxes read below the node: a checked item stands for all
+        /// it holds, a partly checked one is walked. An entry of the old set whose place below the node
+        /// isn't read (a folder never expanded, or outside the node) stays, and stays pending in
+        /// bkupSetTmp when it is below a partly checked folder.
+        /// </summary>
+        public void TraverseColTreeForBkSetSmart(TreeNodeAdv node, TreeNodeAdv start, ref List<string> bkupSet, ref List<string> bkupSetTmp)
+        {
+            node = Top(node);
+            List<string> set = new List<string>(), pending = new List<string>();
+            foreach (string entry in bkupSet.Union(bkupSetTmp))
+            {
+                TreeNodeAdv deepest = Deepest(node, entry);
+                CheckState state = deepest == null ? CheckState.Indeterminate : ((BaseItem)deepest.Tag).IsChecked;
+                if (deepest == null || (state == CheckState.Indeterminate && !Same(SetPath((BaseItem)deepest.Tag), entry)))
+                {
+                    set.Add(entry);
+                    if (deepest != null)
+                        pending.Add(entry);
+                }
+            }
+            Collect(node, set);
+            bkupSet = set.Distinct().ToList();
+            bkupSetTmp = pending.Distinct().ToList();
+        }
+
+        /// <summary>The top item of the node's tree ("My Local", "My Account"): the sets span the whole tree.</summary>
+        private static TreeNodeAdv Top(TreeNodeAdv node)
+        {
+            while (node.Parent != null && node.Parent.Tag is BaseItem)
+                node = node.Parent;
+            return node;
+        }
+
+        /// <summary>The deepest read node below node that is the entry or a folder holding it.</summary>
+        private static TreeNodeAdv Deepest(TreeNodeAdv node, string entry)
+        {
+            foreach (TreeNodeAdv child in node.Children)
+            {
+                BaseItem item = child.Tag as BaseItem;
+                if (item == null)
+                    continue;
+                string path = SetPath(item);
+                if (Same(path, entry) || (!item.IsFile && Norm(entry).StartsWith(Norm(path))))
+                    return Deepest(child, entry) ?? child;
+            }
+            return null;
+        }
+
+        /// <summary>A path with forward slashes, a doubled one (a root's item "/\\tmp") single.</summary>
+        public static string Norm(string path)
+        {
+            return path.Replace('\\', '/').Replace("//", "/");
+        }
+
+        /// <summary>True when the two paths name the same item, whatever their slashes.</summary>
+        public static bool Same(string a, string b)
+        {
+            return Norm(a).TrimEnd('/') == Norm(b).TrimEnd('/');
+        }
+
+        private static void Collect(TreeNodeAdv node, List<string> set)
+        {
+            foreach (TreeNodeAdv child in node.Children)
+            {
+                BaseItem item = child.Tag as BaseItem;
+                if (item == null || item.IsChecked == CheckState.Unchecked)
+                    continue;
+                if (item.IsChecked == CheckState.Checked)
+                {
+                    string path = SetPath(item);
+                    set.RemoveAll(e => Same(e, path) || (!item.IsFile && Norm(e).StartsWith(Norm(path))));
+                    set.Add(path);
+                }
+                else
+                    Collect(child, set);
+            }
+        }
+
+        /// <summary>
+        /// Unchecks the read items of the node's tree named in items (all of them with bAll) with all they
+        /// hold, sets their parents' boxes again and takes them out of bkupSet.
+        /// </summary>
         public void UncheckDeleteBkSet(TreeNodeAdv node, List<string> items, ref List<string> bkupSet, bool bAll)
         {
-            throw new System.NotImplementedException("backup set selection: issue #18");
+            Uncheck(Top(node), items, bAll);
+            if (node.Tree != null)
+                node.Tree.Invalidate();
+            if (bAll)
+                bkupSet.Clear();
+            else
+                bkupSet.RemoveAll(items.Contains);
+        }
+
+        private void Uncheck(TreeNodeAdv node, List<string> items, bool bAll)
+        {
+            foreach (TreeNodeAdv child in node.Children)
+            {
+                BaseItem item = child.Tag as BaseItem;
+                if (item == null)
+                    continue;
+                if (bAll || items.Any(i => Same(i, SetPath(item))))
+                {
+                    UncheckColTree(child);
+                    ParentCheck(child);
+                }
+                else
+                    Uncheck(child, items, bAll);
+            }
         }
     }
 }
