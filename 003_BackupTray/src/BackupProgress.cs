@@ -38,6 +38,8 @@ namespace BackupTray
             SetTitle("Backup");
             // Closing only hides the window: the tray shows it again while the job runs.
             FormClosing += (s, e) => { if (e.CloseReason == CloseReason.UserClosing) { e.Cancel = true; Hide(); } };
+            // The handle belongs to the thread that creates the window, so the setters can tell when to Invoke.
+            CreateHandle();
         }
 
         private Label AddLabel(int y, Font font)
