@@ -56,8 +56,8 @@ namespace IDComponent.Scheduler
         /// Backs up the backup set of the schedule that is due (Scheduler.DueSlot: its day and time have come and it
         /// has not run for that time yet), unless all the scheduled jobs are disabled. The start time is marked as
         /// run first; while the set is backed up the schedule file's status is 1 with "&lt;user&gt;|&lt;set&gt;", then 2.
-        /// The run stops at the schedule's cut-off time. The settings tell the tray it is a backup (SCH_JOBTYPE 1) the
-        /// service runs (SchBackupMode service: no progress messages come to the tray).
+        /// The run stops at the schedule's cut-off time. The settings tell the tray it is a backup (SCH_JOBTYPE 1); its
+        /// progress goes to IBCOMMON\SchProgress.txt, which the tray's progress window reads.
         /// </summary>
         public void ExecuteSchBackup(string sCaller, string sOperation, int iState, bool bFlag)
         {
@@ -91,7 +91,6 @@ namespace IDComponent.Scheduler
             using (new Timer(_ => File.WriteAllText(sStopFile, "1"), null, untilCutoff, Timeout.InfiniteTimeSpan))
             {
                 objUtil.WriteUserProfile(APPPATH + IBCOMMON + "\\", objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "SCH_JOBTYPE", "1");
-                objUtil.WriteUserProfile(APPPATH + IBCOMMON + "\\", objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "SchBackupMode", "service");
                 objUtil.ChangeSchFileData("1", due.Username + "|" + due.BksetName);
                 RunBackup(due.Username, sSetFile, sCaller, sOperation, iState, bFlag);
                 objUtil.ChangeSchFileData("2", due.Username + "|" + due.BksetName);
