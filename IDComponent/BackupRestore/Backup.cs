@@ -49,7 +49,7 @@ namespace IDComponent.BackupRestore
                 File.WriteAllText(m_OutputFile, "");
                 if (m_ProgressFile != null)
                 {
-                    File.WriteAllText(m_ProgressFile, "");
+                    File.WriteAllText(m_ProgressFile, TORBETOROperations.Item("fname", "", "totpers", 0, "bckstart", "0"), new UTF8Encoding(false));
                 }
                 IFileStore store = TORBETOROperations.OpenStore(Portable(strucParams.sPortablePath) ? 2 : 1, strucParams.sPortablePath, strucParams.sUsername, strucParams.sPassword);
                 List<string[]> items = backup ? BackupItems() : RestoreItems(store);
