@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Backup.Tests
 {
+    [Collection("AppPath")]
     public class TabControlExTests
     {
         [Fact]
