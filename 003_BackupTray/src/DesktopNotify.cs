@@ -437,10 +437,13 @@ namespace BackupTray
                                     "we recommend you to schedule your important files / folder for backup.";
                                     // The label wraps at its 400-pixel maximum width, so its
                                     // height is measured again before the panel height is taken
-                                    // from it.
+                                    // from it (a fixed size: an auto-sized label keeps one line).
+                                    lblNextSchStatus.AutoSize = false;
+                                    lblNextSchStatus.Width = lblNextSchStatus.MaximumSize.Width;
                                     lblNextSchStatus.Height = CalcLabelHeight(lblNextSchStatus);
                                     lnklbl_Sch.Left = lblNextSchStatus.Left;
                                     lnklbl_Sch.Top = lblNextSchStatus.Bottom + 5;
+                                    lnklbl_Sch.Visible = true;
                                     pnl_Status.Height = lnklbl_Sch.Bottom + 5;
                                 }
                                 else
