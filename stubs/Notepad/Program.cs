@@ -17,6 +17,7 @@ namespace Notepad
             text.Text = File.Exists(file) ? File.ReadAllText(file).Replace("\r\n", "\n").Replace("\n", Environment.NewLine) : "";
             var form = new Form { Text = Path.GetFileName(file) + " - Notepad", Size = new Size(700, 500) };
             form.Controls.Add(text);
+            form.Shown += (s, e) => text.Select(0, 0);
             Application.Run(form);
         }
     }
