@@ -16,6 +16,7 @@ namespace UserControls
     public abstract class LocalBrowseDialog : Form
     {
         protected readonly TreeView tree;
+        protected readonly TextBox txtPath;
         private readonly Label lblCaption;
         private readonly Button btnOK;
 
@@ -24,6 +25,8 @@ namespace UserControls
             lblCaption = new Label() { Dock = DockStyle.Top, Height = 36, Padding = new Padding(8, 8, 8, 0) };
             tree = new TreeView() { Dock = DockStyle.Fill, HideSelection = false };
             tree.BeforeExpand += (s, e) => FillNode(e.Node);
+            txtPath = new TextBox() { Dock = DockStyle.Bottom };
+            tree.AfterSelect += (s, e) => txtPath.Text = (string)e.Node.Tag;
             var pnlButtons = new FlowLayoutPanel() { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 40, Padding = new Padding(8) };
             var btnCancel = new Button() { Text = "Cancel", DialogResult = DialogResult.Cancel, Width = 80 };
             btnOK = new Button() { Text = "OK", Width = 80 };
@@ -32,6 +35,7 @@ namespace UserControls
             pnlButtons.Controls.Add(btnOK);
             Controls.Add(tree);
             Controls.Add(lblCaption);
+            Controls.Add(txtPath);
             Controls.Add(pnlButtons);
             CancelButton = btnCancel;
             Font = new Font("Arial", 9F);
@@ -105,29 +109,17 @@ namespace UserControls
             }
         }
 
-        /// <summary>Opens the tree down to the given path (in either separator form), selecting its node.</summary>
-        public void SelectPath(string path)
+        /// <summary>The path in the path box in the tree's form (a typed "/tmp/backup" is "/tmp\backup"); "" when empty.</summary>
+        protected string TypedPath
         {
-            TreeNodeCollection nodes = tree.Nodes;
-            TreeNode found = null;
-            string norm = path.Replace('\\', '/');
-            foreach (TreeNode root in tree.Nodes)
-                if (norm.StartsWith(((string)root.Tag).Replace('\\', '/')))
-                    found = root;
-            if (found == null)
-                return;
-            string rest = norm.Substring(((string)found.Tag).Length).Trim('/');
-            foreach (string part in rest.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+            get
             {
-                found.Expand();
-                FillNode(found);
-                TreeNode next = found.Nodes.Cast<TreeNode>().FirstOrDefault(n => n.Text == part);
-                if (next == null)
-                    break;
-                found = next;
+                string text = txtPath.Text.Trim();
+                string root = Path.GetPathRoot(Path.GetTempPath());
+                if (text == string.Empty || !text.StartsWith(root))
+                    return text;
+                return root + string.Join("\\", text.Substring(root.Length).Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries));
             }
-            tree.SelectedNode = found;
-            found.Checked = true;
         }
 
         /// <summary>True when the node is a folder.</summary>
@@ -137,23 +129,23 @@ namespace UserControls
         }
     }
 
-    /// <summary>Picks a folder of this machine: SelectedFolder is the path of the selected folder node.</summary>
+    /// <summary>Picks a folder of this machine: SelectedFolder is the folder of the path box (the selected node's).</summary>
     public class LocalFolderBrowseDialog : LocalBrowseDialog
     {
         public string SelectedFolder { get; private set; }
 
         protected override bool Accept()
         {
-            if (tree.SelectedNode == null)
+            if (!Directory.Exists(TypedPath))
                 return false;
-            SelectedFolder = (string)tree.SelectedNode.Tag;
+            SelectedFolder = TypedPath;
             return true;
         }
     }
 
     /// <summary>
     /// Picks files of this machine that match Filter ("*.dmp"): the checked file nodes with IsMultiSelect, else
-    /// the selected file node; FileNames holds their paths.
+    /// (or when none is checked) the file of the path box; FileNames holds their paths.
     /// </summary>
     public class LocalFileBrowseDialog : LocalBrowseDialog
     {
@@ -185,8 +177,8 @@ namespace UserControls
             FileNames = new List<string>();
             if (IsMultiSelect)
                 CollectChecked(tree.Nodes);
-            else if (tree.SelectedNode != null && !IsFolder(tree.SelectedNode))
-                FileNames.Add((string)tree.SelectedNode.Tag);
+            if (FileNames.Count == 0 && File.Exists(TypedPath))
+                FileNames.Add(TypedPath);
             return FileNames.Count > 0;
         }
 

@@ -1,5 +1,5 @@
-// TEMPORARY: the controls of the Exchange, brick level and Oracle tiles (kept out of the build until branch i14
-// is merged) and of the SharePoint tile (being written), as controls that don't open.
+// TEMPORARY, removed when branch i14 (issue 14: Exchange, brick level and Oracle tiles) is merged: the three
+// controls of those tiles, kept out of the build until their libraries compile, as controls that don't open.
 using System.Windows.Forms;
 using IDComponent.Utility;
 
@@ -21,9 +21,4 @@ namespace AdvanceBackup.Exchange
 namespace AdvanceBackup.Oracle
 {
     public class OracleServerControl : Exchange.ExchangeServerControl { }
-}
-
-namespace AdvanceBackup.SharePoint
-{
-    public class SharePointControl : Exchange.ExchangeServerControl { }
 }

@@ -1,6 +1,6 @@
 namespace AdvanceBackup.Properties {
     /// <summary>
-    ///   A strongly-typed resource class for the tile, button and help images of the Server tab (blank placeholders).
+    ///   A strongly-typed resource class for the tile, button and help images of the Server tab (placeholders: blank, the buttons a plain blue of their size).
     /// </summary>
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
