@@ -39,7 +39,7 @@ namespace UserControls
             Controls.Add(pnlButtons);
             CancelButton = btnCancel;
             Font = new Font("Arial", 9F);
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             MinimizeBox = false;
             ShowInTaskbar = false;
             Size = new Size(460, 480);

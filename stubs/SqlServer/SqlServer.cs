@@ -22,6 +22,9 @@ namespace SqlServerStandIn
 {
     static class Program
     {
+        /// <summary>This program's folder (a caller may start it by a path with backslashes, which Mono keeps in the base directory).</summary>
+        static readonly string Folder = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', '/'));
+
         static string Unix(string path)
         {
             return path.Replace('\\', '/');
@@ -36,7 +39,7 @@ namespace SqlServerStandIn
         {
             string root = Environment.GetEnvironmentVariable("SQLSERVER_DATA");
             if (string.IsNullOrEmpty(root))
-                root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SqlServerData");
+                root = Path.Combine(Folder, "SqlServerData");
             int slash = server.IndexOf('\\');
             return Path.Combine(root, slash >= 0 && slash < server.Length - 1 ? server.Substring(slash + 1) : "MSSQLSERVER");
         }
@@ -137,7 +140,7 @@ namespace SqlServerStandIn
                 string data = db[0] + "\b" + db[1], log = db[0] + "_log\b" + db[2];
                 ini.AppendFormat("[{0}]\nDMPName={1}\nDMPLog={2}\nRstData={1}\nRstLog={2}\n", db[0], data, log);
             }
-            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IBCOMMON");
+            string folder = Path.Combine(Folder, "IBCOMMON");
             Directory.CreateDirectory(folder);
             File.WriteAllText(Path.Combine(folder, "IBSQLRestoreDetails.ini"), ini.ToString());
         }

@@ -17,6 +17,9 @@ namespace SystemStateStandIn
 {
     static class Program
     {
+        /// <summary>This program's folder (a caller may start it by a path with backslashes, which Mono keeps in the base directory).</summary>
+        static readonly string Folder = Path.GetDirectoryName(typeof(Program).Assembly.Location.Replace('\\', '/'));
+
         static string common, trace;
 
         static string Unix(string path)
@@ -31,13 +34,13 @@ namespace SystemStateStandIn
 
         static int Main()
         {
-            string[] input = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SysStateInput.dat"), Encoding.Unicode).Split('\b');
+            string[] input = File.ReadAllText(Path.Combine(Folder, "SysStateInput.dat"), Encoding.Unicode).Split('\b');
             common = Unix(input[0]);
             trace = input[1];
             string errorLog = input[2], status = input[3], mode = input[4], data = Unix(input[5]), metadata = Unix(input[6]);
             string root = Environment.GetEnvironmentVariable("SYSTEMSTATE_ROOT");
             if (string.IsNullOrEmpty(root))
-                root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SystemStateRoot");
+                root = Path.Combine(Folder, "SystemStateRoot");
             string result = "3";
             try
             {

@@ -296,7 +296,8 @@ namespace AdvanceBackup.SystemState
         {
             try
             {
-                ProcessStartInfo processStartInfo = new ProcessStartInfo(executablepath, cmdlineargs);
+                // The path comes quoted as on a command line; as a file name it goes without the quotes.
+                ProcessStartInfo processStartInfo = new ProcessStartInfo(executablepath.Trim('"'), cmdlineargs);
                 processStartInfo.UseShellExecute = false;
                 processStartInfo.ErrorDialog = false;
                 processStartInfo.CreateNoWindow = true;
