@@ -15,8 +15,8 @@ namespace AdvanceBackup.SharePoint
 {
     /// <summary>
     /// The SharePoint tile, over SharepointLib. Backup: the farm as a tree (web applications, site collections,
-    /// subsites), the checked sites and a local backup folder saved as the SHP_BKPSET backup set (its data file
-    /// holds "LocalPath=" and one site URL a line), scheduled through the host. Restore: a backup folder (its
+    /// subsites), the checked sites (a checked web brings its subsites) and a local backup folder saved as the
+    /// SHP_BKPSET backup set (its data file holds "LocalPath=" and one site URL a line), scheduled through the host. Restore: a backup folder (its
     /// spbackup.ini) opened as the restore tree, and the checked sites and items restored into a web of the farm.
     /// </summary>
     public class SharePointControl : UserControl
@@ -52,9 +52,9 @@ namespace AdvanceBackup.SharePoint
 
         public SharePointControl()
         {
-            BackColor = Color.White;
+            BackColor = Color.FromArgb(234, 241, 248);
             pnlBackup = new Panel() { Dock = DockStyle.Fill, Visible = false };
-            tvwFarm = new TreeView() { CheckBoxes = true, Location = new Point(20, 40), Size = new Size(640, 300), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
+            tvwFarm = new TreeView() { CheckBoxes = true, Location = new Point(20, 40), Size = new Size(640, 300) };
             tvwFarm.BeforeExpand += tvwFarm_BeforeExpand;
             tvwFarm.AfterCheck += (s, e) => { if (e.Action != TreeViewAction.Unknown) CheckChildren(e.Node); };
             txtBkpLocation = new TextBox() { Location = new Point(180, 356), Width = 380, ReadOnly = true };
@@ -75,7 +75,7 @@ namespace AdvanceBackup.SharePoint
             txtBackupFolder = new TextBox() { Location = new Point(180, 14), Width = 380, ReadOnly = true };
             var btnBrowseRst = new Button() { Text = "Browse...", Location = new Point(570, 12), Width = 90 };
             btnBrowseRst.Click += (s, e) => { string folder = BrowseBackupFolder(); if (folder != null) LoadBackupFolder(folder); };
-            tvwBackup = new TreeView() { CheckBoxes = true, Location = new Point(20, 46), Size = new Size(640, 290), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
+            tvwBackup = new TreeView() { CheckBoxes = true, Location = new Point(20, 46), Size = new Size(640, 290) };
             tvwBackup.BeforeExpand += tvwBackup_BeforeExpand;
             tvwBackup.AfterCheck += (s, e) => { if (e.Action != TreeViewAction.Unknown) CheckChildren(e.Node); };
             cmbDestination = new ComboBox() { Location = new Point(180, 352), Width = 480 };
@@ -272,7 +272,9 @@ namespace AdvanceBackup.SharePoint
             Util util = NewUtil();
             try
             {
-                List<string> sites = CheckedNodes(tvwFarm.Nodes).Select(n => ((NodeInfo)n.Tag).Node).Where(n => n.Type == SPNodeType.WEBSITE).Select(UrlOf).Distinct().ToList();
+                // A checked web brings its subsites, so only the checked webs below no checked web are listed.
+                List<string> sites = CheckedNodes(tvwFarm.Nodes).Where(n => n.Parent == null || !n.Parent.Checked || ((NodeInfo)n.Parent.Tag).Node.Type == SPNodeType.WEBAPP)
+                    .Select(n => ((NodeInfo)n.Tag).Node).Where(n => n.Type == SPNodeType.WEBSITE).Select(UrlOf).Distinct().ToList();
                 if (sites.Count == 0)
                 {
                     MessageBoxForm.Show("Select the SharePoint sites to back up.");
