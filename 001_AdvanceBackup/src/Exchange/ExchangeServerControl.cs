@@ -518,8 +518,8 @@ namespace AdvanceBackup.Exchange
                     string[] splitline = checkednodes.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                     // Every entry is given a trailing backslash plus CRLF, including the last one.
                     // SetStoredValues splits on exactly that sequence and strips the trailing
-                    // backslash, so both sides must change together.
-                    checkednodes = string.Join("\\\r\n", splitline) + "\\\r\n";
+                    // backslash, so both sides must change together. No entry: empty.
+                    checkednodes = splitline.Length > 0 ? string.Join("\\\r\n", splitline) + "\\\r\n" : string.Empty;
                 }
                 else if (sExchangeVersion == 2010 || sExchangeVersion == 2013)
                 {
@@ -531,8 +531,7 @@ namespace AdvanceBackup.Exchange
                     checkednodes = string.Join(('\b').ToString(), _nodes);
                 }
 
-                // For the tree branch, an empty selection still yields a lone backslash plus CRLF,
-                // which is not empty. This check only stops empty 2010/2013 selections.
+                // An empty selection of either branch is stopped here.
                 if (string.IsNullOrEmpty(checkednodes))
                 {
                     MessageBoxForm.Show("Select the Public Folder Store / Mailbox Stores(s) for backup.");
@@ -628,7 +627,7 @@ namespace AdvanceBackup.Exchange
                     }
                     // Children are always searched whether or not the parent is checked. A checked
                     // group therefore contributes its own line plus one line per checked database.
-                    string strchildnodes = this.GetCheckedNodes(node.Nodes, true);
+                    string strchildnodes = this.GetCheckedNodes(node.Nodes, isBackup);
                     if (strchildnodes.Length > 0)
                     {
                         allcheckednodes.AppendLine(strchildnodes);
@@ -1026,13 +1025,14 @@ namespace AdvanceBackup.Exchange
                         string[] dbs = objarg[2] as string[];
                         if (dbs != null)
                         {
+                            bresult = dbs.Length > 0;
                             foreach (string database in dbs)
                             {
                                 // The profile counters are reset after each database, so every
-                                // database starts its profile from zero. bresult only keeps the
-                                // result of the last database restored.
+                                // database starts its profile from zero. bresult is true only when
+                                // every database was restored.
                                 objExchangeServer.WriteExchangeProfile(ref exchbackup, objarg[0].ToString() + "\\", database, (int)this.sExchangeVersion, ref ipdbNameCount, ref ipdbValueCount);
-                                bresult = this.objExchangeServer.ExchSrvrRestore(objarg[1].ToString(), objarg[0].ToString() + "\\ExchBackupINI.ini", this.sExchangeVersion);
+                                bresult = this.objExchangeServer.ExchSrvrRestore(objarg[1].ToString(), objarg[0].ToString() + "\\ExchBackupINI.ini", this.sExchangeVersion) && bresult;
                                 ipdbNameCount = 0;
                                 ipdbValueCount = 0;
                             }

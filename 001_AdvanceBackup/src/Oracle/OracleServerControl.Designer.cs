@@ -799,6 +799,8 @@ namespace AdvanceBackup.Oracle
             this.lblBackupDir = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.lvwOracleRestore = new ListViewControl.ListViewControl();
+            this.components = new System.ComponentModel.Container();
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.pnlOracleBackup.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictBackupLocBrowse)).BeginInit();
             this.pnlOracleRestore.SuspendLayout();

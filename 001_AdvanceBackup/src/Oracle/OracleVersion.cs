@@ -8,6 +8,8 @@ namespace AdvanceBackup.Oracle
         Oracle9i,
         Oracle10g,
         Oracle11g,
-        Oracle0
+        Oracle0,
+        // No Oracle version found on this machine (OracleServerControl.CheckOracleVersion).
+        None
     }
 }
