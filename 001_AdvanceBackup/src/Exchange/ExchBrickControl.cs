@@ -345,12 +345,19 @@ namespace AdvanceBackup.Exchange
 
         private void InitializeComponent()
         {
+            // The size comes first: the anchored panels keep their distance to the edges of this size.
+            this.SuspendLayout();
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.Name = "ExchBrickControl";
+            this.Size = new Size(703, 478);
             Font bold = new Font("Arial", 12F, FontStyle.Bold, GraphicsUnit.Pixel);
             this.pnlBrickBackup = NewPanel();
             this.lblBackupTitle = NewLabel(pnlBrickBackup, "Select the mailboxes to be backed up to your account", 22, 21, bold);
             this.lblExchName = NewLabel(pnlBrickBackup, "MS Exchange Server:", 22, 47, bold);
             this.lvwMailboxes = NewList(pnlBrickBackup, 72, 280);
             this.lblTempLocation = NewLabel(pnlBrickBackup, "Exchange brick level local backup location", 22, 368, null);
+            this.lblTempLocation.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.txtTempLocation = new TextBox() { Location = new Point(260, 365), Size = new Size(340, 20), Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right };
             this.pnlBrickBackup.Controls.Add(this.txtTempLocation);
             this.btnBrowseBackup = NewButton(pnlBrickBackup, "...", 606, 363, 54, AnchorStyles.Bottom | AnchorStyles.Right, btnBrowseBackup_Click);
@@ -367,12 +374,12 @@ namespace AdvanceBackup.Exchange
             this.lvwRestore = NewList(pnlBrickRestore, 80, 300);
             this.lblRestoreProgress = NewLabel(pnlBrickRestore, "Restore operation is in progress, please wait ...", 22, 405, null);
             this.lblRestoreProgress.Visible = false;
+            this.lblRestoreProgress.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             this.btnBrickRestore = NewButton(pnlBrickRestore, "&Restore", 542, 400, 118, AnchorStyles.Bottom | AnchorStyles.Right, btnBrickRestore_Click);
 
             this.Controls.Add(this.pnlBrickRestore);
             this.Controls.Add(this.pnlBrickBackup);
-            this.Name = "ExchBrickControl";
-            this.Size = new Size(703, 478);
+            this.ResumeLayout(false);
         }
 
         private Panel NewPanel()

@@ -20,21 +20,22 @@ namespace AdvanceBackup.Exchange
         private Button btnContinue;
         private Button btnCancel;
         private long exchVersion;
+        private int nextTop = 20;
 
         public ExchangeRestoreSteps(bool isRestore)
         {
-            this.lblTitle = NewLabel(28, 20, "Before you restore, perform the steps below for each database that needs to be restored:");
+            this.lblTitle = NewLabel("Before you restore, perform the steps below for each database that needs to be restored:");
             this.lblTitle.Font = new Font("Arial", 12F, FontStyle.Bold, GraphicsUnit.Pixel);
-            this.label6 = NewLabel(28, 90, string.Empty);
-            this.label7 = NewLabel(28, 131, "2. Right-click the 'Public Folder'/ 'Mailbox' store that needs to be restored and choose the 'Dismount Database' option.");
-            this.label8 = NewLabel(28, 170, "3. Right-click the 'Public Folder'/ 'Mailbox' store and choose the 'Properties' option.");
-            this.label9 = NewLabel(28, 202, "4. Click the 'Databases' tab from 'Properties' and then enable the option 'This database can be overwritten by a restore'. \r\nNext, click 'Apply' followed by the 'OK' button to confirm the operation.");
-            this.lblNote = NewLabel(28, 249, "Note:Perform steps 3 and 4 listed above for all databases that need to be restored. ");
-            this.label10 = NewLabel(28, 270, string.Empty);
+            this.label6 = NewLabel(string.Empty);
+            this.label7 = NewLabel("2. Right-click the 'Public Folder'/ 'Mailbox' store that needs to be restored and choose the 'Dismount Database' option.");
+            this.label8 = NewLabel("3. Right-click the 'Public Folder'/ 'Mailbox' store and choose the 'Properties' option.");
+            this.label9 = NewLabel("4. Click the 'Databases' tab from 'Properties' and then enable the option 'This database can be overwritten by a restore'. \r\nNext, click 'Apply' followed by the 'OK' button to confirm the operation.");
+            this.lblNote = NewLabel("Note:Perform steps 3 and 4 listed above for all databases that need to be restored. ");
+            this.label10 = NewLabel(string.Empty);
 
-            this.btnContinue = new Button() { Text = isRestore ? "Continue" : "Close", Size = new Size(90, 26), Location = new Point(468, 320) };
+            this.btnContinue = new Button() { Text = isRestore ? "Continue" : "Close", Size = new Size(90, 26), Location = new Point(582, 330) };
             this.btnContinue.DialogResult = isRestore ? DialogResult.OK : DialogResult.Cancel;
-            this.btnCancel = new Button() { Text = "Cancel", Size = new Size(90, 26), Location = new Point(564, 320), DialogResult = DialogResult.Cancel, Visible = isRestore };
+            this.btnCancel = new Button() { Text = "Cancel", Size = new Size(90, 26), Location = new Point(678, 330), DialogResult = DialogResult.Cancel, Visible = isRestore };
             this.Controls.Add(this.btnContinue);
             this.Controls.Add(this.btnCancel);
             this.AcceptButton = this.btnContinue;
@@ -42,7 +43,7 @@ namespace AdvanceBackup.Exchange
 
             this.Text = "Exchange Server restore";
             this.BackColor = Color.White;
-            this.ClientSize = new Size(680, 360);
+            this.ClientSize = new Size(800, 370);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.MaximizeBox = false;
@@ -64,10 +65,12 @@ namespace AdvanceBackup.Exchange
             }
         }
 
-        private Label NewLabel(int x, int y, string text)
+        /// <summary>A label below the previous one, with room for two lines of text.</summary>
+        private Label NewLabel(string text)
         {
-            Label label = new Label() { AutoSize = true, Location = new Point(x, y), Text = text, MaximumSize = new Size(630, 0) };
+            Label label = new Label() { AutoSize = false, Location = new Point(28, nextTop), Size = new Size(740, 36), Text = text };
             this.Controls.Add(label);
+            nextTop += 42;
             return label;
         }
     }

@@ -684,7 +684,7 @@ namespace AdvanceBackup.Exchange
                     // The last path segment is taken, including its leading backslash, and then
                     // trimmed. The loop keeps reopening the dialog until that segment equals the
                     // expected backup folder name; Cancel leaves without changing anything.
-                    remoteExchPath = pathfolder.Substring(pathfolder.LastIndexOf('\\'), pathfolder.Length - pathfolder.LastIndexOf('\\'));
+                    remoteExchPath = remoteExchPath.Substring(remoteExchPath.LastIndexOf('\\'), remoteExchPath.Length - remoteExchPath.LastIndexOf('\\'));
                     remoteExchPath = remoteExchPath.Trim(new char[] { '\\' });
                     if (remoteExchPath != ELMERAIDRIVEEXCHBACKUPSET)
                     {

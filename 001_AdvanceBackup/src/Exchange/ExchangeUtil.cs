@@ -15,6 +15,7 @@ namespace AdvanceBackup.Exchange
             string sIni = "\\" + ResourceDictionary.Resources.GetResource("IBWINIDRIVEINI");
             string sSection = ResourceDictionary.Resources.GetResource("ELMERAIDRIVE");
             Util util = new Util(Util.GetLocalPath(), System.Windows.Forms.Application.StartupPath);
+            Util.CreateDirStructure(sCommon);
             util.WriteUserProfile(sCommon, sIni, sSection, "APIEXCHANGE", sDestination);
             util.WriteUserProfile(sCommon, sIni, sSection, "EXCHANGEVERSION", sVersion);
         }

@@ -595,7 +595,7 @@ namespace AdvanceBackup.Oracle
                     //check for \\ at the end and remove
                     output = input.Trim('\\');
                     //Select valid folder
-                    output = input.Substring(input.LastIndexOf('\\'), input.Length - input.LastIndexOf('\\'));
+                    output = output.Substring(output.LastIndexOf('\\'), output.Length - output.LastIndexOf('\\'));
                     output = output.Trim('\\');
 
                     if (output != Constants.ORACLE_BACKUP_FOLDER)
