@@ -1,0 +1,1 @@
+users01.dbf	row3
