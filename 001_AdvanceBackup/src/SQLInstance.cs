@@ -333,10 +333,12 @@ namespace AdvanceBackup
                         // selected path with no entry produces no callback at all.
                         if (restorepath.ToLower() == tmpDmp.sDMPName.ToLower())
                         {
-                            //Database name or folder path is empty
-                            if (tmpDmp.sDMPDataPath == "" || tmpDmp.sDMPLogPath == "" || tmpDmp.sRstDataBaseName == "" || tmpDmp.sRstDataPath == "" || tmpDmp.sRstLogPath == "")
+                            //Database name or folder path is empty (or was never read from the dump): the file fails and the next one is restored.
+                            if (string.IsNullOrEmpty(tmpDmp.sDMPDataPath) || string.IsNullOrEmpty(tmpDmp.sDMPLogPath) || string.IsNullOrEmpty(tmpDmp.sRstDataBaseName) || string.IsNullOrEmpty(tmpDmp.sRstDataPath) || string.IsNullOrEmpty(tmpDmp.sRstLogPath))
                             {
                                 cmd = "2 "  + @"""" + ServerName + @"""" + " " + @"""" + tmpDmp.sRstDataBaseName + @"""" + " " + @"""" + Username + @"""" + " " + @"""" + Password + @"""" + " " + @"""" + DMPCompfolder + @"""" + " " + @"""" + AppPath + @"""" + " " + OutputLog + " " + ErrorLog + " " + SqlFileList + " " + TraceFile + " " + @"""" + @"""" + " " + @"""" + @"""" + " " + @"""" + @"""";
+                                callback(new SqlProgress(restorepath, false));
+                                break;
                             }
                             // Assumes the selected path contains a backslash. With none,
                             // LastIndexOf returns -1, Substring throws, and the outer catch stops
@@ -625,7 +627,7 @@ namespace AdvanceBackup
                     else
                     {
                         tmpDmp.sDMPLogName = "";
-                        tmpDmp.sDMPLogName = "";
+                        tmpDmp.sDMPLogPath = "";
                     }
                     val = IniReadValue(dbname, "RstData", AppPath + "\\IBCOMMON\\IBSQLRestoreDetails.ini");
                     if (val != "")
@@ -649,7 +651,7 @@ namespace AdvanceBackup
                     else
                     {
                         tmpDmp.sRstLogName = "";
-                        tmpDmp.sRstLogName = "";
+                        tmpDmp.sRstLogPath = "";
                     }
                     tmpDmp.sRstDataBaseName = dbname;
                     m_Dmplist.Add(tmpDmp);
@@ -797,10 +799,6 @@ namespace AdvanceBackup
                         {
                             sqlInses.Add(System.Environment.MachineName + "\\" + t2);
                         }
-                        // The raw instance name is added as well, so each instance gives two
-                        // entries, and the default instance gives "MSSQLSERVER" or an empty string
-                        // as its second one.
-                        sqlInses.Add(row["InstanceName"].ToString());
                     }
                 }
             }

@@ -165,6 +165,9 @@ BOOL GetFilePaths(const char *sServerName, const char *sDataBase, const char *sU
     char out[PATH_BYTES], file[PATH_BYTES], path[PATH_BYTES], line[3 * PATH_BYTES];
     snprintf(file, PATH_BYTES, "%s/%s", sAppPath, sOutputLog);
     unix_path(file, out);
+    FILE *o = fopen(out, "w"); /* the output holds this call's answer only: empty when it fails */
+    if (!o)
+        return 0;
     if (iType == 3)
     {
         unix_path(sDataBase, path);
@@ -173,13 +176,8 @@ BOOL GetFilePaths(const char *sServerName, const char *sDataBase, const char *sU
         {
             if (f)
                 fclose(f);
+            fclose(o);
             write_error(sAppPath, sErrorLog, "The file is not a database backup file.");
-            return 0;
-        }
-        FILE *o = fopen(out, "w");
-        if (!o)
-        {
-            fclose(f);
             return 0;
         }
         fprintf(o, "-RestoreFileList\n");
@@ -207,9 +205,6 @@ BOOL GetFilePaths(const char *sServerName, const char *sDataBase, const char *sU
             snprintf(data, PATH_BYTES, "%s/Data/%s.mdf", dir, name);
             snprintf(log, PATH_BYTES, "%s/Data/%s_log.ldf", dir, name);
         }
-        FILE *o = fopen(out, "w");
-        if (!o)
-            return 0;
         product_path(data, path);
         fprintf(o, "-LocalFileList\n%s\b%s\bdata only\n", name, path);
         product_path(log, path);
@@ -217,5 +212,6 @@ BOOL GetFilePaths(const char *sServerName, const char *sDataBase, const char *sU
         fclose(o);
         return 1;
     }
+    fclose(o);
     return 0;
 }

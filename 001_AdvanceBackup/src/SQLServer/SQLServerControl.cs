@@ -289,11 +289,11 @@ namespace AdvanceBackup.SQLServer
                     objSqlInst.Error = error;
                     objSqlInst.Database = dmpFile;
 
-                    // If a dump file is already in the list, the method returns at that point.
-                    // Files after it in the same choice are not loaded either.
+                    // A dump file already in the list is skipped; the files after it in the same
+                    // choice are loaded.
                     if (objSqlInst.m_Dmplist != null && objSqlInst.m_Dmplist.Count > 0 &&
                         objSqlInst.m_Dmplist.Any(item => item.sDMPName.Equals(dmpFile)))
-                        return;
+                        continue;
 
                     Cursor = Cursors.WaitCursor;
                     // The load runs on its own thread while this loop pumps messages every 100 ms.
