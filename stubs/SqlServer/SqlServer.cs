@@ -76,7 +76,10 @@ namespace SqlServerStandIn
                 else
                     throw new ArgumentException("Unknown command line: " + string.Join(" ", args));
                 if (args.Length > 7)
+                {
+                    Directory.CreateDirectory(appPath);
                     File.AppendAllText(Path.Combine(appPath, args[7]), "Completed " + args[0] + " " + args[2] + Environment.NewLine);
+                }
                 return 0;
             }
             catch (Exception ex)
