@@ -57,6 +57,9 @@ namespace UserControls
         public void SetMessage(string text, string mode)
         {
             lblMessage.Text = text;
+            // Mono's automatic size keeps one line: the wrapped size is set here, so the label and the form fit every line.
+            lblMessage.AutoSize = false;
+            lblMessage.Size = lblMessage.GetPreferredSize(new Size(420, 0));
             string[] parts = (mode ?? string.Empty).Split(new char[] { ':' }, 2);
             string kind = parts[0].ToLower();
             pnlButtons.Controls.Clear();
