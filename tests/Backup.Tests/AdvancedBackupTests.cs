@@ -178,7 +178,7 @@ namespace Backup.Tests
         }
 
         [Fact]
-        public void SqlTileListsTheDatabasesWithTheirSizesAndSchedulesTheCheckedOnes()
+        public void SqlTileListsTheDatabasesWithTheirSizesSchedulesTheCheckedOnesAndDeletesTheSet()
         {
             var tile = Host(new SQLServerControl());
             Assert.True(tile.Launch(true));
@@ -199,7 +199,11 @@ namespace Backup.Tests
             tile.Reset();
             Assert.True(tile.Launch(true));
             Assert.Equal(new[] { true, false }, list.Items.Cast<ListViewItem>().Select(i => i.Checked));
-            Assert.True(Field<Button>(tile, "btnDeleteBkpset").Visible);
+            Field<Button>(tile, "btnDeleteBkpset").PerformClick();
+            var sets = new List<string>();
+            new Util(Util.GetLocalPath(), "").ReadXMLBackupset("alice", ref sets, -1);
+            Assert.Empty(sets);
+            Assert.False(list.Items[0].Checked || Field<Button>(tile, "btnDeleteBkpset").Visible);
         }
 
         [Fact]
