@@ -104,7 +104,7 @@ namespace BackupTray
                                         string sCanc = string.Empty;
                                         // The account status is read first. For "E" or "C", the
                                         // upgrade offer is turned off on the error popup.
-                                        objUtil.CheckForCancelAccount(strUserName, string.Empty, out sCanc);
+                                        objUtil.CheckForCancelAccount(strUserName, string.Empty, ref sCanc);
                                         if (sCanc != "E" && sCanc != "C")
                                         {
                                             // This result is overwritten right away by the
@@ -182,7 +182,7 @@ namespace BackupTray
 
                             try
                             {
-                                objUtil.Read_File_ASCII(LOCALPATH + "\\" + IBCOMMON + "\\", "ibwincurjobname.txt", out JobType);
+                                objUtil.Read_File_ASCII(LOCALPATH + "\\" + IBCOMMON + "\\", "ibwincurjobname.txt", ref JobType);
                                 // The job-name file works as a one-shot signal. It is read, then
                                 // deleted, then checked again after a short wait. The popup is
                                 // allowed only if the delete really removed the file, which stops
@@ -354,13 +354,10 @@ namespace BackupTray
                                             if (pauseImmediatebackupstatus == "1")
                                                 strSchProgress = "Backup: Paused";
 
-                                            // Passing IntPtr.Zero is acceptable here only because
-                                            // pReceiveMsg does not unmarshal lparam when it is
-                                            // called with false in that form. Note that the call
-                                            // passes false, so it takes the COPYDATASTRUCT path,
-                                            // not the file path.
+                                            // Without a WM_COPYDATA delivery the progress is read
+                                            // from SchProgress.txt (lparam is ignored then).
                                             if (!bpReceiveCall)
-                                                pReceiveMsg(IntPtr.Zero, false);
+                                                pReceiveMsg(IntPtr.Zero, true);
 
                                         }
                                         else
@@ -494,7 +491,7 @@ namespace BackupTray
                         if (pauseImmediatebackupstatus == "1")
                             strschstatus = "Backup: Paused";
                         if (!bpReceiveCall)
-                            pReceiveMsg(IntPtr.Zero, false);
+                            pReceiveMsg(IntPtr.Zero, true);
                     }
                     else
                     {
@@ -535,7 +532,7 @@ namespace BackupTray
 
                 lbl_Version.Text = "v" + Util.GetAppVersion() + " Date " + Util.GetReleaseDate();
                 string strTitle = ResourceDictionary.Resources.GetResource("Title");
-                tab_PrefTabCntrl.SetControlType(2);
+                tab_PrefTabCntrl.SetControlType(1);
                 pict_Logo.Location = new System.Drawing.Point(31, 420);
                 pnlMirrRel.Visible = false;
                 chkSleepMode.Hide();
@@ -887,10 +884,12 @@ namespace BackupTray
                 else if (bCallfromThread)
                 {
                     Util util = new Util(LOCALPATH, FILEPATHNAME);
-                    // On the file path, strBackupType is still empty, so the balloon reads "
-                    // status: ..." with no type in front. dt_struct is also freshly zeroed here,
-                    // so UpdateProgressBar receives a type of 0.
-                    util.ReadUTF8file(LOCALPATH + IBCOMMON + "\\", "SchProgress.txt", out strData, -1);
+                    // The file carries no type: the scheduled job is a restore when it runs the
+                    // restore set, else a backup; dwData keeps it for "Stop the scheduled job".
+                    dt_struct.dwData = (IntPtr)(util.GetCurrentScheduledBackupSetName().ToLower() == RESTORE_SET.ToLower() ? 2 : 1);
+                    strBackupType = (int)dt_struct.dwData == 1 ? "Backup" : "Restore";
+                    frmProgress.SetTitle(strBackupType);
+                    util.ReadUTF8file(LOCALPATH + IBCOMMON + "\\", "SchProgress.txt", ref strData, -1);
                     if (strData.Trim() != "")
                     {
                         if ((strData.ToLower().IndexOf("?stop")) >= 0)
@@ -907,11 +906,9 @@ namespace BackupTray
                             return;
                         }
                         objParser.XMLParser(strData, out stAttrDtls);
-                        // The tests are in a different order from the COPYDATA path. When a
-                        // percentage is present, any fBkupstart other than "0" counts as progress,
-                        // including "1". The "1" branch is reached only when there is no
-                        // percentage.
-                        if (!string.IsNullOrEmpty(stAttrDtls.fTotpercentage) && stAttrDtls.fBkupstart != "0")
+                        // As on the COPYDATA path, fBkupstart "0" with a percentage is a transfer in
+                        // progress and "1" the job's end.
+                        if (!string.IsNullOrEmpty(stAttrDtls.fTotpercentage) && stAttrDtls.fBkupstart == "0")
                         {
                             strBalloonTipText = strBackupType + " status: " + stAttrDtls.fTotpercentage + "% completed. \n\nClick here for details";
                             frmProgress.SetResetBkpProgressctl(true);
