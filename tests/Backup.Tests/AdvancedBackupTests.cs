@@ -273,7 +273,7 @@ namespace Backup.Tests
             {
                 var tile = Host(new SharePointControl());
                 Assert.True(tile.Launch(true));
-                TreeView tree = Field<TreeView>(tile, "tvwFarm");
+                System.Windows.Forms.TreeView tree = Field<System.Windows.Forms.TreeView>(tile, "tvwFarm");
                 TreeNode team = tree.Nodes[0].Nodes[0];
                 team.Expand();
                 team.Checked = true;
@@ -284,7 +284,7 @@ namespace Backup.Tests
 
                 m_Picks.Enqueue(m_Root + "/spbackup");
                 Assert.True(tile.Launch(false));
-                TreeNode node = Field<TreeView>(tile, "tvwBackup").Nodes[0];
+                TreeNode node = Field<System.Windows.Forms.TreeView>(tile, "tvwBackup").Nodes[0];
                 foreach (string name in new[] { "/sites/team", "Lists", "Tasks", "1_.000(Call)" })
                 {
                     node.Expand();

@@ -115,7 +115,7 @@ namespace Backup.Tests
             Exchange("2007", "SG1/Mailbox", "SG1/Public", "SG2/Sales");
             var tile = Host(new ExchangeServerControl());
             Assert.True(tile.Launch(true));
-            TreeNode store = Field<TreeView>(tile, "tvExchange").Nodes[0].Nodes[0];
+            TreeNode store = Field<System.Windows.Forms.TreeView>(tile, "tvExchange").Nodes[0].Nodes[0];
             Assert.Equal("First Organization", store.Text);
             Assert.Equal(new[] { "SG1", "SG2" }, store.Nodes.Cast<TreeNode>().Select(n => n.Text));
             Assert.Equal(new[] { "Mailbox", "Public" }, store.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
