@@ -185,16 +185,21 @@ namespace Backup.Tests
             Assert.Equal("backed up c", Read("exch/Mailboxes/alice/Sent/c.eml"));
         }
 
-        [Fact]
-        public void OracleTileRefusesAWrongPasswordShowsTheStatusSavesItsSetAndRecovers()
+        /// <summary>An instance with the database ORCL and its backup folder (two archived logs after it): the folder.</summary>
+        private string Oracle()
         {
             Write("ora/oracle.ini", "Version=11g\nHome=/u01/app/oracle\n");
             Write("ora/ORCL/database.ini", "Name=ORCL\nDBID=42\nUser=system\nPassword=manager\nLogMode=ARCHIVELOG\n");
-            Write("ora/ORCL/datafiles/users01.dbf", "damaged\n");
-            string backup = Path.GetDirectoryName(Write("IBORACLEBackup/backup.ini", "Database=ORCL\nDBID=42\nTime=12/10/2026 22:00:00\nLogMode=ARCHIVELOG\n"));
             Write("IBORACLEBackup/datafiles/users01.dbf", "row1\n");
             Write("IBORACLEBackup/archivelogs/20261211080000.arc", "users01.dbf\trow2\n");
             Write("IBORACLEBackup/archivelogs/20261212090000.arc", "users01.dbf\trow3\n");
+            return Path.GetDirectoryName(Write("IBORACLEBackup/backup.ini", "Database=ORCL\nDBID=42\nTime=12/10/2026 22:00:00\nLogMode=ARCHIVELOG\n"));
+        }
+
+        [Fact]
+        public void OracleTileRefusesAWrongPasswordShowsTheStatusSavesItsSetAndRecovers()
+        {
+            string backup = Oracle();
             var tile = Host(new OracleServerControl());
             Set(tile, "userName", "system");
             Set(tile, "password", "wrong");
@@ -220,12 +225,7 @@ namespace Backup.Tests
         [Fact]
         public void OracleIncompleteRecoveryStopsAtTheDateAndTimeAndFailsBeforeTheLastResetlogs()
         {
-            Write("ora/oracle.ini", "Version=10g\nHome=/u01/app/oracle\n");
-            Write("ora/ORCL/database.ini", "Name=ORCL\nUser=system\nPassword=manager\n");
-            string backup = Path.GetDirectoryName(Write("IBORACLEBackup/backup.ini", "Database=ORCL\nTime=12/10/2026 22:00:00\n"));
-            Write("IBORACLEBackup/datafiles/users01.dbf", "row1\n");
-            Write("IBORACLEBackup/archivelogs/20261211080000.arc", "users01.dbf\trow2\n");
-            Write("IBORACLEBackup/archivelogs/20261212090000.arc", "users01.dbf\trow3\n");
+            string backup = Oracle();
             var tile = Host(new OracleServerControl());
             Set(tile, "userName", "system");
             Set(tile, "password", "manager");
