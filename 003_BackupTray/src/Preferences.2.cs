@@ -42,12 +42,12 @@ namespace BackupTray
                         {
                             // For a UNC path the first two characters are the leading backslashes,
                             // so the search for the separator after the machine name starts at
-                            // index 2.
+                            // index 2, and the machine name is what stands between them.
                             int nIndex = strMachine.IndexOf('\\', 2);
                             // Paths without a further backslash keep the whole share path as the
                             // machine value.
                             if (nIndex > 1)
-                                strMachine = strMachine.Substring(2, nIndex - 1);
+                                strMachine = strMachine.Substring(2, nIndex - 2);
                         }
                     }
                     else
@@ -400,20 +400,12 @@ namespace BackupTray
                     arrAddFiles = OpenFileDlg.FileNames;
                     foreach (string strFile in arrAddFiles)
                     {
-                        // A file is only added from inside the loop over existing items, so
-                        // nothing is added while the list is empty.
-                        foreach (ListViewItem lvItem in lvwExclFullPath.Items)
-                        {
-                            if ((strFile == lvItem.Text) == false)
-                            {
-                                lvwExclFullPath.SmallImageList = imageListFilesDir;
-                                // Items are added with the path as key, so ContainsKey keeps the
-                                // same file from being listed twice.
-                                if (!(lvwExclFullPath.Items.ContainsKey(strFile)))
-                                    lvwExclFullPath.Items.Add(strFile, strFile, 0);
-                                lvwExclFullPath.Items[lvwExclFullPath.Items.Count - 1].Checked = true;
-                            }
-                        }
+                        lvwExclFullPath.SmallImageList = imageListFilesDir;
+                        // Items are added with the path as key, so ContainsKey keeps the
+                        // same file from being listed twice.
+                        if (!(lvwExclFullPath.Items.ContainsKey(strFile)))
+                            lvwExclFullPath.Items.Add(strFile, strFile, 0);
+                        lvwExclFullPath.Items[lvwExclFullPath.Items.Count - 1].Checked = true;
                     }
 
                     lvwExclFullPath.EnsureVisible(lvwExclFullPath.Items.Count - 1);

@@ -276,8 +276,9 @@ namespace BackupTray
         }
 
         /// <summary>
-        /// Fills both exclude lists from the four files SaveExcludes writes (each line the path and a
-        /// checked flag 1/0); without them the full-path list gets the default folders.
+        /// Fills both exclude lists: the default folders first (they can't be deleted), then the
+        /// four files SaveExcludes writes (each line the path and a checked flag 1/0), whose flag
+        /// also holds for a default listed there.
         /// </summary>
         private void LoadExcludes()
         {
@@ -285,10 +286,7 @@ namespace BackupTray
             lvwExclFullPath.Items.Clear();
             lvwExclPartPath.Items.Clear();
             lvwExclFullPath.SmallImageList = lvwExclPartPath.SmallImageList = imageListFilesDir;
-            if (!File.Exists(sCommon + "ExcludeFileFullpath.txt") && !File.Exists(sCommon + "ExcludeOption.txt"))
-                LoadDefaultExcludes();
-            else
-                nDefaultCount = 0;
+            LoadDefaultExcludes();
             AddExcludeItems(lvwExclFullPath, sCommon, "ExcludeOption.txt", 1);
             AddExcludeItems(lvwExclFullPath, sCommon, "ExcludeFileFullpath.txt", 0);
             AddExcludeItems(lvwExclPartPath, sCommon, "ExcludeWldFld.txt", 1);
@@ -303,9 +301,10 @@ namespace BackupTray
             foreach (string sLine in sContent.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string sItem = sLine.Substring(0, sLine.Length - 1);
-                if (sItem == "" || lstExclude.Items.ContainsKey(sItem))
+                if (sItem == "")
                     continue;
-                lstExclude.Items.Add(sItem, sItem, nImage).Checked = sLine.EndsWith("1");
+                ListViewItem lstItem = lstExclude.Items.ContainsKey(sItem) ? lstExclude.Items[sItem] : lstExclude.Items.Add(sItem, sItem, nImage);
+                lstItem.Checked = sLine.EndsWith("1");
             }
         }
 
@@ -538,7 +537,7 @@ namespace BackupTray
             Cursor = Cursors.Default;
         }
 
-        /// <summary>The tab panels and the header strips are outlined.</summary>
+        /// <summary>The tab panels are outlined.</summary>
         private void PaintBorder(object sender, PaintEventArgs e)
         {
             Control ctl = (Control)sender;
@@ -548,8 +547,19 @@ namespace BackupTray
         private void panelGeneral_Paint(object sender, PaintEventArgs e) { PaintBorder(sender, e); }
         private void panelAdvanced_Paint(object sender, PaintEventArgs e) { PaintBorder(sender, e); }
         private void panelNetwork_Paint(object sender, PaintEventArgs e) { PaintBorder(sender, e); }
-        private void lbl_BlueStrip_Paint(object sender, PaintEventArgs e) { PaintBorder(sender, e); }
-        private void lbl_TabControlPatch_Paint(object sender, PaintEventArgs e) { PaintBorder(sender, e); }
+
+        /// <summary>The strip above the tab pages, shaded from the tab control's blue to white.</summary>
+        private void lbl_BlueStrip_Paint(object sender, PaintEventArgs e)
+        {
+            using (var brush = new System.Drawing.Drawing2D.LinearGradientBrush(lbl_BlueStrip.ClientRectangle, Color.FromArgb(211, 227, 238), Color.White, System.Drawing.Drawing2D.LinearGradientMode.Vertical))
+                e.Graphics.FillRectangle(brush, lbl_BlueStrip.ClientRectangle);
+        }
+
+        /// <summary>The patch covers the tab control's edge under it with its own colour.</summary>
+        private void lbl_TabControlPatch_Paint(object sender, PaintEventArgs e)
+        {
+            e.Graphics.Clear(lbl_TabControlPatch.BackColor);
+        }
 
         private void lblChangePswd_MouseMove(object sender, MouseEventArgs e)
         {

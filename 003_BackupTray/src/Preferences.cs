@@ -126,14 +126,13 @@ namespace BackupTray
 
                 if (!string.IsNullOrEmpty(strTempString))
                 {
+                    // Paths such as the one from GetTempPath end with a separator; it is
+                    // stripped so the stored path has none, before the duplicate test.
+                    if (strTempString.EndsWith(@"\"))
+                        strTempString = strTempString.TrimEnd('\\');
                     // A path whose text is already in the list is not added a second time.
                     if (!lvwExclFullPath.Items.Cast<ListViewItem>().Any(item => item.Text == strTempString))
                     {
-                        // Paths such as the one from GetTempPath end with a separator; it is
-                        // stripped so the stored path has none.
-                        if (strTempString.EndsWith(@"\"))
-                            strTempString = strTempString.TrimEnd('\\');
-
                         // The key and the text are both the path. The row uses image index 1
                         // (folder) and starts checked.
                         lstItem = lvwExclFullPath.Items.Add(strTempString, strTempString, 1);
@@ -583,11 +582,12 @@ namespace BackupTray
                 string remotepath = "";
                 foreach (string sub in lstSubDirList)
                 {
+                    remotepath = "";
                     if (mapout != null)
                     {
                         // Registry subkeys are named by drive letter. A subkey is skipped when
-                        // that single letter occurs anywhere in the text gathered so far.
-                        if (mapout.Contains(sub[0].ToString()))
+                        // an entry for that drive is already in the text gathered so far.
+                        if (mapout.Contains("drive=\"" + sub[0] + ":"))
                         {
                             continue;
                         }
