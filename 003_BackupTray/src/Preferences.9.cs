@@ -126,7 +126,6 @@ namespace BackupTray
         /// </summary>
         public Preferences(string strArgs, Mutex mutex)
         {
-            InitializeComponent();
             m_AppMutex = mutex;
             strStartArg = (strArgs ?? string.Empty).Trim().ToLower();
 
@@ -147,9 +146,11 @@ namespace BackupTray
                 FILEPATHNAME = Path.GetDirectoryName(Application.ExecutablePath) + "\\";
             Directory.CreateDirectory(LOCALPATH + IBCOMMON + "\\");
             objUtil = new Util(LOCALPATH, FILEPATHNAME);
+            // Checked before any window exists, so a second tray ends at once.
             if (IsOtherInstanceRunning())
                 Environment.Exit(0);
 
+            InitializeComponent();
             Text = Util.ProductName + " Preferences";
             trayIcon = notifyIconTray.Icon;
             frmProgress = new BackupProgress();
@@ -311,10 +312,14 @@ namespace BackupTray
         /// <summary>
         /// Saves the proxy boxes into the Proxy section of the common INI, where the connections
         /// read it (ProxyName, ProxyPort, ProxyUser), and the password, encrypted, into ibpwtemptxt.
-        /// Without authentication the user and the password are cleared.
+        /// Without authentication the user and the password are cleared. The window saves once it
+        /// has been shown (IsLoadComplete): while Load fills it, the proxy type is set before the
+        /// boxes are.
         /// </summary>
         private void SaveProxyDetailsForSync()
         {
+            if (!IsLoadComplete)
+                return;
             try
             {
                 string sCommon = LOCALPATH + IBCOMMON + "\\";
@@ -754,10 +759,11 @@ namespace BackupTray
         #endregion
 
         #region Network handlers
+        /// <summary>Leaving the automatic proxy makes its server and port editable again.</summary>
         private void rbAuto_CheckedChanged(object sender, EventArgs e)
         {
-            if (rbAuto.Checked && !txtProxyServer.ReadOnly)
-                rbAuto_Click(sender, e);
+            if (!rbAuto.Checked)
+                txtProxyServer.ReadOnly = txtProxyPort.ReadOnly = false;
         }
 
         // Each proxy box is saved as it changes, while a proxy is chosen.
