@@ -146,6 +146,7 @@ namespace IDComponent.BackupRestore
         private List<string[]> BackupItems()
         {
             List<string[]> items = new List<string[]>();
+            Func<string, bool> excluded = Exclusions();
             foreach (string line in ReadList(m_Params.sBksetFile))
             {
                 string local = line.Replace('\\', '/');
@@ -153,7 +154,7 @@ namespace IDComponent.BackupRestore
                 foreach (string file in files)
                 {
                     string stored = StoreDestination() + "/" + file.Replace(":", "").TrimStart('/');
-                    if (!items.Any(i => i[1] == stored))
+                    if (!items.Any(i => i[1] == stored) && !excluded(file))
                     {
                         items.Add(new[] { file, stored, new FileInfo(file).Length.ToString() });
                     }
@@ -184,6 +185,24 @@ namespace IDComponent.BackupRestore
                 }
             }
             return items;
+        }
+
+        /// <summary>
+        /// The exclusions of the Preferences window (IBCOMMON\Exclude*.txt, each line an item and its
+        /// checked flag 1/0): a checked full path excludes that file (ExcludeFileFullpath) or every file
+        /// below that folder (ExcludeOption), a checked partial name every file whose name
+        /// (ExcludeWldFile) or one of whose folders' names (ExcludeWldFld) holds it.
+        /// </summary>
+        private Func<string, bool> Exclusions()
+        {
+            string common = m_Params.sAppDataPath.TrimEnd('\\', '/') + "/" + AppResource.ResourceDictionary.Resources.GetResource("IBCOMMON") + "/";
+            Func<string, string[]> checkedItems = name => File.Exists(common + name)
+                ? ReadList(common + name).Where(l => l.EndsWith("1")).Select(l => l.Substring(0, l.Length - 1).Replace('\\', '/').TrimEnd('/')).Where(l => l != "").ToArray()
+                : new string[0];
+            string[] files = checkedItems("ExcludeFileFullpath.txt"), folders = checkedItems("ExcludeOption.txt");
+            string[] names = checkedItems("ExcludeWldFile.txt"), folderNames = checkedItems("ExcludeWldFld.txt");
+            return file => files.Contains(file) || folders.Any(f => file.StartsWith(f + "/")) || names.Any(n => Path.GetFileName(file).Contains(n))
+                || folderNames.Any(n => Path.GetDirectoryName(file).Split('/').Any(d => d.Contains(n)));
         }
 
         private static IEnumerable<string> ReadList(string file)

@@ -151,6 +151,37 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void ExcludedItemsAreLeftOutOfTheBackup()
+        {
+            string src = m_Data + "/src/", portable = m_Data + "/portable/";
+            Directory.CreateDirectory(src + "cache");
+            Directory.CreateDirectory(src + "old");
+            foreach (string file in new[] { "keep.txt", "skip.tmp", "cache/c.txt", "old/o.txt", "no.txt" })
+                File.WriteAllText(src + file, "x");
+            Call("LoadPreferences");
+            ListView full = Get<ListView>("lvwExclFullPath"), part = Get<ListView>("lvwExclPartPath");
+            // The default exclusions hold the temp folder, where this source is.
+            foreach (ListViewItem item in full.Items)
+                item.Checked = false;
+            full.Items.Add(src + "old", src + "old", 1).Checked = true;
+            full.Items.Add(src + "no.txt", src + "no.txt", 0).Checked = true;
+            part.Items.Add(".tmp", ".tmp", 0).Checked = true;
+            part.Items.Add("cache", "cache", 1).Checked = true;
+            Call("SaveExcludes");
+            File.WriteAllText(m_Data + "/list.txt", src);
+            var run = new GlobalType.StructParams
+            {
+                sUsername = "bob", sOpType = "Backup", sBksetFile = m_Data + "/list.txt", sDestination = portable + "pc/", sAppDataPath = Util.GetLocalPath(),
+                sPortablePath = portable, sCLUTempPath = "IDTEMP", sCLUCloseFile = "term.txt", sSessionFile = "s.txt"
+            };
+            string errors = "";
+            Assert.True(new IDComponent.BackupRestore.Backup().DoBackup(run, ref errors, 0, null), errors);
+            string stored = portable + "pc" + src;
+            Assert.True(File.Exists(stored + "keep.txt"));
+            Assert.False(File.Exists(stored + "skip.tmp") || File.Exists(stored + "cache/c.txt") || File.Exists(stored + "old/o.txt") || File.Exists(stored + "no.txt"));
+        }
+
+        [Fact]
         public void ProxyIsSavedFromTheShownWindowOnlyAndThePortTakesNoLetters()
         {
             Get<RadioButton>("rbManual").Checked = true;
