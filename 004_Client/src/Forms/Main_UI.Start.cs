@@ -258,7 +258,7 @@ namespace Client.Forms
                     return;
                 if (bRestart)
                     Util.IsExeRunning(sTray, true);
-                string sExe = Path.Combine(objGlobalOp.sEXEPath.TrimEnd('\\'), sTray);
+                string sExe = objGlobalOp.sEXEPath + sTray;
                 if (!Util.IsExeRunning(sTray, false) && File.Exists(sExe))
                     Util.StartProcess(sExe, "");
             }
@@ -382,6 +382,24 @@ namespace Client.Forms
             m_SizeCalcThread = new System.Threading.Thread(Calculatesize) { IsBackground = true };
             m_SizeCalcThread.Start();
             return true;
+        }
+
+        /// <summary>
+        /// The backup/sync switch shows for the online application types (1, 4) once the account's sync
+        /// state is known (bIsSyncCGICalled), never for the portable ones or an rsync account.
+        /// </summary>
+        public void EnableDisableSyncSwitch()
+        {
+            if (InvokeRequired)
+            {
+                Invoke(new MethodInvoker(EnableDisableSyncSwitch));
+                return;
+            }
+            bool bSync = (UserDetails.IDRIVEAPPLICATION == 1 || UserDetails.IDRIVEAPPLICATION == 4)
+                && !UserDetails.GetUserDetailsObj().bIsRsyncUser && bIsSyncCGICalled;
+            pnl_BackupSyncSwitch.Visible = bSync;
+            if (!bSync)
+                pict_VisualSyncExp.Visible = false;
         }
 
         /// <summary>Opens the upgrade page of the account in the browser.</summary>
