@@ -1,19 +1,16 @@
-using System.IO;
-
 namespace IDComponent.Utility
 {
     /// <summary>The application paths the programs share.</summary>
     public class FileReadWrite
     {
         /// <summary>
-        /// The app data folder and the program folder, each with a trailing separator. The program
-        /// folder ends with the system's own separator: the programs are started by that path, and
-        /// Mono starts a program only by a path in its own form.
+        /// The app data folder with a trailing backslash and the program folder with a trailing separator of this
+        /// system: a program started as folder + exe name must have its own folder in its path to find its libraries.
         /// </summary>
         public void GetLocalandAppDataPath(ref string sAppPath, ref string sExePath)
         {
             new ServiceUtil().GetLocalandAppDataPath(ref sAppPath, ref sExePath);
-            sExePath = Path.GetDirectoryName(typeof(FileReadWrite).Assembly.Location) + Path.DirectorySeparatorChar;
+            sExePath = sExePath.TrimEnd('\\') + System.IO.Path.DirectorySeparatorChar;
         }
     }
 }
