@@ -350,8 +350,8 @@ namespace BackupTray
         }
 
         /// <summary>
-        /// The CDP backup-set list: the backup sets of the user's folder (the .txt files the backup
-        /// set names, as the client keeps them), shown when the watcher sees them change.
+        /// The CDP backup-set list: the user's backup sets (Util.ReadXMLBackupset), filled again when
+        /// the watcher sees the user's files change.
         /// </summary>
         private void OnChanged(object source, FileSystemEventArgs e)
         {
@@ -361,16 +361,15 @@ namespace BackupTray
                 return;
             }
             string sSelected = cmb_CDPBkpsetName.Text;
+            List<string> lstSets = new List<string>();
+            objUtil.ReadXMLBackupset(sUserName, ref lstSets, -1);
             cmb_CDPBkpsetName.Items.Clear();
-            string sUserDir = LOCALPATH + IBCOMMON + "\\" + sUserName + "\\";
-            if (sUserName != "" && Directory.Exists(sUserDir))
-                foreach (string sFile in Directory.GetFiles(sUserDir, "*Backupset*.txt"))
-                    cmb_CDPBkpsetName.Items.Add(Path.GetFileNameWithoutExtension(sFile));
-            cmb_CDPBkpsetName.SelectedIndex = Math.Max(cmb_CDPBkpsetName.FindStringExact(sSelected), cmb_CDPBkpsetName.Items.Count > 0 ? 0 : -1);
+            cmb_CDPBkpsetName.Items.AddRange(lstSets.ToArray());
+            cmb_CDPBkpsetName.SelectedIndex = Math.Max(cmb_CDPBkpsetName.FindStringExact(sSelected), lstSets.Count > 0 ? 0 : -1);
             pnl_CDPBkpsetName.Visible = chkCDP.Checked;
         }
 
-        /// <summary>Starts (bStop false) or stops the watcher of the user's backup-set files.</summary>
+        /// <summary>Starts (bStop false) or stops the watcher of the user's files.</summary>
         private void CDPBkpsetWatcher(bool bStop)
         {
             if (cdpBkpsetWatcher != null)
@@ -381,9 +380,9 @@ namespace BackupTray
             string sUserDir = LOCALPATH + IBCOMMON + "\\" + sUserName;
             if (bStop || sUserName == "" || !Directory.Exists(sUserDir))
                 return;
-            cdpBkpsetWatcher = new FileSystemWatcher(sUserDir, "*.txt");
+            cdpBkpsetWatcher = new FileSystemWatcher(sUserDir.Replace('\\', Path.DirectorySeparatorChar));
+            cdpBkpsetWatcher.Changed += OnChanged;
             cdpBkpsetWatcher.Created += OnChanged;
-            cdpBkpsetWatcher.Deleted += OnChanged;
             cdpBkpsetWatcher.EnableRaisingEvents = true;
         }
         #endregion
