@@ -56,6 +56,11 @@ namespace IDComponent.BackupRestore
                 long total = items.Sum(i => long.Parse(i[2])), cumulative = 0;
                 foreach (string[] item in items)
                 {
+                    // A scheduled run waits while the tray's "Pause the scheduled backup" holds (PAUSEBACKUP_SCH 1).
+                    while (strucParams.OpName == "schbackup" && SchedulePaused(appPath) && !TORBETOROperations.StopRequested(stopFile))
+                    {
+                        System.Threading.Thread.Sleep(500);
+                    }
                     if (TORBETOROperations.StopRequested(stopFile))
                     {
                         break;
@@ -203,6 +208,14 @@ namespace IDComponent.BackupRestore
             string[] names = checkedItems("ExcludeWldFile.txt"), folderNames = checkedItems("ExcludeWldFld.txt");
             return file => files.Contains(file) || folders.Any(f => file.StartsWith(f + "/")) || names.Any(n => Path.GetFileName(file).Contains(n))
                 || folderNames.Any(n => Path.GetDirectoryName(file).Split('/').Any(d => d.Contains(n)));
+        }
+
+        private static bool SchedulePaused(string appPath)
+        {
+            Util util = new Util(appPath, "");
+            string paused = "";
+            util.ReadUserProfile(appPath + util.IBCOMMON + "\\", util.IBWINIDRIVEINI, util.ELMERAIDRIVE, "PAUSEBACKUP_SCH", ref paused);
+            return paused.Trim() == "1";
         }
 
         private static IEnumerable<string> ReadList(string file)

@@ -111,6 +111,29 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void PausedScheduledBackupWaitsUntilResumed()
+        {
+            string src = m_Data + "/src/", portable = m_Data + "/portable/";
+            Directory.CreateDirectory(src);
+            File.WriteAllText(src + "a.txt", "x");
+            File.WriteAllText(m_Data + "/list.txt", src);
+            Item("mnuPauseBackup").Text = "Pause the scheduled backup";
+            Click("mnuPauseBackup_Click");
+            var run = new GlobalType.StructParams
+            {
+                sUsername = "bob", sOpType = "Backup", OpName = "schbackup", sBksetFile = m_Data + "/list.txt", sDestination = portable + "pc/",
+                sAppDataPath = Util.GetLocalPath(), sPortablePath = portable, sCLUTempPath = "IDTEMP", sCLUCloseFile = "term.txt", sSessionFile = "s.txt"
+            };
+            string errors = "";
+            var backup = System.Threading.Tasks.Task.Run(() => new IDComponent.BackupRestore.Backup().DoBackup(run, ref errors, 0, null));
+            Assert.False(backup.Wait(1500));
+            Assert.False(File.Exists(portable + "pc" + src + "a.txt"));
+            Click("mnuPauseBackup_Click");
+            Assert.True(backup.Wait(10000) && backup.Result, errors);
+            Assert.True(File.Exists(portable + "pc" + src + "a.txt"));
+        }
+
+        [Fact]
         public void GeneralSettingsAreSavedAndReadBackOnTheNextStart()
         {
             Call("LoadPreferences");
