@@ -56,6 +56,11 @@ namespace IDComponent.BackupRestore
                 long total = items.Sum(i => long.Parse(i[2])), cumulative = 0;
                 foreach (string[] item in items)
                 {
+                    // A scheduled run waits while the tray's "Pause the scheduled backup" holds (PAUSEBACKUP_SCH 1).
+                    while (strucParams.OpName == "schbackup" && SchedulePaused(appPath) && !TORBETOROperations.StopRequested(stopFile))
+                    {
+                        System.Threading.Thread.Sleep(500);
+                    }
                     if (TORBETOROperations.StopRequested(stopFile))
                     {
                         break;
@@ -146,6 +151,7 @@ namespace IDComponent.BackupRestore
         private List<string[]> BackupItems()
         {
             List<string[]> items = new List<string[]>();
+            Func<string, bool> excluded = Exclusions();
             foreach (string line in ReadList(m_Params.sBksetFile))
             {
                 string local = line.Replace('\\', '/');
@@ -153,7 +159,7 @@ namespace IDComponent.BackupRestore
                 foreach (string file in files)
                 {
                     string stored = StoreDestination() + "/" + file.Replace(":", "").TrimStart('/');
-                    if (!items.Any(i => i[1] == stored))
+                    if (!items.Any(i => i[1] == stored) && !excluded(file))
                     {
                         items.Add(new[] { file, stored, new FileInfo(file).Length.ToString() });
                     }
@@ -184,6 +190,32 @@ namespace IDComponent.BackupRestore
                 }
             }
             return items;
+        }
+
+        /// <summary>
+        /// The exclusions of the Preferences window (IBCOMMON\Exclude*.txt, each line an item and its
+        /// checked flag 1/0): a checked full path excludes that file (ExcludeFileFullpath) or every file
+        /// below that folder (ExcludeOption), a checked partial name every file whose name
+        /// (ExcludeWldFile) or one of whose folders' names (ExcludeWldFld) holds it.
+        /// </summary>
+        private Func<string, bool> Exclusions()
+        {
+            string common = m_Params.sAppDataPath.TrimEnd('\\', '/') + "/" + AppResource.ResourceDictionary.Resources.GetResource("IBCOMMON") + "/";
+            Func<string, string[]> checkedItems = name => File.Exists(common + name)
+                ? ReadList(common + name).Where(l => l.EndsWith("1")).Select(l => l.Substring(0, l.Length - 1).Replace('\\', '/').TrimEnd('/')).Where(l => l != "").ToArray()
+                : new string[0];
+            string[] files = checkedItems("ExcludeFileFullpath.txt"), folders = checkedItems("ExcludeOption.txt");
+            string[] names = checkedItems("ExcludeWldFile.txt"), folderNames = checkedItems("ExcludeWldFld.txt");
+            return file => files.Contains(file) || folders.Any(f => file.StartsWith(f + "/")) || names.Any(n => Path.GetFileName(file).Contains(n))
+                || folderNames.Any(n => Path.GetDirectoryName(file).Split('/').Any(d => d.Contains(n)));
+        }
+
+        private static bool SchedulePaused(string appPath)
+        {
+            Util util = new Util(appPath, "");
+            string paused = "";
+            util.ReadUserProfile(appPath + util.IBCOMMON + "\\", util.IBWINIDRIVEINI, util.ELMERAIDRIVE, "PAUSEBACKUP_SCH", ref paused);
+            return paused.Trim() == "1";
         }
 
         private static IEnumerable<string> ReadList(string file)
