@@ -74,7 +74,8 @@ namespace TreeView.Controls.Tree.ExtendedCells
         internal override void Draw(TreeNodeAdv node, Graphics g, Rectangle bounds, TreeViewAdv tree, bool selected)
         {
             string text = string.IsNullOrEmpty(DataPropertyName) ? node.ToString() : Convert.ToString(GetValue(node));
-            Color color = node.IsExclude ? SystemColors.GrayText : selected ? SystemColors.HighlightText : tree.ForeColor;
+            // The text's own colour, as the tree's containers may set theirs transparent (the client's restore tab does).
+            Color color = node.IsExclude ? SystemColors.GrayText : selected ? SystemColors.HighlightText : SystemColors.ControlText;
             TextRenderer.DrawText(g, text, tree.Font, bounds, color,
                 TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix);
         }

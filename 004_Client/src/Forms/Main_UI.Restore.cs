@@ -45,6 +45,9 @@ namespace Client.Forms
                 mnuSearchVersion.Click += mnu_Version_Click;
                 pic_Back.Click += (s, e) => CloseSearchWindow();
                 _treeView_Remote.NodeCheck += (s, e) => LoadRestoreSet();
+                // The search and trash rows carry the version after the name (Search.AddingItemsToListView).
+                if (!UserDetails.GetUserDetailsObj().bIsRsyncUser)
+                    listView_Search.m_ListViewControl.Columns.Insert(1, new ColumnHeader() { Text = "Version", Width = 70, Tag = "int" });
             }
             GlobalOperation objGlobalOp = new GlobalOperation();
             objPortableLDBUtil = new Util(objGlobalOp.sLogPath, objGlobalOp.sEXEPath);
