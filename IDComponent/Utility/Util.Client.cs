@@ -68,13 +68,14 @@ namespace IDComponent.Utility
 
         /// <summary>
         /// The name of this computer as the account keeps its backups under it: the folder name the
-        /// user gave (IBMPC.txt of the user's folder), else the machine's name.
+        /// user gave (IBMPC.txt of the user's folder), else the machine's name in capitals, as the client's
+        /// folder name box keeps it.
         /// </summary>
         public string GetCompName(string sUserName)
         {
             string sName = "";
             Read_File(APPDATA_PATH + ResourceDictionary.Resources.GetResource("IBCOMMON") + "\\" + sUserName + "\\", "IBMPC.txt", ref sName);
-            return sName.Trim() != "" ? sName.Trim() : Environment.MachineName;
+            return sName.Trim() != "" ? sName.Trim() : Environment.MachineName.ToUpper();
         }
 
         static RegistryKey Hive(string sHive)

@@ -26,7 +26,7 @@ namespace Backup.Tests
         {
             server = EngineTests.StartServer(out appPath);
             home = appPath + "home/";
-            portable = appPath + "portable/alice/" + Environment.MachineName + appPath + "home/";
+            portable = appPath + "portable/alice/" + Environment.MachineName.ToUpper() + appPath + "home/";
             Directory.CreateDirectory(home + "docs");
             Directory.CreateDirectory(home + "pics");
             UserDetails user = UserDetails.GetUserDetailsObj();
@@ -93,6 +93,19 @@ namespace Backup.Tests
             return node.Children.Single(n => ((BaseItem)n.Tag).Name == name);
         }
 
+        /// <summary>Presses Backup now; the text of the summary it ends with (answered No: no log view).</summary>
+        string BackupNow()
+        {
+            string summary = null;
+            OnDialog<UserControls.MessageBoxForm>(f =>
+            {
+                summary = string.Join(" ", f.Controls.OfType<Label>().Select(l => l.Text));
+                f.DialogResult = DialogResult.No;
+            });
+            Call("pictBackupNow_MouseUp", null, Left);
+            return summary;
+        }
+
         int Sent(string folder)
         {
             return Directory.Exists(portable + folder) ? Directory.GetFiles(portable + folder).Length : 0;
@@ -107,7 +120,7 @@ namespace Backup.Tests
             File.WriteAllText(home + "notes.txt", "v1");
             File.WriteAllText(home + "other.txt", "o");
             TreeViewAdv tree = Get<TreeViewAdv>("_treeView_Local");
-            Get<FolderBrowserModel>("m_FBModel").EnumMyFilesSet.Add(appPath + "home");
+            Get<FolderBrowserModel>("m_FBLocalModel").EnumMyFilesSet.Add(appPath + "home");
             tree.SelectedNode = tree.Root.Children[0];
             ui.LocalRefreshtree(tree);
             TreeNodeAdv homeNode = Child(tree.Root.Children[0], "home");
@@ -119,9 +132,9 @@ namespace Backup.Tests
             ui.AddItemExcludeList("file", ((BaseItem)Child(Child(homeNode, "docs"), "skip.txt").Tag).ItemPath);
             Get<TextBox>("textBox_MPC").Text = "mpc";
             Call("textBox_MPC_Leave", null, EventArgs.Empty);
-            string portable = this.portable.Replace("/" + Environment.MachineName + "/", "/MPC/");
+            string portable = this.portable.Replace("/" + Environment.MachineName.ToUpper() + "/", "/MPC/");
 
-            Call("pictBackupNow_MouseUp", null, Left);
+            Assert.Contains("Files backed up now: 3", BackupNow());
             Assert.Equal("a", File.ReadAllText(portable + "docs/a.txt"));
             Assert.True(File.Exists(portable + "pics/p.jpg") && File.Exists(portable + "notes.txt"));
             Assert.False(File.Exists(portable + "docs/skip.txt") || File.Exists(portable + "other.txt"));
@@ -129,7 +142,7 @@ namespace Backup.Tests
 
             File.WriteAllText(home + "notes.txt", "v2, changed");
             File.SetLastWriteTimeUtc(home + "notes.txt", DateTime.UtcNow.AddMinutes(1));
-            Call("pictBackupNow_MouseUp", null, Left);
+            BackupNow();
             Assert.Equal("v2, changed", File.ReadAllText(portable + "notes.txt"));
             Assert.Equal("v1", File.ReadAllText(appPath + "portable/alice/.versions/MPC" + appPath + "home/notes.txt/1"));
 
@@ -174,11 +187,10 @@ namespace Backup.Tests
                 }
             };
             timer.Start();
-            Call("pictBackupNow_MouseUp", null, Left);
+            string summary = BackupNow();
             int sent = Sent("many");
             Assert.InRange(sent, 6, 399);
-            string log = Directory.GetFiles(appPath + "IBCOMMON/Session/Backup").Single();
-            Assert.Contains("Files backed up now: " + sent, IDComponent.Log.LogManager.Instance.GetLogSummarySection(log));
+            Assert.Contains("Files backed up now: " + sent, summary);
         }
 
         [Fact]
