@@ -595,7 +595,7 @@ namespace AdvanceBackup.Oracle
                     //check for \\ at the end and remove
                     output = input.Trim('\\');
                     //Select valid folder
-                    output = input.Substring(input.LastIndexOf('\\'), input.Length - input.LastIndexOf('\\'));
+                    output = output.Substring(output.LastIndexOf('\\'), output.Length - output.LastIndexOf('\\'));
                     output = output.Trim('\\');
 
                     if (output != Constants.ORACLE_BACKUP_FOLDER)
@@ -799,6 +799,8 @@ namespace AdvanceBackup.Oracle
             this.lblBackupDir = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.lvwOracleRestore = new ListViewControl.ListViewControl();
+            this.components = new System.ComponentModel.Container();
+            this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.pnlOracleBackup.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.pictBackupLocBrowse)).BeginInit();
             this.pnlOracleRestore.SuspendLayout();
