@@ -286,9 +286,12 @@ namespace IDComponent.Utility
             throw new NotImplementedException("issue #19");
         }
 
+        /// <summary>The session log name of an archive cleanup run, from the time it ends.</summary>
         public static string CreateCDPTimeStampFile()
         {
-            throw new NotImplementedException("issue #20");
+            string sTimeStampFile = "";
+            CreateTimeStampFile(ref sTimeStampFile);
+            return sTimeStampFile;
         }
 
         #endregion

@@ -713,6 +713,7 @@ namespace Client.Forms
 
 		private void FilterLogFiles_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			this.LoadLogs();
 		}
 
 		private void cmbbox_PortableDrive_Click_1(object sender, EventArgs e)

@@ -232,8 +232,8 @@ namespace Client.Forms
         /// <summary>The log list reads again when the Logs tab is selected after a login.</summary>
         private void tab_MainTabCntrl_Selected(object sender, TabControlEventArgs e)
         {
-            if (e.TabPage == Logtabpage && logViewer.UserName != null)
-                logViewer.Refresh();
+            if (e.TabPage == Logtabpage)
+                LoadLogs();
         }
 
         /// <summary>The visual help pictures belong to the tab that was left: they are hidden.</summary>

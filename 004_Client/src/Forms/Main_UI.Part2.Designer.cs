@@ -279,6 +279,8 @@ namespace Client.Forms
             // timer_SchStatus
             // 
             this.timer_SchStatus.Interval = 5000;
+            this.timer_SchStatus.Enabled = true;
+            this.timer_SchStatus.Tick += new System.EventHandler(this.timer_SchStatus_Tick);
             // 
             // splitContainer3
             // 
@@ -1069,6 +1071,7 @@ namespace Client.Forms
             this.lbl_schstatus.TabIndex = 2;
             this.lbl_schstatus.Text = "Scheduled backup is in progress";
             this.lbl_schstatus.MouseHover += new System.EventHandler(this.lbl_schstatus_MouseHover);
+            this.lbl_schstatus.Click += new System.EventHandler(this.lbl_schstatus_Click);
             // 
             // pnl_SchBackup
             // 
@@ -1133,6 +1136,7 @@ namespace Client.Forms
             this.pic_SchStop.Cursor = System.Windows.Forms.Cursors.Hand;
             this.pic_SchStop.TabIndex = 4;
             this.pic_SchStop.TabStop = false;
+            this.pic_SchStop.Click += new System.EventHandler(this.pic_SchStop_Click);
             this.pic_SchStop.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
             // 
             // pic_QuotaAlert

@@ -412,14 +412,18 @@ namespace Client.Forms
                 Process.Start(sLink);
         }
 
-        /// <summary>True for a sub-account (account type "SUB" in the server profile): it has no upgrade of its own.</summary>
+        /// <summary>
+        /// False for an account without an upgrade of its own: a sub-account (SUBACC true in the server profile)
+        /// or an IBWIN account, as the tray's upgrade menu decides it.
+        /// </summary>
         private bool IsShowUpgradeSubAcc()
         {
             GlobalOperation objGlobalOp = new GlobalOperation();
-            string sType = "";
-            new Util(objGlobalOp.sLogPath, objGlobalOp.sEXEPath).ReadUserProfile(objGlobalOp.sLogPath + IBCOMMON + "\\" + objGlobalOp.sUsername + "\\",
-                IBWINSERVERINI, ELMERAIDRIVE, "ACCTYPE", ref sType);
-            return sType.Trim().ToUpper() == "SUB";
+            Util objUtil = new Util(objGlobalOp.sLogPath, objGlobalOp.sEXEPath);
+            string sDir = objGlobalOp.sLogPath + IBCOMMON + "\\" + objGlobalOp.sUsername + "\\", sSubAcc = "", sType = "";
+            objUtil.ReadUserProfile(sDir, IBWINSERVERINI, ELMERAIDRIVE, "SUBACC", ref sSubAcc);
+            objUtil.ReadUserProfile(sDir, IBWINSERVERINI, ELMERAIDRIVE, "ACCTYPE", ref sType);
+            return sSubAcc.Trim().ToLower() != "true" && sType.Trim().ToLower() != "ibwin";
         }
 
         /// <summary>The search box's grey prompt text.</summary>
