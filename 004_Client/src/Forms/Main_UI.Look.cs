@@ -229,11 +229,15 @@ namespace Client.Forms
             AlignMainUIComponents();
         }
 
-        /// <summary>The log list reads again when the Logs tab is selected after a login.</summary>
+        /// <summary>The log list reads again when the Logs tab is selected after a login; its days filter shows on it alone.</summary>
         private void tab_MainTabCntrl_Selected(object sender, TabControlEventArgs e)
         {
+            pnl_LogFilter.Visible = e.TabPage == Logtabpage;
             if (e.TabPage == Logtabpage)
+            {
+                pnl_LogFilter.BringToFront();
                 LoadLogs();
+            }
         }
 
         /// <summary>The visual help pictures belong to the tab that was left: they are hidden.</summary>

@@ -384,6 +384,7 @@ namespace Client.Utility
                 Client.Forms.Main_UI backupForm = (Client.Forms.Main_UI)Application.OpenForms["Main_UI"];
                 bool sFilestatus = objUtil.ReadUTF8file(m_GlobalOp.sAppPath + m_GlobalOp.sLocalTemp + "\\", m_GlobalOp.sOutputLog, out optvalues);
                 Util.CreateTimeStampFile(ref sTimestampFile);
+                Util.CreateXMLTimeStampFile(sTimestampFile, ref xmlfilename);
                 objUtil.Write_Trace("Entered in WriteLog");
                 // Rsync users get the server database class; everyone else gets the portable one.
                 if (UserDetails.GetUserDetailsObj().bIsRsyncUser)
