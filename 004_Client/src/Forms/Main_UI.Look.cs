@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using Client.Utility;
 using Res = Backup.Properties.Resources;
 
 namespace Client.Forms
@@ -212,7 +213,7 @@ namespace Client.Forms
             AlignRstDestinationPnl();
         }
 
-        /// <summary>The search result list sorts its columns by their type.</summary>
+        /// <summary>The last column of the search results fills the width the others leave.</summary>
         private void listView_Search_Load(object sender, EventArgs e)
         {
             listView_Search.EnableDynamicColumns = true;
@@ -229,15 +230,17 @@ namespace Client.Forms
             AlignMainUIComponents();
         }
 
-        /// <summary>The log list reads again when the Logs tab is selected after a login; its days filter shows on it alone.</summary>
+        /// <summary>
+        /// The Logs tab lists the logs again when it is selected after a login, of the days its filter names;
+        /// the filter shows on the Logs tab alone.
+        /// </summary>
         private void tab_MainTabCntrl_Selected(object sender, TabControlEventArgs e)
         {
             pnl_LogFilter.Visible = e.TabPage == Logtabpage;
-            if (e.TabPage == Logtabpage)
-            {
-                pnl_LogFilter.BringToFront();
-                LoadLogs();
-            }
+            if (e.TabPage != Logtabpage)
+                return;
+            pnl_LogFilter.BringToFront();
+            LoadLogs();
         }
 
         /// <summary>The visual help pictures belong to the tab that was left: they are hidden.</summary>

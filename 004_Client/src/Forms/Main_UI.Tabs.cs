@@ -14,20 +14,21 @@ namespace Client.Forms
     /// </summary>
     public partial class Main_UI
     {
-        /// <summary>The days of the log filter's items in their order ("All" the last).</summary>
-        private static readonly int[] LOG_FILTER_DAYS = { 7, 15, 30, 60, 90, 36500 };
-
         #region Logs tab
 
-        /// <summary>Lists the logs of the days the filter shows (the first item when none is chosen) once logged in.</summary>
+        /// <summary>
+        /// Once logged in, lists the logs of the days the filter names ("Last 7 days"; "All", or none chosen,
+        /// is every log since the first of 1970).
+        /// </summary>
         private void LoadLogs()
         {
-            if (logViewer.UserName == null)
+            if (!UserDetails.GetUserDetailsObj().bLogedin)
                 return;
-            if (FilterLogFiles.SelectedIndex < 0)
-                FilterLogFiles.SelectedIndex = 0;
-            else
-                logViewer.LoadLogs(LOG_FILTER_DAYS[FilterLogFiles.SelectedIndex]);
+            int days;
+            string[] words = FilterLogFiles.Text.Split(' ');
+            if (words.Length < 2 || !int.TryParse(words[1], out days))
+                days = (int)(DateTime.Now.Date - new DateTime(1970, 1, 1)).TotalDays;
+            logViewer.LoadLogs(days);
         }
 
         #endregion
