@@ -1,5 +1,7 @@
 using System;
 using System.Diagnostics;
+using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using Client.Utility;
 using IDComponent.Utility;
@@ -80,6 +82,21 @@ namespace Client.Forms
             OpenScheduler(RESTORE_SET, true);
         }
 
+        /// <summary>
+        /// The next-schedule panel: the next start of this user's scheduled jobs ("None" without one, "Disabled"
+        /// while they are disabled).
+        /// </summary>
+        private void ShowNextSchedule()
+        {
+            GlobalOperation g = new GlobalOperation();
+            string sDisabled = "";
+            new Util(g.sAppPath, g.sEXEPath).ReadUserProfile(g.sAppPath + IBCOMMON + "\\", IBWINIDRIVEINI, ELMERAIDRIVE, "DisableAllSchdulers", ref sDisabled);
+            DateTime? next = new IDComponent.Scheduler.Scheduler(g.sAppPath).ReadJobs().Where(j => j.Username.Equals(g.sUsername, StringComparison.OrdinalIgnoreCase))
+                .Select(j => IDComponent.Scheduler.Scheduler.NextRun(j, DateTime.Now)).Where(t => t != null).OrderBy(t => t).FirstOrDefault();
+            lbl_NxtSchTime.Text = sDisabled.Trim() == "1" ? "Disabled" : next == null ? "None" : next.Value.ToString("h.mm tt, ddd MMM d", CultureInfo.InvariantCulture);
+            pnl_NextSchTime.BringToFront();
+        }
+
         /// <summary>The status of the schedule file: 1 while a scheduled job runs, 2 when it ended, else 0.</summary>
         public int CheckSchBkpStatus()
         {
@@ -109,7 +126,7 @@ namespace Client.Forms
                     pnl_StoppingSch.Visible = false;
                 pnl_SchBackup.Visible = bRunning;
                 if (bLoggedIn)
-                    lbl_NxtSchTime.Text = schControl.GetNextScheduleTime(false);
+                    ShowNextSchedule();
             }
             catch (Exception ex)
             {
@@ -154,7 +171,7 @@ namespace Client.Forms
         private void advancedBackup1_RefreshSchedulerScreen()
         {
             schControl.CurrentBackupsetName = schControl.CurrentBackupsetName;
-            lbl_NxtSchTime.Text = schControl.GetNextScheduleTime(false);
+            ShowNextSchedule();
         }
 
         #endregion
