@@ -321,6 +321,8 @@ namespace Client.Forms
                 pnl_Upgrade.Visible = bool.Parse(IDComponent.AppResource.ResourceDictionary.Resources.GetResource("PnlUpgradeVisible"));
                 pictSearchShare.Visible = bool.Parse(IDComponent.AppResource.ResourceDictionary.Resources.GetResource("PictSearchShareVisible"));
                 pnl_BandwidthThrottle.Visible = bool.Parse(IDComponent.AppResource.ResourceDictionary.Resources.GetResource("PnlBandWidthVisible"));
+                // The portable data's index is rebuilt from the restore tree's menu of the portable types.
+                mnu_Reindex.Visible = Client.Utility.UserDetails.IDRIVEAPPLICATION == 2 || Client.Utility.UserDetails.IDRIVEAPPLICATION == 3;
                 pictBackupNow.Image = (Image)(Backup.Properties.Resources.ide_main_btn_backup_nor);
 
                 #endregion

@@ -97,11 +97,15 @@ namespace Client.Forms
             pnl_NextSchTime.BringToFront();
         }
 
-        /// <summary>The status of the schedule file: 1 while a scheduled job runs, 2 when it ended, else 0.</summary>
+        /// <summary>
+        /// The status of the schedule file: 1 while a scheduled job runs, 2 when it ended, else 0; the scheduler
+        /// control reads the job's user and set along (IsSchForCurrentUser).
+        /// </summary>
         public int CheckSchBkpStatus()
         {
             string sStatus, sData;
             new IDComponent.Scheduler.Scheduler(new GlobalOperation().sAppPath).ReadStatus(out sStatus, out sData);
+            schControl.CurrentSchUsername();
             int iStatus;
             return int.TryParse(sStatus, out iStatus) ? iStatus : 0;
         }
