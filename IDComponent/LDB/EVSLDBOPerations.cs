@@ -37,7 +37,8 @@ namespace IDComponent.LDB
             DB_UnInitializeDB();
             string folder = Path.Combine(appPath.Replace('\\', '/'), AppResource.ResourceDictionary.Resources.GetResource("IBCOMMON"), user.Trim());
             Directory.CreateDirectory(folder);
-            m_Connection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = Path.Combine(folder, m_FileName) }.ToString());
+            // Unpooled: a database file removed while the program runs is made anew at the next open.
+            m_Connection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = Path.Combine(folder, m_FileName), Pooling = false }.ToString());
             m_Connection.Open();
             if (mode == 4)
             {

@@ -74,17 +74,24 @@ namespace Backup.Tests
             Call("Sch_LV_bkset_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { home + "docs" }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         }
 
-        /// <summary>Backs up the docs folder with Backup now.</summary>
+        /// <summary>The docs folder made the backup set's, then backed up into the portable folder with the transfer engine.</summary>
         void BackUpDocs()
         {
             AddDocs();
-            Call("pictBackupNow_MouseUp", null, Left);
-            Assert.True(File.Exists(StoredDocs() + "a.txt"));
+            File.WriteAllText(appPath + "list.txt", home + "docs");
+            string session = "", errors = "";
+            Util.CreateTimeStampFile(ref session);
+            var p = new GlobalType.StructParams
+            {
+                sUsername = "alice", sOpType = "Backup", sBksetFile = appPath + "list.txt", sDestination = store + "pc/", sAppDataPath = appPath,
+                sPortablePath = store, sCLUTempPath = "IDTEMP", sCLUCloseFile = "term.txt", sSessionFile = session
+            };
+            Assert.True(new IDComponent.BackupRestore.Backup().DoBackup(p, ref errors, 0, null));
         }
 
         string StoredDocs()
         {
-            return store + Environment.MachineName + home + "docs/";
+            return store + "pc" + home + "docs/";
         }
 
         static void OnDialog<T>(Action<T> act) where T : Form
@@ -139,6 +146,8 @@ namespace Backup.Tests
             OnDialog<UserControls.MessageBoxForm>(f => f.DialogResult = DialogResult.Yes);
             Call("mnu_Reindex_Click", null, EventArgs.Empty);
             Assert.Equal("12", UsedInIndex());
+            new PortableEVSLDBOPerations(appPath, appPath).DB_GetDatabaseOperations(appPath, "alice", "/pc" + home + "docs", "term.txt", appPath + "found.txt", "'a.txt'", "search", store, new GlobalType.SearchMethods());
+            Assert.Equal("/pc" + home + "docs/a.txt", File.ReadAllText(appPath + "found.txt"));
             Assert.True(Main_UI.m_OperComplete.IsReindexingComplete);
         }
 
@@ -153,7 +162,7 @@ namespace Backup.Tests
             Button ok = form.Controls.OfType<Button>().First();
             ok.PerformClick();
             ListView list = form.Controls.OfType<ListView>().Single();
-            Assert.Equal(new[] { "/" + Environment.MachineName + home + "docs/b.txt" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+            Assert.Equal(new[] { "/pc" + home + "docs/b.txt" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
             ok.PerformClick();
             Assert.False(File.Exists(StoredDocs() + "b.txt"));
             Assert.True(File.Exists(StoredDocs() + "a.txt"));

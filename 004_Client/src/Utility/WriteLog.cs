@@ -570,6 +570,8 @@ namespace Client.Utility
                     UserName = GlobalOp.sUsername;
                     sPassword = GlobalOp.sPassword;
                 }
+                // The account's files lie in its own folder of the portable path.
+                global.sPortablePath += UserName + "\\";
 
                 ldbobj.DB_InitializeDB(GlobalOp.sAppPath, UserName, 4);
                 // This is cleared just before the run starts. If it were cleared after, a
