@@ -126,7 +126,6 @@ namespace BackupTray
         /// </summary>
         public Preferences(string strArgs, Mutex mutex)
         {
-            InitializeComponent();
             m_AppMutex = mutex;
             strStartArg = (strArgs ?? string.Empty).Trim().ToLower();
 
@@ -147,9 +146,11 @@ namespace BackupTray
                 FILEPATHNAME = Path.GetDirectoryName(Application.ExecutablePath) + "\\";
             Directory.CreateDirectory(LOCALPATH + IBCOMMON + "\\");
             objUtil = new Util(LOCALPATH, FILEPATHNAME);
+            // Checked before any window exists, so a second tray ends at once.
             if (IsOtherInstanceRunning())
                 Environment.Exit(0);
 
+            InitializeComponent();
             Text = Util.ProductName + " Preferences";
             trayIcon = notifyIconTray.Icon;
             frmProgress = new BackupProgress();
@@ -276,8 +277,9 @@ namespace BackupTray
         }
 
         /// <summary>
-        /// Fills both exclude lists from the four files SaveExcludes writes (each line the path and a
-        /// checked flag 1/0); without them the full-path list gets the default folders.
+        /// Fills both exclude lists: the default folders first (they can't be deleted), then the
+        /// four files SaveExcludes writes (each line the path and a checked flag 1/0), whose flag
+        /// also holds for a default listed there.
         /// </summary>
         private void LoadExcludes()
         {
@@ -285,10 +287,7 @@ namespace BackupTray
             lvwExclFullPath.Items.Clear();
             lvwExclPartPath.Items.Clear();
             lvwExclFullPath.SmallImageList = lvwExclPartPath.SmallImageList = imageListFilesDir;
-            if (!File.Exists(sCommon + "ExcludeFileFullpath.txt") && !File.Exists(sCommon + "ExcludeOption.txt"))
-                LoadDefaultExcludes();
-            else
-                nDefaultCount = 0;
+            LoadDefaultExcludes();
             AddExcludeItems(lvwExclFullPath, sCommon, "ExcludeOption.txt", 1);
             AddExcludeItems(lvwExclFullPath, sCommon, "ExcludeFileFullpath.txt", 0);
             AddExcludeItems(lvwExclPartPath, sCommon, "ExcludeWldFld.txt", 1);
@@ -303,19 +302,24 @@ namespace BackupTray
             foreach (string sLine in sContent.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string sItem = sLine.Substring(0, sLine.Length - 1);
-                if (sItem == "" || lstExclude.Items.ContainsKey(sItem))
+                if (sItem == "")
                     continue;
-                lstExclude.Items.Add(sItem, sItem, nImage).Checked = sLine.EndsWith("1");
+                ListViewItem lstItem = lstExclude.Items.ContainsKey(sItem) ? lstExclude.Items[sItem] : lstExclude.Items.Add(sItem, sItem, nImage);
+                lstItem.Checked = sLine.EndsWith("1");
             }
         }
 
         /// <summary>
         /// Saves the proxy boxes into the Proxy section of the common INI, where the connections
         /// read it (ProxyName, ProxyPort, ProxyUser), and the password, encrypted, into ibpwtemptxt.
-        /// Without authentication the user and the password are cleared.
+        /// Without authentication the user and the password are cleared. The window saves once it
+        /// has been shown (IsLoadComplete): while Load fills it, the proxy type is set before the
+        /// boxes are.
         /// </summary>
         private void SaveProxyDetailsForSync()
         {
+            if (!IsLoadComplete)
+                return;
             try
             {
                 string sCommon = LOCALPATH + IBCOMMON + "\\";
@@ -346,8 +350,8 @@ namespace BackupTray
         }
 
         /// <summary>
-        /// The CDP backup-set list: the backup sets of the user's folder (the .txt files the backup
-        /// set names, as the client keeps them), shown when the watcher sees them change.
+        /// The CDP backup-set list: the user's backup sets (Util.ReadXMLBackupset), filled again when
+        /// the watcher sees the user's files change.
         /// </summary>
         private void OnChanged(object source, FileSystemEventArgs e)
         {
@@ -357,16 +361,15 @@ namespace BackupTray
                 return;
             }
             string sSelected = cmb_CDPBkpsetName.Text;
+            List<string> lstSets = new List<string>();
+            objUtil.ReadXMLBackupset(sUserName, ref lstSets, -1);
             cmb_CDPBkpsetName.Items.Clear();
-            string sUserDir = LOCALPATH + IBCOMMON + "\\" + sUserName + "\\";
-            if (sUserName != "" && Directory.Exists(sUserDir))
-                foreach (string sFile in Directory.GetFiles(sUserDir, "*Backupset*.txt"))
-                    cmb_CDPBkpsetName.Items.Add(Path.GetFileNameWithoutExtension(sFile));
-            cmb_CDPBkpsetName.SelectedIndex = Math.Max(cmb_CDPBkpsetName.FindStringExact(sSelected), cmb_CDPBkpsetName.Items.Count > 0 ? 0 : -1);
+            cmb_CDPBkpsetName.Items.AddRange(lstSets.ToArray());
+            cmb_CDPBkpsetName.SelectedIndex = Math.Max(cmb_CDPBkpsetName.FindStringExact(sSelected), lstSets.Count > 0 ? 0 : -1);
             pnl_CDPBkpsetName.Visible = chkCDP.Checked;
         }
 
-        /// <summary>Starts (bStop false) or stops the watcher of the user's backup-set files.</summary>
+        /// <summary>Starts (bStop false) or stops the watcher of the user's files.</summary>
         private void CDPBkpsetWatcher(bool bStop)
         {
             if (cdpBkpsetWatcher != null)
@@ -377,9 +380,9 @@ namespace BackupTray
             string sUserDir = LOCALPATH + IBCOMMON + "\\" + sUserName;
             if (bStop || sUserName == "" || !Directory.Exists(sUserDir))
                 return;
-            cdpBkpsetWatcher = new FileSystemWatcher(sUserDir, "*.txt");
+            cdpBkpsetWatcher = new FileSystemWatcher(sUserDir.Replace('\\', Path.DirectorySeparatorChar));
+            cdpBkpsetWatcher.Changed += OnChanged;
             cdpBkpsetWatcher.Created += OnChanged;
-            cdpBkpsetWatcher.Deleted += OnChanged;
             cdpBkpsetWatcher.EnableRaisingEvents = true;
         }
         #endregion
@@ -538,7 +541,7 @@ namespace BackupTray
             Cursor = Cursors.Default;
         }
 
-        /// <summary>The tab panels and the header strips are outlined.</summary>
+        /// <summary>The tab panels are outlined.</summary>
         private void PaintBorder(object sender, PaintEventArgs e)
         {
             Control ctl = (Control)sender;
@@ -548,8 +551,19 @@ namespace BackupTray
         private void panelGeneral_Paint(object sender, PaintEventArgs e) { PaintBorder(sender, e); }
         private void panelAdvanced_Paint(object sender, PaintEventArgs e) { PaintBorder(sender, e); }
         private void panelNetwork_Paint(object sender, PaintEventArgs e) { PaintBorder(sender, e); }
-        private void lbl_BlueStrip_Paint(object sender, PaintEventArgs e) { PaintBorder(sender, e); }
-        private void lbl_TabControlPatch_Paint(object sender, PaintEventArgs e) { PaintBorder(sender, e); }
+
+        /// <summary>The strip above the tab pages, shaded from the tab control's blue to white.</summary>
+        private void lbl_BlueStrip_Paint(object sender, PaintEventArgs e)
+        {
+            using (var brush = new System.Drawing.Drawing2D.LinearGradientBrush(lbl_BlueStrip.ClientRectangle, Color.FromArgb(211, 227, 238), Color.White, System.Drawing.Drawing2D.LinearGradientMode.Vertical))
+                e.Graphics.FillRectangle(brush, lbl_BlueStrip.ClientRectangle);
+        }
+
+        /// <summary>The patch covers the tab control's edge under it with its own colour.</summary>
+        private void lbl_TabControlPatch_Paint(object sender, PaintEventArgs e)
+        {
+            e.Graphics.Clear(lbl_TabControlPatch.BackColor);
+        }
 
         private void lblChangePswd_MouseMove(object sender, MouseEventArgs e)
         {
@@ -744,10 +758,11 @@ namespace BackupTray
         #endregion
 
         #region Network handlers
+        /// <summary>Leaving the automatic proxy makes its server and port editable again.</summary>
         private void rbAuto_CheckedChanged(object sender, EventArgs e)
         {
-            if (rbAuto.Checked && !txtProxyServer.ReadOnly)
-                rbAuto_Click(sender, e);
+            if (!rbAuto.Checked)
+                txtProxyServer.ReadOnly = txtProxyPort.ReadOnly = false;
         }
 
         // Each proxy box is saved as it changes, while a proxy is chosen.

@@ -49,14 +49,16 @@ namespace IDComponent.BackupRestore
                 File.WriteAllText(m_OutputFile, "");
                 if (m_ProgressFile != null)
                 {
-                    File.WriteAllText(m_ProgressFile, "");
+                    File.WriteAllText(m_ProgressFile, TORBETOROperations.Item("fname", "", "totpers", 0, "bckstart", "0"), new UTF8Encoding(false));
                 }
                 IFileStore store = TORBETOROperations.OpenStore(Portable(strucParams.sPortablePath) ? 2 : 1, strucParams.sPortablePath, strucParams.sUsername, strucParams.sPassword);
                 List<string[]> items = backup ? BackupItems() : RestoreItems(store);
                 long total = items.Sum(i => long.Parse(i[2])), cumulative = 0;
                 foreach (string[] item in items)
                 {
-                    while (TORBETOROperations.PauseRequested(stopFile))
+                    // A run waits while paused: the client's pause, or for a scheduled run the tray's "Pause the
+                    // scheduled backup" (PAUSEBACKUP_SCH 1).
+                    while ((TORBETOROperations.PauseRequested(stopFile) || strucParams.OpName == "schbackup" && SchedulePaused(appPath)) && !TORBETOROperations.StopRequested(stopFile))
                     {
                         System.Threading.Thread.Sleep(200);
                     }
@@ -150,15 +152,15 @@ namespace IDComponent.BackupRestore
         private List<string[]> BackupItems()
         {
             List<string[]> items = new List<string[]>();
-            List<string> excluded = Excluded();
+            Func<string, bool> excluded = Exclusions();
             foreach (string line in ReadList(m_Params.sBksetFile))
             {
                 string local = line.Replace('\\', '/');
                 IEnumerable<string> files = Directory.Exists(local) ? Directory.GetFiles(local, "*", SearchOption.AllDirectories) : File.Exists(local) ? new[] { local } : new string[0];
-                foreach (string file in files.Where(f => !excluded.Any(x => f == x || f.StartsWith(x + "/"))))
+                foreach (string file in files)
                 {
                     string stored = StoreDestination() + "/" + file.Replace(":", "").TrimStart('/');
-                    if (!items.Any(i => i[1] == stored))
+                    if (!items.Any(i => i[1] == stored) && !excluded(file))
                     {
                         items.Add(new[] { file, stored, new FileInfo(file).Length.ToString() });
                     }
@@ -192,22 +194,29 @@ namespace IDComponent.BackupRestore
         }
 
         /// <summary>
-        /// The items left out of every backup: the files (ExcludeFileFullpath.txt) and folders
-        /// (ExcludeOption.txt) of IBCOMMON whose line ends in the flag "1", with forward slashes.
+        /// The exclusions of the Preferences window (IBCOMMON\Exclude*.txt, each line an item and its
+        /// checked flag 1/0): a checked full path excludes that file (ExcludeFileFullpath) or every file
+        /// below that folder (ExcludeOption), a checked partial name every file whose name
+        /// (ExcludeWldFile) or one of whose folders' names (ExcludeWldFld) holds it.
         /// </summary>
-        private List<string> Excluded()
+        private Func<string, bool> Exclusions()
         {
-            List<string> items = new List<string>();
-            string folder = m_Params.sAppDataPath.TrimEnd('\\', '/') + "/" + AppResource.ResourceDictionary.Resources.GetResource("IBCOMMON") + "/";
-            foreach (string name in new[] { "ExcludeFileFullpath.txt", "ExcludeOption.txt" })
-            {
-                if (File.Exists(folder + name))
-                {
-                    items.AddRange(File.ReadAllText(folder + name, Encoding.Unicode).Split('\r', '\n').Select(l => l.Trim().Trim('\0', '\uFEFF'))
-                        .Where(l => l.Length > 1 && l.EndsWith("1")).Select(l => l.Substring(0, l.Length - 1).Replace('\\', '/').TrimEnd('/')));
-                }
-            }
-            return items;
+            string common = m_Params.sAppDataPath.TrimEnd('\\', '/') + "/" + AppResource.ResourceDictionary.Resources.GetResource("IBCOMMON") + "/";
+            Func<string, string[]> checkedItems = name => File.Exists(common + name)
+                ? ReadList(common + name).Where(l => l.EndsWith("1")).Select(l => l.Substring(0, l.Length - 1).Replace('\\', '/').TrimEnd('/')).Where(l => l != "").ToArray()
+                : new string[0];
+            string[] files = checkedItems("ExcludeFileFullpath.txt"), folders = checkedItems("ExcludeOption.txt");
+            string[] names = checkedItems("ExcludeWldFile.txt"), folderNames = checkedItems("ExcludeWldFld.txt");
+            return file => files.Contains(file) || folders.Any(f => file.StartsWith(f + "/")) || names.Any(n => Path.GetFileName(file).Contains(n))
+                || folderNames.Any(n => Path.GetDirectoryName(file).Split('/').Any(d => d.Contains(n)));
+        }
+
+        private static bool SchedulePaused(string appPath)
+        {
+            Util util = new Util(appPath, "");
+            string paused = "";
+            util.ReadUserProfile(appPath + util.IBCOMMON + "\\", util.IBWINIDRIVEINI, util.ELMERAIDRIVE, "PAUSEBACKUP_SCH", ref paused);
+            return paused.Trim() == "1";
         }
 
         private static IEnumerable<string> ReadList(string file)
