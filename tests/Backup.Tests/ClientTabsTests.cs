@@ -94,21 +94,6 @@ namespace Backup.Tests
             return store + "pc" + home + "docs/";
         }
 
-        static void OnDialog<T>(Action<T> act) where T : Form
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (form != null)
-                {
-                    timer.Stop();
-                    act(form);
-                }
-            };
-            timer.Start();
-        }
-
         string UsedInIndex()
         {
             var ldb = new PortableEVSLDBOPerations(appPath, appPath);
@@ -143,8 +128,10 @@ namespace Backup.Tests
             Assert.Equal("12", UsedInIndex());
             File.Delete(appPath + "IBCOMMON/alice/PortableLDB.db");
             Assert.Equal("0", UsedInIndex());
-            OnDialog<UserControls.MessageBoxForm>(f => f.DialogResult = DialogResult.Yes);
+            var yes = new Timer { Interval = 50, Enabled = true };
+            yes.Tick += (s, e) => Application.OpenForms.OfType<UserControls.MessageBoxForm>().ToList().ForEach(f => f.DialogResult = DialogResult.Yes);
             Call("mnu_Reindex_Click", null, EventArgs.Empty);
+            yes.Stop();
             Assert.Equal("12", UsedInIndex());
             new PortableEVSLDBOPerations(appPath, appPath).DB_GetDatabaseOperations(appPath, "alice", "/pc" + home + "docs", "term.txt", appPath + "found.txt", "'a.txt'", "search", store, new GlobalType.SearchMethods());
             Assert.Equal("/pc" + home + "docs/a.txt", File.ReadAllText(appPath + "found.txt"));
