@@ -34,11 +34,14 @@ namespace Backup.Tests
             user.sUsername = "alice";
             user.sPassword = "secret";
             user.bLogedin = true;
+            // No drive prompt; the old data beside the program (the test host's folder) is taken over already.
             new Util(appPath, appPath).WriteUserProfile(appPath + "IBCOMMON\\", "Settings.ini", "Settings", "BkpDriveDstnMsgShow", "1");
+            new Util(appPath, appPath).WriteUserProfile(appPath + "IBCOMMON\\", "Settings.ini", "Settings", "BackComp", "1");
             ui = new Main_UI("", null);
             UserDetails.strPortablePath = (appPath + "portable").TrimStart('/');
             ui.Show();
             Call("LoadUserDetails");
+            Get<Form>("frmLogin").Hide();
         }
 
         public void Dispose()
@@ -114,17 +117,30 @@ namespace Backup.Tests
             Assert.Equal(3, Get<ListView>("Sch_LV_bkset").Items.Count);
             Assert.Equal(CheckState.Indeterminate, ((BaseItem)homeNode.Tag).IsChecked);
             ui.AddItemExcludeList("file", ((BaseItem)Child(Child(homeNode, "docs"), "skip.txt").Tag).ItemPath);
+            Get<TextBox>("textBox_MPC").Text = "mpc";
+            Call("textBox_MPC_Leave", null, EventArgs.Empty);
+            string portable = this.portable.Replace("/" + Environment.MachineName + "/", "/MPC/");
 
             Call("pictBackupNow_MouseUp", null, Left);
             Assert.Equal("a", File.ReadAllText(portable + "docs/a.txt"));
             Assert.True(File.Exists(portable + "pics/p.jpg") && File.Exists(portable + "notes.txt"));
             Assert.False(File.Exists(portable + "docs/skip.txt") || File.Exists(portable + "other.txt"));
+            Assert.Equal("Space used on your device: 4 B", Get<Label>("lblStorageSpace").Text);
 
             File.WriteAllText(home + "notes.txt", "v2, changed");
             File.SetLastWriteTimeUtc(home + "notes.txt", DateTime.UtcNow.AddMinutes(1));
             Call("pictBackupNow_MouseUp", null, Left);
             Assert.Equal("v2, changed", File.ReadAllText(portable + "notes.txt"));
-            Assert.Equal("v1", File.ReadAllText(appPath + "portable/alice/.versions/" + Environment.MachineName + appPath + "home/notes.txt/1"));
+            Assert.Equal("v1", File.ReadAllText(appPath + "portable/alice/.versions/MPC" + appPath + "home/notes.txt/1"));
+
+            ListView list = Get<ListView>("Sch_LV_bkset");
+            foreach (ListViewItem item in list.Items.Cast<ListViewItem>().Where(i => !i.Text.Contains("pics")))
+                item.Selected = true;
+            OnDialog<BackupSetDeleteForm>(f => f.DialogResult = DialogResult.Yes);
+            Call("Sch_LV_bkset_KeyDown", list, new KeyEventArgs(Keys.Delete));
+            Assert.Equal(1, list.Items.Count);
+            Assert.Equal(CheckState.Unchecked, ((BaseItem)Child(homeNode, "notes.txt").Tag).IsChecked);
+            Assert.Equal(CheckState.Unchecked, ((BaseItem)Child(homeNode, "docs").Tag).IsChecked);
         }
 
         [Fact]

@@ -106,9 +106,11 @@ namespace Client.Forms
             }
             else
             {
-                List<string> restoreSet = new List<string>(), pending = new List<string>();
+                // The restore set keeps the account's form of a path: "/a/b/" for a folder, "/a/b.txt" for a file.
+                List<string> restoreSet = new List<string>(TVControl.EnumRstSet), pending = new List<string>(TVControl.EnumRstSetTmp);
                 TVControl.TraverseColTreeForBkSetSmart(top, top, ref restoreSet, ref pending);
-                TVControl.EnumRstSet = restoreSet;
+                TVControl.EnumRstSet = restoreSet.Select(p => "/" + p.Replace('\\', '/').TrimStart('/')).ToList();
+                TVControl.EnumRstSetTmp = pending;
                 LoadRestoreSet();
             }
             treeView.Invalidate();
@@ -175,11 +177,11 @@ namespace Client.Forms
                 BaseItem item = child.Tag as BaseItem;
                 if (item == null)
                     continue;
-                string sPath = TreeViewControl.SetPath(item).Replace('\\', '/');
-                if (set.Any(s => s.Replace('\\', '/').TrimEnd('/') == sPath.TrimEnd('/')))
+                string sPath = TreeViewControl.Norm(TreeViewControl.SetPath(item));
+                if (set.Any(s => TreeViewControl.Same(s, sPath)))
                     item.IsChecked = CheckState.Checked;
                 else
-                    item.IsChecked = !item.IsFile && set.Any(s => s.Replace('\\', '/').StartsWith(sPath)) ? CheckState.Indeterminate : CheckState.Unchecked;
+                    item.IsChecked = !item.IsFile && set.Any(s => TreeViewControl.Norm(s).StartsWith(sPath)) ? CheckState.Indeterminate : CheckState.Unchecked;
                 if (item.IsChecked == CheckState.Checked)
                     TVControl.RefreshColChildChecks(child);
                 else
@@ -623,12 +625,6 @@ namespace Client.Forms
         private static string DriveRoot(string sDrive)
         {
             return sDrive.StartsWith("/") ? sDrive.TrimEnd('/') + "/" : sDrive + ":\\";
-        }
-
-        /// <summary>The drive's name in the drive box: the letter of "C:\", or the root itself where roots have no letter.</summary>
-        private static string DriveName(string sRoot)
-        {
-            return sRoot.StartsWith("/") ? sRoot : sRoot.Substring(0, sRoot.Length - 2);
         }
 
         /// <summary>Chooses the folder of the account a backup goes to when mirror paths are off.</summary>

@@ -96,7 +96,9 @@ namespace Client.TreeViews
         {
             if (item.IsFile)
                 return item.ItemPath;
-            return item.ItemPath.Length == 1 && char.IsLetter(item.ItemPath[0]) ? item.ItemPath + ":\\" : item.ItemPath.TrimEnd('\\') + "\\";
+            if (item.ItemPath.Length == 1 && char.IsLetter(item.ItemPath[0]))
+                return item.ItemPath + ":\\";
+            return item.ItemPath.EndsWith("/") ? item.ItemPath : item.ItemPath.TrimEnd('\\') + "\\";
         }
 
         /// <summary>
@@ -107,6 +109,7 @@ namespace Client.TreeViews
         /// </summary>
         public void TraverseColTreeForBkSetSmart(TreeNodeAdv node, TreeNodeAdv start, ref List<string> bkupSet, ref List<string> bkupSetTmp)
         {
+            node = Top(node);
             List<string> set = new List<string>(), pending = new List<string>();
             foreach (string entry in bkupSet.Union(bkupSetTmp))
             {
@@ -124,6 +127,14 @@ namespace Client.TreeViews
             bkupSetTmp = pending.Distinct().ToList();
         }
 
+        /// <summary>The top item of the node's tree ("My Local", "My Account"): the sets span the whole tree.</summary>
+        private static TreeNodeAdv Top(TreeNodeAdv node)
+        {
+            while (node.Parent != null && node.Parent.Tag is BaseItem)
+                node = node.Parent;
+            return node;
+        }
+
         /// <summary>The deepest read node below node that is the entry or a folder holding it.</summary>
         private static TreeNodeAdv Deepest(TreeNodeAdv node, string entry)
         {
@@ -139,12 +150,14 @@ namespace Client.TreeViews
             return null;
         }
 
-        private static string Norm(string path)
+        /// <summary>A path with forward slashes, a doubled one (a root's item "/\\tmp") single.</summary>
+        public static string Norm(string path)
         {
-            return path.Replace('\\', '/');
+            return path.Replace('\\', '/').Replace("//", "/");
         }
 
-        private static bool Same(string a, string b)
+        /// <summary>True when the two paths name the same item, whatever their slashes.</summary>
+        public static bool Same(string a, string b)
         {
             return Norm(a).TrimEnd('/') == Norm(b).TrimEnd('/');
         }
@@ -168,10 +181,21 @@ namespace Client.TreeViews
         }
 
         /// <summary>
-        /// Unchecks the read items named in items (all of them with bAll) with all they hold, sets their
-        /// parents' boxes again and takes them out of bkupSet.
+        /// Unchecks the read items of the node's tree named in items (all of them with bAll) with all they
+        /// hold, sets their parents' boxes again and takes them out of bkupSet.
         /// </summary>
         public void UncheckDeleteBkSet(TreeNodeAdv node, List<string> items, ref List<string> bkupSet, bool bAll)
+        {
+            Uncheck(Top(node), items, bAll);
+            if (node.Tree != null)
+                node.Tree.Invalidate();
+            if (bAll)
+                bkupSet.Clear();
+            else
+                bkupSet.RemoveAll(items.Contains);
+        }
+
+        private void Uncheck(TreeNodeAdv node, List<string> items, bool bAll)
         {
             foreach (TreeNodeAdv child in node.Children)
             {
@@ -184,12 +208,8 @@ namespace Client.TreeViews
                     ParentCheck(child);
                 }
                 else
-                    UncheckDeleteBkSet(child, items, ref bkupSet, bAll);
+                    Uncheck(child, items, bAll);
             }
-            if (bAll)
-                bkupSet.Clear();
-            else
-                bkupSet.RemoveAll(items.Contains);
         }
     }
 }
