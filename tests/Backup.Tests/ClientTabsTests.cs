@@ -196,6 +196,30 @@ namespace Backup.Tests
             Assert.Equal("1", File.ReadAllText(appPath + "backup_term.txt"));
         }
 
+        /// <summary>Closing or logging out during a backup asks, and a yes ends the backup with the files sent so far.</summary>
+        [Fact]
+        public void StopOfAllOperationsEndsTheRunningBackup()
+        {
+            for (int i = 0; i < 400; i++)
+                File.WriteAllText(home + "docs/f" + i + ".txt", new string('x', 2000));
+            AddDocs();
+            string sent = appPath + "portable/alice/" + Environment.MachineName + home + "docs";
+            var stop = new Timer { Interval = 20, Enabled = true };
+            stop.Tick += (s, e) =>
+            {
+                if (Directory.Exists(sent) && Directory.GetFiles(sent).Length > 5)
+                {
+                    stop.Stop();
+                    var yes = new Timer { Interval = 50, Enabled = true };
+                    yes.Tick += (s2, e2) => Application.OpenForms.OfType<UserControls.MessageBoxForm>().ToList().ForEach(f => { yes.Stop(); f.DialogResult = DialogResult.Yes; });
+                    ui.TerminateAllOperations();
+                }
+            };
+            Call("pictBackupNow_MouseUp", null, Left);
+            Assert.InRange(Directory.GetFiles(sent).Length, 6, 401);
+            Assert.False(Main_UI.bBackupIsRunning);
+        }
+
         /// <summary>A backed-up file maps to its local path under the set's item, whatever folder the backup put it in.</summary>
         [Fact]
         public void StoredPathMapsBackUnderTheSetItemOnly()

@@ -522,7 +522,10 @@ namespace Client.Forms
                 panelBackupProg.Visible = false;
                 pnl_BkpMainUI_Progress.Visible = false;
                 SetResetBkpProgressctl(false);
-                WriteTerminateFile("backup_term.txt", "0");
+                // A stop asked while the run goes on (closing or logging out) stays for the engine to see;
+                // the next backup's start clears it.
+                if (!bBackupIsRunning)
+                    WriteTerminateFile("backup_term.txt", "0");
                 if (!bBackupIsRunning && (UserDetails.IDRIVEAPPLICATION == 2 || UserDetails.IDRIVEAPPLICATION == 3))
                     GetPortableQuato();
             }
