@@ -210,12 +210,13 @@ namespace Backup.Tests
                 if (Directory.Exists(sent) && Directory.GetFiles(sent).Length > 5)
                 {
                     stop.Stop();
-                    var yes = new Timer { Interval = 50, Enabled = true };
-                    yes.Tick += (s2, e2) => Application.OpenForms.OfType<UserControls.MessageBoxForm>().ToList().ForEach(f => { yes.Stop(); f.DialogResult = DialogResult.Yes; });
                     ui.TerminateAllOperations();
                 }
             };
+            var yes = new Timer { Interval = 50, Enabled = true };
+            yes.Tick += (s, e) => Application.OpenForms.OfType<UserControls.MessageBoxForm>().ToList().ForEach(f => f.DialogResult = DialogResult.Yes);
             Call("pictBackupNow_MouseUp", null, Left);
+            yes.Stop();
             Assert.InRange(Directory.GetFiles(sent).Length, 6, 401);
             Assert.False(Main_UI.bBackupIsRunning);
         }
