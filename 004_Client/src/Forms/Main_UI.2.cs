@@ -262,6 +262,11 @@ namespace Client.Forms
                     bIsInstallation = true;
                     bDummyFirewallCall = true;
                 }
+                // The tray starts the window with "schtab" to show its Scheduler tab.
+                else if (strArgString == "schtab")
+                {
+                    tab_MainTabCntrl.SelectedTab = Schtabpage;
+                }
                 #endregion
 
                 #region Event(s) From New Search Controls

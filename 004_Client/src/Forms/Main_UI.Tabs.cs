@@ -111,8 +111,8 @@ namespace Client.Forms
         }
 
         /// <summary>
-        /// Every 5 s while logged in: the progress panel shows while a scheduled job of this user runs, and the
-        /// next-schedule panel shows the next scheduled time.
+        /// Every 5 s while logged in: while a scheduled job of this user runs its progress panel shows in the place
+        /// of the next-schedule panel, which otherwise shows the next scheduled time.
         /// </summary>
         private void timer_SchStatus_Tick(object sender, EventArgs e)
         {
@@ -124,12 +124,18 @@ namespace Client.Forms
                 {
                     lbl_schstatus.Text = schControl.CurrentSchBkpsetName().ToLower() == RESTORE_SET.ToLower() ? "Scheduled restore is in progress" : "Scheduled backup is in progress";
                     pic_SchStop.Visible = true;
+                    pic_SchStop.BringToFront();
+                    pnl_NextSchTime.Hide();
+                    pnl_SchBackup.Show();
                     pnl_SchBackup.BringToFront();
                 }
-                if (!bRunning)
+                else if (!bRunning && pnl_SchBackup.Visible)
+                {
                     pnl_StoppingSch.Visible = false;
-                pnl_SchBackup.Visible = bRunning;
-                if (bLoggedIn)
+                    pnl_SchBackup.Hide();
+                    pnl_NextSchTime.Visible = bool.Parse(IDComponent.AppResource.ResourceDictionary.Resources.GetResource("PnlNextSchTimeVisible"));
+                }
+                if (bLoggedIn && !bRunning)
                     ShowNextSchedule();
             }
             catch (Exception ex)
