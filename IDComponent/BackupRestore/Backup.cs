@@ -56,11 +56,14 @@ namespace IDComponent.BackupRestore
                 long total = items.Sum(i => long.Parse(i[2])), cumulative = 0;
                 foreach (string[] item in items)
                 {
-                    // A run waits while paused: the client's pause, or for a scheduled run the tray's "Pause the
-                    // scheduled backup" (PAUSEBACKUP_SCH 1).
-                    while ((TORBETOROperations.PauseRequested(stopFile) || strucParams.OpName == "schbackup" && SchedulePaused(appPath)) && !TORBETOROperations.StopRequested(stopFile))
+                    while (TORBETOROperations.PauseRequested(stopFile))
                     {
                         System.Threading.Thread.Sleep(200);
+                    }
+                    // A scheduled run waits while the tray's "Pause the scheduled backup" holds (PAUSEBACKUP_SCH 1).
+                    while (strucParams.OpName == "schbackup" && SchedulePaused(appPath) && !TORBETOROperations.StopRequested(stopFile))
+                    {
+                        System.Threading.Thread.Sleep(500);
                     }
                     if (TORBETOROperations.StopRequested(stopFile))
                     {

@@ -203,7 +203,7 @@ namespace Backup.Tests
             for (int i = 0; i < 400; i++)
                 File.WriteAllText(home + "docs/f" + i + ".txt", new string('x', 2000));
             AddDocs();
-            string sent = appPath + "portable/alice/" + Environment.MachineName + home + "docs";
+            string sent = appPath + "portable/alice/" + Environment.MachineName.ToUpper() + home + "docs";
             var stop = new Timer { Interval = 20, Enabled = true };
             stop.Tick += (s, e) =>
             {
