@@ -297,9 +297,12 @@ namespace IDComponent.Utility
             return string.Equals(sName, sUserName, StringComparison.OrdinalIgnoreCase) ? "" : sName;
         }
 
+        /// <summary>The session log name of an archive cleanup run, from the time it ends.</summary>
         public static string CreateCDPTimeStampFile()
         {
-            throw new NotImplementedException("issue #20");
+            string sTimeStampFile = "";
+            CreateTimeStampFile(ref sTimeStampFile);
+            return sTimeStampFile;
         }
 
         #endregion

@@ -231,18 +231,16 @@ namespace Client.Forms
         }
 
         /// <summary>
-        /// The Logs tab lists the logs again when it is selected after a login, of the days its filter
-        /// names ("Last 7 days"; "All" is every log since the first of 1970).
+        /// The Logs tab lists the logs again when it is selected after a login, of the days its filter names;
+        /// the filter shows on the Logs tab alone.
         /// </summary>
         private void tab_MainTabCntrl_Selected(object sender, TabControlEventArgs e)
         {
-            if (e.TabPage != Logtabpage || !UserDetails.GetUserDetailsObj().bLogedin)
+            pnl_LogFilter.Visible = e.TabPage == Logtabpage;
+            if (e.TabPage != Logtabpage)
                 return;
-            int days;
-            string[] words = FilterLogFiles.Text.Split(' ');
-            if (words.Length < 2 || !int.TryParse(words[1], out days))
-                days = (int)(DateTime.Now.Date - new DateTime(1970, 1, 1)).TotalDays;
-            logViewer.LoadLogs(days);
+            pnl_LogFilter.BringToFront();
+            LoadLogs();
         }
 
         /// <summary>The visual help pictures belong to the tab that was left: they are hidden.</summary>
