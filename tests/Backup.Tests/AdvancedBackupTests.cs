@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -109,12 +108,12 @@ namespace Backup.Tests
 
         private static T Field<T>(object owner, string name, Type type = null)
         {
-            return (T)(type ?? owner.GetType()).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+            return Reflect.Field<T>(owner, name, type);
         }
 
         private static void Call(object owner, string name, params object[] args)
         {
-            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic).Invoke(owner, args);
+            Reflect.Call(owner, name, args);
         }
 
         /// <summary>Runs what a worker posts to it on the thread that pumps it.</summary>

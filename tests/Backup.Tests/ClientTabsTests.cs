@@ -59,13 +59,12 @@ namespace Backup.Tests
 
         object Call(string name, params object[] args)
         {
-            return typeof(Main_UI).GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                .Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(ui, args);
+            return Reflect.Call(ui, name, args);
         }
 
         T Get<T>(string name)
         {
-            return (T)typeof(Main_UI).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(ui);
+            return Reflect.Field<T>(ui, name);
         }
 
         /// <summary>The docs folder dropped on the backup set list (the default set).</summary>

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using Client.Forms;
 using Client.Utility;
@@ -41,13 +40,12 @@ namespace Backup.Tests
 
         private static object Get(object form, string field)
         {
-            return form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+            return Reflect.Field<object>(form, field);
         }
 
         private static void Call(object form, string handler, EventArgs e = null)
         {
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(form, new object[] { null, e ?? EventArgs.Empty });
+            Reflect.Call(form, handler, null, e ?? EventArgs.Empty);
         }
 
         private Login Panel { get { return (Login)Get(m_UI, "frmLogin"); } }

@@ -81,7 +81,7 @@ namespace Backup.Tests
 
         private static T Field<T>(object tile, string name)
         {
-            return (T)tile.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tile);
+            return Reflect.Field<T>(tile, name);
         }
 
         private static void Set(object tile, string name, object value)
@@ -91,7 +91,7 @@ namespace Backup.Tests
 
         private static object Call(object tile, string name, params object[] args)
         {
-            return tile.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tile, args);
+            return Reflect.Call(tile, name, args);
         }
 
         /// <summary>Runs the restore worker of the tile on this thread with the arguments its Restore button passes.</summary>

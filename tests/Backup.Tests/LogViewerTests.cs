@@ -66,7 +66,7 @@ namespace Backup.Tests
 
         private T Field<T>(string name)
         {
-            return (T)typeof(LogViewer).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(m_Viewer);
+            return Reflect.Field<T>(m_Viewer, name);
         }
 
         private ListView List

@@ -125,12 +125,12 @@ namespace Backup.Tests
 
         T Field<T>(string name)
         {
-            return (T)typeof(Main_UI).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).GetValue(m_Form);
+            return Reflect.Field<T>(m_Form, name);
         }
 
         object Call(string name, params object[] args)
         {
-            return typeof(Main_UI).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).Invoke(m_Form, args);
+            return Reflect.Call(m_Form, name, args);
         }
 
         void Click(string handler)

@@ -55,7 +55,7 @@ namespace Backup.Tests
 
         T Get<T>(string name)
         {
-            return (T)typeof(Preferences).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(m_Tray);
+            return Reflect.Field<T>(m_Tray, name);
         }
 
         object Call(string name, params object[] args)

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -50,12 +49,12 @@ namespace Backup.Tests
 
         static object Field(object o, string name)
         {
-            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+            return Reflect.Field<object>(o, name);
         }
 
         static void Call(object o, string name, params object[] args)
         {
-            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+            Reflect.Call(o, name, args);
         }
 
         static bool Pump(Func<bool> condition)
