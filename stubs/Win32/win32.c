@@ -5,11 +5,13 @@
  * Mono reaches it through the dllmap entries in Win32.config, which the build copies beside every assembly.
  * Strings: CharSet.Ansi and CharSet.Auto arrive as UTF-8 ("A" entry points), CharSet.Unicode as UTF-16 ("W").
  * Paths: a backslash is a separator and a leading \\?\ is dropped, as Windows does.
- * Windows have no counterpart here: window calls find no window, deliver no message and change nothing, and
- * ReleaseCapture reports the capture released.
+ * Windows: FindWindow finds a top-level window of any program on the X display by its title (libX11, loaded at
+ * run time); the other window calls deliver no message and change nothing, and ReleaseCapture reports the
+ * capture released.
  */
 #define _GNU_SOURCE
 #include <dirent.h>
+#include <dlfcn.h>
 #include <errno.h>
 #include <fcntl.h>
 #include <fnmatch.h>
@@ -773,7 +775,70 @@ int GetLocaleInfoA(uint32_t lcid, uint32_t type, char *buf, int n)
 
 /* ---------- windows (user32) ---------- */
 
-int FindWindowA(const char *cls, const char *title) { return 0; }
+/* Xlib through dlopen (no X11 headers needed): a window and an atom are unsigned long, a display opaque. */
+static struct
+{
+    void *(*OpenDisplay)(const char *);
+    int (*CloseDisplay)(void *);
+    unsigned long (*DefaultRootWindow)(void *);
+    int (*QueryTree)(void *, unsigned long, unsigned long *, unsigned long *, unsigned long **, unsigned int *);
+    unsigned long (*InternAtom)(void *, const char *, int);
+    int (*GetWindowProperty)(void *, unsigned long, unsigned long, long, long, int, unsigned long,
+                             unsigned long *, int *, unsigned long *, unsigned long *, unsigned char **);
+    int (*Free)(void *);
+    void *(*SetErrorHandler)(void *);
+} x;
+
+/* Errors of the search (a window closed meanwhile) are ignored; Xlib's own handler would end the process. */
+static int x_ignore(void *display, void *event) { return 0; }
+
+/* Whether window w has the property prop; with a title, whether its text is that title (case ignored, as Windows). */
+static int x_has(void *d, unsigned long w, unsigned long prop, const char *title)
+{
+    unsigned long type = 0, n = 0, after;
+    int format = 0, found;
+    unsigned char *data = NULL;
+    if (x.GetWindowProperty(d, w, prop, 0, 1024, 0, 0, &type, &format, &n, &after, &data) != 0) return 0;
+    found = type != 0 && (!title || (format == 8 && !strcasecmp((char *)data, title)));
+    if (data) x.Free(data);
+    return found;
+}
+
+/* The window with the title below the root (depth -1): a child of the root, or below a window manager's frame the
+   program's window (the one marked WM_STATE), searched a few levels down; the controls inside a window are not. */
+static unsigned long x_find(void *d, unsigned long w, const char *title, unsigned long *atoms, int depth)
+{
+    unsigned long root, parent, *children = NULL, found = 0;
+    unsigned int n = 0;
+    int managed = depth > 0 && x_has(d, w, atoms[2], NULL);
+    if ((depth == 0 || managed) && (x_has(d, w, atoms[0], title) || x_has(d, w, atoms[1], title))) return w;
+    if (managed || depth == 3 || !x.QueryTree(d, w, &root, &parent, &children, &n)) return 0;
+    for (unsigned int i = 0; i < n && !found; i++) found = x_find(d, children[i], title, atoms, depth + 1);
+    if (children) x.Free(children);
+    return found;
+}
+
+/* The top-level window of any program on the display ($DISPLAY) whose title is lpWindowName, hidden ones too;
+   0 when there is none or no display. The class name is not compared (the callers give none). */
+int FindWindowA(const char *cls, const char *title)
+{
+    static void *lib;
+    if (!lib && (lib = dlopen("libX11.so.6", RTLD_NOW)))
+    {
+        const char *names[] = { "XOpenDisplay", "XCloseDisplay", "XDefaultRootWindow", "XQueryTree", "XInternAtom",
+                                "XGetWindowProperty", "XFree", "XSetErrorHandler" };
+        for (int i = 0; i < 8; i++) ((void **)&x)[i] = dlsym(lib, names[i]);
+    }
+    void *d = lib && title ? x.OpenDisplay(NULL) : NULL;
+    if (!d) return 0;
+    void *handler = x.SetErrorHandler(x_ignore);
+    unsigned long atoms[3] = { x.InternAtom(d, "_NET_WM_NAME", 0), x.InternAtom(d, "WM_NAME", 0),
+                               x.InternAtom(d, "WM_STATE", 0) };
+    unsigned long found = x_find(d, x.DefaultRootWindow(d), title, atoms, -1);
+    x.CloseDisplay(d);
+    x.SetErrorHandler(handler);
+    return (int)found;
+}
 intptr_t SendMessageA(void *wnd, int msg, intptr_t wparam, intptr_t lparam) { return 0; }
 intptr_t SetParent(void *child, void *parent) { return 0; }
 BOOL ShowWindow(void *wnd, int show) { return 0; }
