@@ -43,6 +43,13 @@ namespace Backup.Tests
                     m_Messages.Add(string.Join(" ", box.Controls.OfType<Label>().Select(l => l.Text)));
                     box.Close();
                 }
+                foreach (LocalFolderBrowseDialog pick in Application.OpenForms.OfType<LocalFolderBrowseDialog>().ToList())
+                {
+                    Reflect.Field<TextBox>(pick, "txtPath", typeof(LocalBrowseDialog)).Text = Path.Combine(m_Root, "ElmeRaExchbackupset");
+                    Reflect.Field<Button>(pick, "btnOK", typeof(LocalBrowseDialog)).PerformClick();
+                }
+                foreach (ExchangeRestoreSteps steps in Application.OpenForms.OfType<ExchangeRestoreSteps>().ToList())
+                    (steps.AcceptButton as Button).PerformClick();
             };
             m_Closer.Start();
             m_Form.Show();
@@ -110,7 +117,7 @@ namespace Backup.Tests
         }
 
         [Fact]
-        public void Exchange2007TileListsTheStoresSavesItsSetAndRestoresOnlyWhenEveryDatabaseIsRestored()
+        public void Exchange2007TileListsTheStoresSavesTwoDatabasesReadsThemBackAndRestoresBothOnlyWhenEveryDatabaseIsRestored()
         {
             Exchange("2007", "SG1/Mailbox", "SG1/Public", "SG2/Sales");
             var tile = Host(new ExchangeServerControl());
@@ -126,17 +133,39 @@ namespace Backup.Tests
             Field<Button>(tile, "btnExchBkpSchNow").PerformClick();
             Assert.Null(scheduled);
             Assert.Contains("Select the Public Folder Store", m_Messages.Last());
-            store.Nodes[1].Checked = true;
+            store.Nodes[0].Nodes[0].Checked = true;
+            store.Nodes[1].Nodes[0].Checked = true;
             Field<Button>(tile, "btnExchBkpSchNow").PerformClick();
             Assert.Equal(Constants.EXCH_BKPSET, scheduled);
-            Assert.Equal("D_MAIL01\\First Organization\\SG2\\\r\n", File.ReadAllText(Util.GetLocalPath().Replace('\\', '/') + "IBCOMMON/TmpExchangeBackupSet.txt"));
+            Assert.Equal("F_MAIL01\\First Organization\\SG1\\Mailbox\\\r\nD_MAIL01\\First Organization\\SG2\\\r\n",
+                File.ReadAllText(Util.GetLocalPath().Replace('\\', '/') + "IBCOMMON/TmpExchangeBackupSet.txt"));
+            tile.Reset();
+            Assert.True(tile.Launch(true));
+            store = Field<System.Windows.Forms.TreeView>(tile, "tvExchange").Nodes[0].Nodes[0];
+            Assert.Equal(new[] { true, false, true }, store.Nodes.Cast<TreeNode>().SelectMany(g => g.Nodes.Cast<TreeNode>()).Select(n => n.Checked));
 
             string backup = Path.GetDirectoryName(Write("ElmeRaExchbackupset/ExchBackupINI.ini",
-                "[Backup]\nHostName=MAIL01\nServer=MAIL01\nVersion=2007\nStores=SG1\\Mailbox|SG1\\Public\n"));
+                "[Backup]\nHostName=MAIL01\nServer=MAIL01\nVersion=2007\nStores=SG1\\Mailbox|SG1\\Public|SG2\\Sales\n"));
             Write("ElmeRaExchbackupset/SG1/Mailbox.edb", "backed up");
-            Assert.Equal(false, Restore(tile, "bgRestore_DoWork", new object[] { backup, m_Root, new[] { "SG1\\Public", "SG1\\Mailbox" } }));
-            Assert.Equal(true, Restore(tile, "bgRestore_DoWork", new object[] { backup, m_Root, new[] { "SG1\\Mailbox" } }));
+            Write("ElmeRaExchbackupset/SG2/Sales.edb", "backed up sales");
+            Assert.True(tile.Launch(false));
+            Call(tile, "pictExchRstBkpFolderBrowse_Click", null, EventArgs.Empty);
+            TreeNode files = Field<System.Windows.Forms.TreeView>(tile, "tvExchRestore").Nodes[0].Nodes[0];
+            files.Nodes[0].Nodes[0].Checked = true;
+            files.Nodes[1].Nodes[0].Checked = true;
+            Field<TextBox>(tile, "txtExchTmpLoc").Text = m_Root;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Button restore = Field<Button>(tile, "btnExchRestore");
+            restore.PerformClick();
+            for (int i = 0; i < 1000 && !restore.Enabled; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.Contains("Successfully completed", m_Messages.Last());
             Assert.Equal("backed up", Read("exch/Stores/SG1/Mailbox.edb"));
+            Assert.Equal("backed up sales", Read("exch/Stores/SG2/Sales.edb"));
+            Assert.Equal(false, Restore(tile, "bgRestore_DoWork", new object[] { backup, m_Root, new[] { "SG1\\Public", "SG1\\Mailbox" } }));
             Assert.Equal("live SG1/Public", Read("exch/Stores/SG1/Public.edb"));
         }
 

@@ -515,7 +515,7 @@ namespace AdvanceBackup.Exchange
                 if (sExchangeVersion == 2000 || sExchangeVersion == 2003 || sExchangeVersion == 2007)
                 {
                     checkednodes = this.GetCheckedNodes(this.tvExchange.Nodes, true);
-                    string[] splitline = checkednodes.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] splitline = checkednodes.Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
                     // Every entry is given a trailing backslash plus CRLF, including the last one.
                     // SetStoredValues splits on exactly that sequence and strips the trailing
                     // backslash, so both sides must change together. No entry: empty.
@@ -862,7 +862,7 @@ namespace AdvanceBackup.Exchange
                     if (sExchangeVersion == 2000 || sExchangeVersion == 2003 || sExchangeVersion == 2007)
                     {
                         string treenodes = this.GetCheckedChildren(this.tvExchRestore.Nodes);
-                        string[] arrnodes = treenodes.Trim().Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+                        string[] arrnodes = treenodes.Trim().Split(new string[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
 
                         // Argument layout for 2000/2003/2007 is [backup folder, temporary
                         // location, string[] of "Group\Database"]. For 2010/2013 it is [backup

@@ -82,7 +82,7 @@ namespace AdvanceBackup.SharePoint
             btnRestore = new Button() { Text = "Restore now", Location = new Point(20, 392), Width = 120 };
             btnRestore.Click += btnRestore_Click;
             btnViewLog = new Button() { Text = "View log", Location = new Point(150, 392), Width = 90, Visible = false };
-            btnViewLog.Click += (s, e) => { if (File.Exists(RestoreLog)) Process.Start(RestoreLog); };
+            btnViewLog.Click += (s, e) => { try { if (File.Exists(RestoreLog)) Process.Start(RestoreLog); } catch (Exception ex) { NewUtil().Write_Trace("View log. Reason : " + ex.ToString()); } };
             lblRestoreProgress = new Label() { Text = "Restore in progress...", Location = new Point(260, 397), AutoSize = true, Visible = false };
             pnlRestore.Controls.AddRange(new Control[] {
                 new Label() { Text = "SharePoint backup folder", Location = new Point(20, 17), AutoSize = true }, txtBackupFolder, btnBrowseRst, tvwBackup,
