@@ -77,13 +77,14 @@ namespace BrimeRel
 
                 foreach (string strDefBItem in (Global.g_arrDefBackupsetItems.Distinct().ToList()))
                 {
-                    string strArrayVal = strDefBItem.Replace(@"\\\\", @"\");
-                    strArrayVal = strArrayVal.Replace(@"\\\", @"\");
-                    strArrayVal = strArrayVal.Replace(@"\\", @"\");
+                    // Both sides with the engine's separator (a backslash is a '/' to it), runs of separators as one.
+                    string strArrayVal = strDefBItem.Replace('\\', '/').Replace("////", "/");
+                    strArrayVal = strArrayVal.Replace("///", "/");
+                    strArrayVal = strArrayVal.Replace("//", "/");
 
-                    string strVal = strItem.Replace(@"\\\\", @"\");
-                    strVal = strVal.Replace(@"\\\", @"\");
-                    strVal = strVal.Replace(@"\\", @"\");
+                    string strVal = strItem.Replace('\\', '/').Replace("////", "/");
+                    strVal = strVal.Replace("///", "/");
+                    strVal = strVal.Replace("//", "/");
 
                     // The item is the backup-set entry itself or lies below it (entry plus a separator).
                     string strSetItem = strArrayVal.ToLower().TrimEnd('\\', '/');

@@ -1076,9 +1076,9 @@ namespace BackupTray
                                         ref strValue);
 
                 // The session log path comes from the shared profile. If it is empty, nothing
-                // opens.
+                // opens. Quoted, the path reaches the viewer whole (its blanks and backslashes).
                 if (strValue.Trim() != "")
-                    Process.Start("notepad.exe", strValue.Trim());
+                    Process.Start("notepad.exe", "\"" + strValue.Trim() + "\"");
             }
 
             catch (Exception ex)

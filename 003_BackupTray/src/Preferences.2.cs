@@ -1042,9 +1042,9 @@ namespace BackupTray
                                 objUtil.WriteUserProfile(LOCALPATH + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_MNGALLSCH", "0");
                             }
                             // The flag tells the schedule manager the request came from the main
-                            // program.
+                            // program. The window opens after this pass, so the polling goes on while it is open.
                             bFromMainUI = true;
-                            mnuManageAllSchJob_Click(null, null);
+                            BeginInvoke(new EventHandler(mnuManageAllSchJob_Click), null, EventArgs.Empty);
                         }
                         catch
                         {

@@ -110,13 +110,14 @@ namespace IDComponent.BackupRestore
                     RecordInLocalDatabase(store is FileStore, store, items.Where(i => done.Contains(i[0])).Select(i => i[1]));
                 }
                 Progress(new StoreEntry(), cumulative, total, "1");
-                WriteSession(backup, start, items.Count, done, present, failed);
+                string sessionLog = WriteSession(backup, start, items.Count, done, present, failed);
                 if (backup)
                 {
                     // The tray's status tells when the user's files were last backed up and whether that run succeeded.
                     Util util = new Util(appPath, strucParams.sExePath);
                     util.WriteUserProfile(appPath + util.IBCOMMON + "\\", util.IBWINIDRIVEINI, util.ELMERAIDRIVE, "LastBackupMonitor-" + strucParams.sUsername, start.ToString("MM/dd/yyyy/HH/mm/ss", System.Globalization.CultureInfo.InvariantCulture));
                     util.WriteUserProfile(appPath + util.IBCOMMON + "\\", util.IBWINIDRIVEINI, util.ELMERAIDRIVE, "LastBackupStatus-" + strucParams.sUsername, failed.Count == 0 ? "1" : "0");
+                    util.WriteUserProfile(appPath + util.IBCOMMON + "\\", util.IBWINIDRIVEINI, util.ELMERAIDRIVE, "SessionFile", sessionLog);
                 }
                 if (failed.Count > 0)
                 {
@@ -262,13 +263,13 @@ namespace IDComponent.BackupRestore
 
         /// <summary>
         /// Writes the session log (its header, the items sent, then the summary section) and adds the
-        /// run to the log index.
+        /// run to the log index; gives its full path ("" without a session file name).
         /// </summary>
-        private void WriteSession(bool backup, DateTime start, int considered, List<string> done, int present, List<string> failed)
+        private string WriteSession(bool backup, DateTime start, int considered, List<string> done, int present, List<string> failed)
         {
             if (string.IsNullOrEmpty(m_Params.sSessionFile))
             {
-                return;
+                return "";
             }
             string kind = backup ? "Backup" : "Restore";
             string folder = m_Params.sAppDataPath.TrimEnd('\\', '/') + "\\" + AppResource.ResourceDictionary.Resources.GetResource("IBCOMMON") + "\\Session\\" + kind + "\\";
@@ -299,6 +300,7 @@ namespace IDComponent.BackupRestore
             File.WriteAllText(folder + m_Params.sSessionFile, log.ToString(), Encoding.Unicode);
             new Util(m_Params.sAppDataPath.TrimEnd('\\', '/') + "\\", m_Params.sExePath).WriteToXMLFile(start, DateTime.Now, m_Params.sUsername, m_Params.sSessionFile,
                 failed.Count == 0 ? 1 : 0, done.Count, 0, 0, 0, (m_Params.OpName == "" ? kind : m_Params.OpName).ToLower(), "string");
+            return folder + m_Params.sSessionFile;
         }
 
         /// <summary>

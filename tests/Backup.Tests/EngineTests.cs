@@ -166,8 +166,8 @@ namespace Backup.Tests
                 File.WriteAllText(docs + "gone.txt", "g");
                 File.WriteAllText(docs + "kept.txt", "k");
                 File.WriteAllText(other, "o");
-                File.WriteAllText(appPath + "IBCOMMON/alice/Default Backupset.txt", docs + "\r\n");
-                ScheduleAt(appPath, "Default Backupset", -1);
+                File.WriteAllText(appPath + "IBCOMMON/alice/Default BackupSet.txt", docs + "\r\n");
+                ScheduleAt(appPath, "Default BackupSet", -1);
                 new SchBackup(appPath, appPath).ExecuteSchBackup("test", "schbackup", 0, false);
                 var store = AliceStore();
                 store.Put(other, other);

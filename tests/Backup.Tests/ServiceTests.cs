@@ -53,7 +53,8 @@ namespace Backup.Tests
             svc = fixture;
         }
 
-        /// <summary>Settings of user1 under the app path: CDP on at the frequency, a backup set of one item.</summary>
+        /// <summary>Settings of user1 under the app path: CDP on at the frequency, a backup set of one folder written as
+        /// the client writes its set ("Default BackupSet", the folder in backslash form: /\tmp\docs\).</summary>
         internal static void MakeProfile(string appPath, string frequency, string item)
         {
             var util = new Util(appPath, "");
@@ -63,7 +64,7 @@ namespace Backup.Tests
             util.WriteUserProfile(common, "Settings.ini", "Settings", "CDPCHECKED", "1");
             util.WriteUserProfile(common, "Settings.ini", "Settings", "CDPFREQ", frequency);
             util.WriteUserProfile(user, "Server.ini", "Settings", "ACCTYPE", "IBSYNC");
-            util.WriteFile(user, "Default Backupset.txt", item + "\r\n", Encoding.Unicode);
+            util.WriteFile(user, "Default BackupSet.txt", "/" + item.Replace('/', '\\') + "\\\r\n", Encoding.Unicode);
         }
 
         static string ReadList(string appPath, string name)

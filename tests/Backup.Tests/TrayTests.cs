@@ -73,17 +73,23 @@ namespace Backup.Tests
                 "bksetname=Default Backupset\r\ndays=" + days + "\r\ntime=10:00\r\ncutoff=\r\nlastrun=" + DateTime.Now.ToString("yyyy-MM-dd HH:mm") + "\r\n", Encoding.Unicode);
         }
 
-        [Fact]
-        public void ScheduledBackupProgressShowsAndStopEndsTheJob()
+        /// <summary>A scheduled run of the engine that backs up a.txt of the app folder to a portable store.</summary>
+        bool ScheduledBackup()
         {
             File.WriteAllText(m_App + "a.txt", "abc");
             m_Util.WriteFile(m_App, "set.txt", m_App + "a.txt", Encoding.UTF8);
             string errors = "";
-            Assert.True(new IDComponent.BackupRestore.Backup().DoBackup(new GlobalType.StructParams
+            return new IDComponent.BackupRestore.Backup().DoBackup(new GlobalType.StructParams
             {
                 sUsername = "alice", sOpType = "Backup", OpName = "schbackup", sDestination = "/", sBksetFile = m_App + "set.txt",
-                sAppDataPath = m_App, sExePath = m_App, sPortablePath = m_App + "store", sCLUCloseFile = "term.txt"
-            }, ref errors, 0, null));
+                sAppDataPath = m_App, sExePath = m_App, sPortablePath = m_App + "store", sCLUCloseFile = "term.txt", sSessionFile = "session.txt"
+            }, ref errors, 0, null);
+        }
+
+        [Fact]
+        public void ScheduledBackupProgressShowsAndStopEndsTheJob()
+        {
+            Assert.True(ScheduledBackup());
             new Parser().XMLParser(File.ReadAllText(m_App + "IBCOMMON/SchProgress.txt"), out AttributeDetails end);
             Assert.Equal(new[] { "1", "100" }, new[] { end.fBkupstart, end.fTotpercentage });
 
@@ -153,6 +159,7 @@ namespace Backup.Tests
         [Fact]
         public void ErrorReportLandsInReportsWithTheTraces()
         {
+            Assert.True(ScheduledBackup());
             using (var report = Report("Backup stops at 17%"))
             {
                 string folder = Path.Combine(m_Server.Accounts.DataFolder, "reports");
@@ -161,6 +168,7 @@ namespace Backup.Tests
                 Assert.Contains("Backup stops at 17%", text);
                 Assert.Contains("TraceFile", text);
                 Assert.Contains("trace line of the engine", text);
+                Assert.Contains("Files backed up now: 1", text);
             }
         }
 
