@@ -665,7 +665,7 @@ namespace LogViewerControl
                 {
                     if (File.Exists(m_filePath))
                     {
-                        System.Diagnostics.Process.Start(@"notepad.exe", m_filePath);
+                        System.Diagnostics.Process.Start(@"notepad.exe", "\"" + m_filePath + "\"");
                     }
                 }
             }
