@@ -237,6 +237,15 @@ namespace IDComponent.Utility
                 }
                 else if (opTypes.getquotasize)
                 {
+                    // The total is the account's quota, for a portable folder too: the one the login keeps in the
+                    // user's server INI (TQUOTA), which the client's quota-from read shows.
+                    if (store is FileStore)
+                    {
+                        string total = "";
+                        Util util = new Util(appPath, m_ExePath);
+                        util.ReadUserProfile(appPath.TrimEnd('\\', '/') + "\\" + util.IBCOMMON + "\\" + sUsername + "\\", AppResource.ResourceDictionary.Resources.GetResource("IBWINSERVERINI"), util.ELMERAIDRIVE, "TQUOTA", ref total);
+                        long.TryParse(total, out ((FileStore)store).TotalQuota);
+                    }
                     long[] quota = store.Quota();
                     Output(Item("message", "SUCCESS", "totalquota", quota[0], "usedquota", quota[1], "files_count", quota[2]));
                 }

@@ -31,7 +31,7 @@ namespace IDComponent.Utility
             sValue = "";
             lock (profileLock)
             {
-                string[] lines = ReadProfileLines(sPath + sFile);
+                string[] lines = ReadProfileLines(ProfileFile(sPath, sFile));
                 int start, end;
                 FindSection(lines, sSection, out start, out end);
                 for (int i = start; i < end; i++)
@@ -56,7 +56,7 @@ namespace IDComponent.Utility
             {
                 lock (profileLock)
                 {
-                    var lines = new List<string>(ReadProfileLines(sPath + sFile));
+                    var lines = new List<string>(ReadProfileLines(ProfileFile(sPath, sFile)));
                     int start, end;
                     FindSection(lines.ToArray(), sSection, out start, out end);
                     string entry = sKey + "=" + sValue;
@@ -75,7 +75,7 @@ namespace IDComponent.Utility
                         else
                             lines.Insert(end, entry);
                     }
-                    File.WriteAllLines(sPath + sFile, lines.ToArray());
+                    File.WriteAllLines(ProfileFile(sPath, sFile), lines.ToArray());
                 }
             }
             catch (Exception ex)
@@ -90,6 +90,12 @@ namespace IDComponent.Utility
             string sValue = "";
             ReadUserProfile(APPDATA_PATH + IBCOMMON + "\\" + sUserName + "\\", ResourceDictionary.Resources.GetResource("IBWINSERVERINI"), "Sync", "SyncEnabled", ref sValue);
             return sValue == "1";
+        }
+
+        /// <summary>The INI file sFile in the folder sPath; callers give the folder with or without its closing separator.</summary>
+        static string ProfileFile(string sPath, string sFile)
+        {
+            return string.IsNullOrEmpty(sPath) || sPath.EndsWith("\\") || sPath.EndsWith("/") || sFile.StartsWith("\\") ? sPath + sFile : sPath + "\\" + sFile;
         }
 
         static string[] ReadProfileLines(string sFile)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -218,6 +219,35 @@ namespace Backup.Tests
             yes.Stop();
             Assert.InRange(Directory.GetFiles(sent).Length, 6, 401);
             Assert.False(Main_UI.bBackupIsRunning);
+        }
+
+        /// <summary>
+        /// Closing with yes during a backup (held before its first file by the terminate file's pause) stops it, and the
+        /// window closes once the run has ended, without the run's summary.
+        /// </summary>
+        [Fact]
+        public void CloseDuringABackupClosesTheWindowOnceTheRunHasStopped()
+        {
+            AddDocs();
+            Get<Panel>("panelBackupProg").VisibleChanged += (s, e) =>
+            {
+                if (!((Control)s).Visible)
+                    return;
+                File.WriteAllText(appPath + "backup_term.txt", "pause");
+                ui.BeginInvoke(new Action(() => Call("pic_Close_Click", null, EventArgs.Empty)));
+            };
+            bool runningAtClose = true;
+            ui.Disposed += (s, e) => runningAtClose = Main_UI.bBackupIsRunning;
+            var asked = new List<string>();
+            var yes = new Timer { Interval = 50, Enabled = true };
+            yes.Tick += (s, e) => Application.OpenForms.OfType<UserControls.MessageBoxForm>().ToList().ForEach(f => { asked.Add(string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text))); f.DialogResult = DialogResult.Yes; });
+            Call("pictBackupNow_MouseUp", null, Left);
+            yes.Stop();
+            Assert.True(ui.IsDisposed);
+            Assert.False(runningAtClose);
+            Assert.Contains(asked, t => t.Contains("This action will stop the backup"));
+            Assert.DoesNotContain(asked, t => t.Contains("Backup Summary"));
+            Assert.False(Directory.Exists(appPath + "portable/alice/" + Environment.MachineName.ToUpper() + home + "docs"));
         }
 
         /// <summary>A backed-up file maps to its local path under the set's item, whatever folder the backup put it in.</summary>

@@ -21,6 +21,7 @@ namespace Client.Forms
     public partial class Main_UI
     {
         private bool bBackupHandlersWired;
+        private bool bCloseAfterBackup;
 
         #region Local tree and backup set list
 
@@ -447,6 +448,8 @@ namespace Client.Forms
             {
                 bBackupIsRunning = false;
                 BackupEnd();
+                if (bCloseAfterBackup)
+                    ApplicationClose();
             }
         }
 

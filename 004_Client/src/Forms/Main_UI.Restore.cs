@@ -230,11 +230,13 @@ namespace Client.Forms
             ShowProcessing(false, "");
         }
 
-        /// <summary>The summary of a backup or restore: Yes opens the logs, OK the destination.</summary>
+        /// <summary>The summary of a backup or restore: Yes opens the logs, OK the destination; none for a backup the close stopped.</summary>
         public DialogResult DisplaySummary(string sSummary, bool bBackup)
         {
             if (InvokeRequired)
                 return (DialogResult)Invoke(new Func<DialogResult>(() => DisplaySummary(sSummary, bBackup)));
+            if (bCloseAfterBackup)
+                return DialogResult.Cancel;
             string sTitle = (bBackup ? "Backup" : "Restore") + " Summary";
             if (MessageBoxForm.Show(sTitle + sSummary + Environment.NewLine + Environment.NewLine + "View the log?", sTitle, MessageBoxFormButtons.YesNo) == DialogResult.Yes)
                 return DialogResult.Yes;

@@ -310,7 +310,11 @@ namespace Client.Forms
             objUtil.WriteUserProfile(objGlobalOp.sLogPath + IBCOMMON + "\\", IBWINIDRIVEINI, "NDPI", "MainUIMAX", m_WindowMaximized ? "1" : "0");
         }
 
-        /// <summary>Saves the window's place and size for the next start and quits.</summary>
+        /// <summary>
+        /// Saves the window's place and size for the next start and quits. A backup asked to stop still
+        /// runs while its loop (ExecuteThread) pumps the messages and would take the quit: the window
+        /// hides, and the run's end (pictBackup_Now) quits.
+        /// </summary>
         private void ApplicationClose()
         {
             GlobalOperation objGlobalOp = new GlobalOperation();
@@ -331,7 +335,11 @@ namespace Client.Forms
             {
                 Write_Trace("ApplicationClose: " + ex.Message);
             }
-            Application.Exit();
+            bCloseAfterBackup = bBackupIsRunning;
+            if (bCloseAfterBackup)
+                Hide();
+            else
+                Application.Exit();
         }
 
         private void pic_Maximize_Click(object sender, EventArgs e)
