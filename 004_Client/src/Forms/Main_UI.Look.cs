@@ -211,6 +211,14 @@ namespace Client.Forms
         private void pnl_RestoreIcons_VisibleChanged(object sender, EventArgs e)
         {
             AlignRstDestinationPnl();
+            if (pnl_RestoreIcons.Visible)
+                pnl_RestoreIcons.BringToFront();
+        }
+
+        /// <summary>The header moves right of the back picture while it shows.</summary>
+        private void pic_Back_VisibleChanged(object sender, EventArgs e)
+        {
+            lbl_Header.Left = lbl_BlueStrip.Left + (pic_Back.Visible ? 10 + pic_Back.Width + 5 : 12);
         }
 
         /// <summary>The last column of the search results fills the width the others leave.</summary>
@@ -250,6 +258,7 @@ namespace Client.Forms
                 ShowHideVisualImg(false, "backup", false);
             if (tab_MainTabCntrl.SelectedTab != Restoretabpage)
                 ShowHideVisualImg(false, "restore", false);
+            pnl_RestoreIcons.Visible = tab_MainTabCntrl.SelectedTab == Restoretabpage && !IsSearchWindow;
             if (tab_MainTabCntrl.SelectedTab != Schtabpage)
                 ShowHideVisualImg(false, "schedule", false);
         }

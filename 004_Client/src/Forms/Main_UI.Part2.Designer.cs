@@ -210,14 +210,15 @@ namespace Client.Forms
             // pic_Back
             // 
             this.pic_Back.BackColor = System.Drawing.Color.Transparent;
-            this.pic_Back.Image = global::Backup.Properties.Resources.ide_main_topmiddle;
-            this.pic_Back.Location = new System.Drawing.Point(0, 0);
+            this.pic_Back.Image = global::Backup.Properties.Resources.ide_back_nor;
+            this.pic_Back.Location = new System.Drawing.Point(10, 10);
             this.pic_Back.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.pic_Back.Name = "pic_Back";
-            this.pic_Back.Size = new System.Drawing.Size(975, 78);
             this.pic_Back.TabIndex = 0;
             this.pic_Back.TabStop = false;
-            this.pic_Back.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
+            this.pic_Back.SizeMode = System.Windows.Forms.PictureBoxSizeMode.AutoSize;
+            this.pic_Back.Visible = false;
+            this.pic_Back.VisibleChanged += new System.EventHandler(this.pic_Back_VisibleChanged);
             this.pic_Back.MouseHover += new System.EventHandler(this.pic_Back_MouseHover);
             this.pic_Back.MouseLeave += new System.EventHandler(this.pic_Back_MouseLeave);
             this.pic_Back.MouseDown += new System.Windows.Forms.MouseEventHandler(this.pic_Back_MouseDown);

@@ -646,7 +646,6 @@ namespace Client.Forms
             pnl_TrashIcons.Visible = false;
             pnl_SearchIcons.Visible = true;
             pnl_SearchPage.Visible = true;
-            pictRestore.Visible = true;
         }
 
         /// <summary>Back from the search or trash list to the backed-up tree.</summary>

@@ -271,9 +271,20 @@ namespace Client.Forms
             }
         }
 
-        /// <summary>Places the controls of the top bar and the tabs for the window's size.</summary>
+        /// <summary>
+        /// Places the controls of the top bar and the tabs for the window's size: Backup now and Restore below their
+        /// trees at the right (the restore location and search pages take Backup now's row; the trees end 9 px from
+        /// the right and 57 px above the bottom of the page area, which has its size before the pages that are not
+        /// shown get theirs), the icons of the restore tree, the search and the trash in the blue strip, where the
+        /// window's layout places them.
+        /// </summary>
         private void AlignMainUIComponents()
         {
+            Rectangle page = tab_MainTabCntrl.DisplayRectangle;
+            pictBackupNow.Location = new Point(page.Width - pictBackupNow.Width - 9, page.Height - 50);
+            pictRestore.Location = new Point(page.Width - pictRestore.Width - 9, page.Height - 50);
+            foreach (Control icons in new Control[] { pnl_RestoreIcons, pnl_SearchIcons, pnl_TrashIcons })
+                icons.Parent = lbl_BlueStrip;
             lbl_UserName.Left = pic_UsernameDownArrow.Location.X - 2 - lbl_UserName.Width;
             lbl_Quota.Left = pnl_Upgrade.Left - lbl_Quota.Width;
             lblNoItems.Left = ((Restoretabpage.Width - lblNoItems.Width) / 2) + 54;

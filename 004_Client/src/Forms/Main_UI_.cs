@@ -64,7 +64,7 @@ namespace Client.Forms
 
                 this.pic_Back.Parent = this.lbl_BlueStrip;
 
-                this.pic_Back.Location = new Point(10, (this.lbl_Header.Top));
+                this.pic_Back.Location = new Point(10, this.lbl_Header.Top - this.lbl_BlueStrip.Top);
 
                 this.pic_Back.BringToFront();
 
@@ -305,7 +305,7 @@ namespace Client.Forms
 
                 // Where the restore icons go depends on the IDRIVEAPPLICATION mode. In mode 4 they
                 // are moved further left by the width of pnl_RestoreSch so the two do not overlap.
-                if (Client.Utility.UserDetails.IDRIVEAPPLICATION == 1)
+                if (Client.Utility.UserDetails.IDRIVEAPPLICATION != 4)
                 {
                     pnl_RestoreIcons.Location = new Point(lbl_BlueStrip.Width - (pnl_RestoreIcons.Width + 20) - pictHelp.Width, 3);
                 }
