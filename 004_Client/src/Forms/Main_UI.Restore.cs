@@ -648,7 +648,7 @@ namespace Client.Forms
             pnl_SearchPage.Visible = true;
         }
 
-        /// <summary>Back from the search or trash list to the backed-up tree.</summary>
+        /// <summary>Back from the search or trash list to the backed-up tree (and the blue strip's archive cleanup).</summary>
         private void CloseSearchWindow()
         {
             if (!CheckforOperationComplete())
@@ -661,6 +661,7 @@ namespace Client.Forms
             pnl_SearchPage.Visible = false;
             pnl_TrashIcons.Visible = false;
             pnl_RestoreIcons.Visible = true;
+            pnl_Sync.Visible = !IsNoMirrorPath();
             pic_Back.Visible = false;
             listView_Search.Visible = false;
             TreeView_Remote.Visible = true;
