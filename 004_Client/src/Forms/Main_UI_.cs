@@ -314,8 +314,8 @@ namespace Client.Forms
                     pnl_RestoreIcons.Location = new Point(lbl_BlueStrip.Width - (pnl_RestoreIcons.Width + 20) - pictHelp.Width - pnl_RestoreSch.Width, 3);
                 }
                 
-                // Modes 2 and 3 use the portable restore panel, which sits 7 px from the top
-                // instead of 3.
+                // Modes 2 and 3 also place the portable restore panel (refresh and delete, no
+                // trash), which sits 7 px from the top instead of 3; the restore icons show.
                 if (Client.Utility.UserDetails.IDRIVEAPPLICATION == 2 ||
                    Client.Utility.UserDetails.IDRIVEAPPLICATION == 3)
                 {
