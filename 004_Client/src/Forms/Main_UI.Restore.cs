@@ -648,10 +648,9 @@ namespace Client.Forms
             pnl_TrashIcons.Visible = false;
             pnl_SearchIcons.Visible = true;
             pnl_SearchPage.Visible = true;
-            pictRestore.Visible = true;
         }
 
-        /// <summary>Back from the search or trash list to the backed-up tree.</summary>
+        /// <summary>Back from the search or trash list to the backed-up tree (and the blue strip's archive cleanup).</summary>
         private void CloseSearchWindow()
         {
             if (!CheckforOperationComplete())
@@ -664,6 +663,7 @@ namespace Client.Forms
             pnl_SearchPage.Visible = false;
             pnl_TrashIcons.Visible = false;
             pnl_RestoreIcons.Visible = true;
+            pnl_Sync.Visible = !IsNoMirrorPath();
             pic_Back.Visible = false;
             listView_Search.Visible = false;
             TreeView_Remote.Visible = true;
