@@ -188,10 +188,10 @@ namespace Client.Forms
                 pnl_OpMessage.Location = new Point((pnl_OpMessage.Parent.Width - pnl_OpMessage.Width) / 2, (pnl_OpMessage.Parent.Height - pnl_OpMessage.Height) / 2);
         }
 
-        /// <summary>The quota bar stays under the quota text.</summary>
+        /// <summary>The quota alert icon follows the quota text (the bar stays in the upgrade panel, right of it).</summary>
         private void lbl_Quota_LocationChanged(object sender, EventArgs e)
         {
-            prgs_Quota.Left = lbl_Quota.Left + (lbl_Quota.Width - prgs_Quota.Width) / 2;
+            lbl_Quota_SizeChanged(sender, e);
         }
 
         /// <summary>The backup location text box ends where its browse button begins, or at the panel's end without it.</summary>
@@ -231,11 +231,16 @@ namespace Client.Forms
         }
 
         /// <summary>
-        /// The Logs tab lists the logs again when it is selected after a login, of the days its filter names;
-        /// the filter shows on the Logs tab alone.
+        /// The header names the selected tab (and the restore tab's list, the scheduler's set); the Logs tab
+        /// lists the logs again when it is selected after a login, of the days its filter names; the filter
+        /// shows on the Logs tab alone.
         /// </summary>
         private void tab_MainTabCntrl_Selected(object sender, TabControlEventArgs e)
         {
+            lbl_Header.Text = e.TabPage == Backuptabpage ? "Select  files / folders  for backup"
+                : e.TabPage == Restoretabpage ? (!IsSearchWindow ? "Restore" : IsTrashSearch ? "Trash" : "Search")
+                : e.TabPage == Schtabpage ? (schControl.CurrentBackupsetName == RESTORE_SET ? "Schedule  restore" : "Schedule  backup")
+                : e.TabPage == Logtabpage ? "Logs" : e.TabPage == Synctabpage ? "Sync" : advancedBackup1.HeaderText ?? "Advanced backup / restore";
             pnl_LogFilter.Visible = e.TabPage == Logtabpage;
             if (e.TabPage != Logtabpage)
                 return;

@@ -697,7 +697,7 @@ namespace Client.Forms
             // 
             this.lbl_Maximize.BackColor = System.Drawing.Color.Transparent;
             this.lbl_Maximize.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
-            this.lbl_Maximize.Location = new System.Drawing.Point(198, 0);
+            this.lbl_Maximize.Location = new System.Drawing.Point(0, 0);
             this.lbl_Maximize.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
             this.lbl_Maximize.Name = "lbl_Maximize";
             this.lbl_Maximize.Size = new System.Drawing.Size(630, 30);
@@ -1161,11 +1161,12 @@ namespace Client.Forms
             this.pnl_LogFilter.BackColor = System.Drawing.Color.Transparent;
             this.pnl_LogFilter.Controls.Add(this.lbl_LogFilter);
             this.pnl_LogFilter.Controls.Add(this.FilterLogFiles);
-            this.pnl_LogFilter.Location = new System.Drawing.Point(640, 125);
+            this.pnl_LogFilter.Location = new System.Drawing.Point(640, 85);
             this.pnl_LogFilter.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.pnl_LogFilter.Name = "pnl_LogFilter";
             this.pnl_LogFilter.Size = new System.Drawing.Size(290, 26);
             this.pnl_LogFilter.TabIndex = 83;
+            this.pnl_LogFilter.Visible = false;
             this.pnl_LogFilter.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // FilterLogFiles

@@ -113,7 +113,11 @@ namespace Client.Forms
             }
         }
 
-        /// <summary>The user name (or e-mail) beside the arrow of the login panel, right-aligned to it.</summary>
+        /// <summary>
+        /// The user name (or e-mail) beside the arrow of the login panel, right-aligned to it. It is sized and
+        /// placed in one step: Mono loses the move that the label's SizeChanged makes while it sizes itself to a
+        /// new text, and the label kept the previous name's place, over the window buttons.
+        /// </summary>
         public void SetUserName(string sName)
         {
             if (InvokeRequired)
@@ -121,8 +125,10 @@ namespace Client.Forms
                 Invoke(new MethodInvoker(delegate { SetUserName(sName); }));
                 return;
             }
+            lbl_UserName.AutoSize = false;
             lbl_UserName.Text = sName;
-            lbl_UserName.Left = pic_UsernameDownArrow.Location.X - 2 - lbl_UserName.Width;
+            lbl_UserName.Bounds = new Rectangle(pic_UsernameDownArrow.Location.X - 2 - lbl_UserName.PreferredWidth, lbl_UserName.Top, lbl_UserName.PreferredWidth, lbl_UserName.Height);
+            lbl_UserName.AutoSize = true;
         }
 
         /// <summary>
