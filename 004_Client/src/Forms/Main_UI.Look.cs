@@ -194,6 +194,24 @@ namespace Client.Forms
             lbl_Quota_SizeChanged(sender, e);
         }
 
+        /// <summary>
+        /// The menus' text boxes take a name and Enter. Under Mono the open drop-down takes the keys first and
+        /// makes Enter a click of its selected item, which closes the menu before the text box sees the key:
+        /// Enter is an input key for the drop-down and the text box, so it reaches the text box's KeyPress. The
+        /// KeyPress handlers hide the menu, which under Mono leaves the text box's drop-down open: it closes too.
+        /// </summary>
+        private static void PassEnterToMenuTextBoxes(params ToolStripTextBox[] textBoxes)
+        {
+            PreviewKeyDownEventHandler enterIsInput = (sender, e) => e.IsInputKey |= e.KeyCode == Keys.Enter;
+            foreach (ToolStripTextBox textBox in textBoxes)
+            {
+                ToolStripDropDown dropDown = (ToolStripDropDown)textBox.Owner;
+                textBox.TextBox.PreviewKeyDown += enterIsInput;
+                dropDown.PreviewKeyDown += enterIsInput;
+                textBox.OwnerItem.Owner.VisibleChanged += (sender, e) => { if (!((Control)sender).Visible) dropDown.Close(); };
+            }
+        }
+
         /// <summary>The backup location text box ends where its browse button begins, or at the panel's end without it.</summary>
         private void pic_BackupLocationBrowse_VisibleChanged(object sender, EventArgs e)
         {

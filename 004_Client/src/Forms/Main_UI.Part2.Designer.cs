@@ -202,6 +202,7 @@ namespace Client.Forms
             this.mnu_txtBoxCreateDir.Name = "mnu_txtBoxCreateDir";
             this.mnu_txtBoxCreateDir.Size = new System.Drawing.Size(150, 23);
             this.mnu_txtBoxCreateDir.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.mnu_txtBoxCreateDir_KeyPress);
+            PassEnterToMenuTextBoxes(this.mnu_txtBoxCreateDir, this.mnu_CreateDirTextbox, this.mnu_RenameTextbox, this.mnu_SearchTextBox);
             // 
             // timer_RestoreProgress
             // 
@@ -1063,7 +1064,7 @@ namespace Client.Forms
             // 
             this.lbl_schstatus.AutoSize = true;
             this.lbl_schstatus.BackColor = System.Drawing.Color.Transparent;
-            this.lbl_schstatus.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_schstatus.Font = new System.Drawing.Font("Arial", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lbl_schstatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(102)))), ((int)(((byte)(102)))));
             this.lbl_schstatus.Location = new System.Drawing.Point(22, 22);
             this.lbl_schstatus.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
@@ -1129,7 +1130,7 @@ namespace Client.Forms
             // 
             this.pic_SchStop.BackColor = System.Drawing.Color.Transparent;
             this.pic_SchStop.Image = global::Backup.Properties.Resources.ide_ico_stop_nor;
-            this.pic_SchStop.Location = new System.Drawing.Point(161, 22);
+            this.pic_SchStop.Location = new System.Drawing.Point(22, 40);
             this.pic_SchStop.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.pic_SchStop.Name = "pic_SchStop";
             this.pic_SchStop.Size = new System.Drawing.Size(18, 18);
