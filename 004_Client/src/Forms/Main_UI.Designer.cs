@@ -655,7 +655,7 @@ namespace Client.Forms
             // lbl_Header
             // 
             this.lbl_Header.AutoSize = true;
-            this.lbl_Header.BackColor = System.Drawing.Color.Transparent;
+            this.lbl_Header.BackColor = System.Drawing.SystemColors.ControlDark;
             this.lbl_Header.Font = new System.Drawing.Font("Arial", 16F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lbl_Header.ForeColor = System.Drawing.Color.WhiteSmoke;
             this.lbl_Header.Location = new System.Drawing.Point(210, 88);

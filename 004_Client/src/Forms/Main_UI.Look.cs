@@ -249,7 +249,8 @@ namespace Client.Forms
         }
 
         /// <summary>
-        /// The header names the selected tab (and the restore tab's list, the scheduler's set); the Logs tab
+        /// The header names the selected tab (and the restore tab's list, the scheduler's set); the blue strip's
+        /// archive cleanup shows on the Backup tab, schedule restore on the restore tab's tree. The Logs tab
         /// lists the logs again when it is selected after a login, of the days its filter names; the filter
         /// shows on the Logs tab alone.
         /// </summary>
@@ -259,6 +260,8 @@ namespace Client.Forms
                 : e.TabPage == Restoretabpage ? (!IsSearchWindow ? "Restore" : IsTrashSearch ? "Trash" : "Search")
                 : e.TabPage == Schtabpage ? (schControl.CurrentBackupsetName == RESTORE_SET ? "Schedule  restore" : "Schedule  backup")
                 : e.TabPage == Logtabpage ? "Logs" : e.TabPage == Synctabpage ? "Sync" : advancedBackup1.HeaderText ?? "Advanced backup / restore";
+            pnl_Sync.Visible = e.TabPage == Backuptabpage && !IsNoMirrorPath();
+            pnl_RestoreSch.Visible = e.TabPage == Restoretabpage && !IsSearchWindow;
             pnl_LogFilter.Visible = e.TabPage == Logtabpage;
             if (e.TabPage != Logtabpage)
                 return;
