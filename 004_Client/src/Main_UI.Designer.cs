@@ -458,6 +458,7 @@ namespace Client
                 this.pnl_RestoreSch.Name = "pnl_RestoreSch";
                 this.pnl_RestoreSch.Size = new System.Drawing.Size(128, 27);
                 this.pnl_RestoreSch.TabIndex = 76;
+                this.pnl_RestoreSch.Visible = false;
                 // 
                 // pic_RestoreSch
                 // 

@@ -1168,7 +1168,6 @@ namespace Client.Forms
             this.pnl_LogFilter.Size = new System.Drawing.Size(290, 26);
             this.pnl_LogFilter.TabIndex = 83;
             this.pnl_LogFilter.Visible = false;
-            this.pnl_RestoreSch.Visible = false;
             this.pnl_LogFilter.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // FilterLogFiles
