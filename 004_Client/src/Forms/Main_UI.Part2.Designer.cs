@@ -202,6 +202,7 @@ namespace Client.Forms
             this.mnu_txtBoxCreateDir.Name = "mnu_txtBoxCreateDir";
             this.mnu_txtBoxCreateDir.Size = new System.Drawing.Size(150, 23);
             this.mnu_txtBoxCreateDir.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.mnu_txtBoxCreateDir_KeyPress);
+            PassEnterToMenuTextBoxes(this.mnu_txtBoxCreateDir, this.mnu_CreateDirTextbox, this.mnu_RenameTextbox, this.mnu_SearchTextBox);
             // 
             // timer_RestoreProgress
             // 
@@ -698,7 +699,7 @@ namespace Client.Forms
             // 
             this.lbl_Maximize.BackColor = System.Drawing.Color.Transparent;
             this.lbl_Maximize.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
-            this.lbl_Maximize.Location = new System.Drawing.Point(198, 0);
+            this.lbl_Maximize.Location = new System.Drawing.Point(0, 0);
             this.lbl_Maximize.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
             this.lbl_Maximize.Name = "lbl_Maximize";
             this.lbl_Maximize.Size = new System.Drawing.Size(630, 30);
@@ -1064,7 +1065,7 @@ namespace Client.Forms
             // 
             this.lbl_schstatus.AutoSize = true;
             this.lbl_schstatus.BackColor = System.Drawing.Color.Transparent;
-            this.lbl_schstatus.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
+            this.lbl_schstatus.Font = new System.Drawing.Font("Arial", 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(0)));
             this.lbl_schstatus.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(102)))), ((int)(((byte)(102)))));
             this.lbl_schstatus.Location = new System.Drawing.Point(22, 22);
             this.lbl_schstatus.Margin = new System.Windows.Forms.Padding(2, 0, 2, 0);
@@ -1130,7 +1131,7 @@ namespace Client.Forms
             // 
             this.pic_SchStop.BackColor = System.Drawing.Color.Transparent;
             this.pic_SchStop.Image = global::Backup.Properties.Resources.ide_ico_stop_nor;
-            this.pic_SchStop.Location = new System.Drawing.Point(161, 22);
+            this.pic_SchStop.Location = new System.Drawing.Point(22, 40);
             this.pic_SchStop.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.pic_SchStop.Name = "pic_SchStop";
             this.pic_SchStop.Size = new System.Drawing.Size(18, 18);
@@ -1162,11 +1163,12 @@ namespace Client.Forms
             this.pnl_LogFilter.BackColor = System.Drawing.Color.Transparent;
             this.pnl_LogFilter.Controls.Add(this.lbl_LogFilter);
             this.pnl_LogFilter.Controls.Add(this.FilterLogFiles);
-            this.pnl_LogFilter.Location = new System.Drawing.Point(640, 125);
+            this.pnl_LogFilter.Location = new System.Drawing.Point(640, 85);
             this.pnl_LogFilter.Margin = new System.Windows.Forms.Padding(2, 3, 2, 3);
             this.pnl_LogFilter.Name = "pnl_LogFilter";
             this.pnl_LogFilter.Size = new System.Drawing.Size(290, 26);
             this.pnl_LogFilter.TabIndex = 83;
+            this.pnl_LogFilter.Visible = false;
             this.pnl_LogFilter.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             // 
             // FilterLogFiles
