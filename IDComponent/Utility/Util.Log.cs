@@ -61,12 +61,15 @@ namespace IDComponent.Utility
             sXMLFileName = Path.GetFileNameWithoutExtension(sTimeStampFile) + ".xml";
         }
 
-        /// <summary>True when a file can be created in the folder.</summary>
+        /// <summary>True when a file can be created in the folder (one not made yet: in its nearest existing parent).</summary>
         public bool ChkforWriteAccess_Folder(string sFolder)
         {
             try
             {
-                string sProbe = Path.Combine(sFolder, Guid.NewGuid().ToString("N") + ".tmp");
+                sFolder = sFolder.TrimEnd('\\', '/');
+                while (sFolder.Length > 0 && !Directory.Exists(sFolder))
+                    sFolder = sFolder.Substring(0, Math.Max(0, sFolder.LastIndexOfAny(new[] { '\\', '/' })));
+                string sProbe = Path.Combine(sFolder == "" ? "/" : sFolder, Guid.NewGuid().ToString("N") + ".tmp");
                 File.WriteAllText(sProbe, string.Empty);
                 File.Delete(sProbe);
                 return true;
