@@ -172,24 +172,31 @@ namespace Backup.Tests
         [Fact]
         public void StopEndsTheBackupWithTheFilesSentSoFar()
         {
+            for (int i = 0; i < 6; i++)
+                File.WriteAllText(home + "docs/d" + i + ".txt", "d");
             Directory.CreateDirectory(home + "many");
             for (int i = 0; i < 400; i++)
                 File.WriteAllText(home + "many/f" + i + ".txt", new string('x', 2000));
-            Call("Sch_LV_bkset_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { home + "many" }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
-            var timer = new Timer { Interval = 20 };
-            timer.Tick += (s, e) =>
+            using (var hold = new BackupHold(home + "hold", portable + "hold"))
             {
-                if (Sent("many") > 5)
+                // A dropped folder goes to the top of the set: docs, the hold, many.
+                Call("Sch_LV_bkset_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { home + "many", home + "hold", home + "docs" }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+                var timer = new Timer { Interval = 20 };
+                timer.Tick += (s, e) =>
                 {
-                    timer.Stop();
-                    Call("pictBkpstop_Click", null, EventArgs.Empty);
-                }
-            };
-            timer.Start();
-            string summary = BackupNow();
-            int sent = Sent("many");
-            Assert.InRange(sent, 6, 399);
-            Assert.Contains("Files backed up now: " + sent, summary);
+                    if (hold.Reached)
+                    {
+                        timer.Stop();
+                        Call("pictBkpstop_Click", null, EventArgs.Empty);
+                        hold.Release();
+                    }
+                };
+                timer.Start();
+                string summary = BackupNow();
+                timer.Stop();
+                Assert.Equal(new[] { 6, 1, 0 }, new[] { Sent("docs"), Sent("hold"), Sent("many") });
+                Assert.Contains("Files backed up now: 7", summary);
+            }
         }
 
         [Fact]

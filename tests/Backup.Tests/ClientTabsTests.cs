@@ -67,10 +67,10 @@ namespace Backup.Tests
             return Reflect.Field<T>(ui, name);
         }
 
-        /// <summary>The docs folder dropped on the backup set list (the default set).</summary>
-        void AddDocs()
+        /// <summary>The docs folder, after the other folders of home named, dropped on the backup set list (the default set).</summary>
+        void AddDocs(params string[] others)
         {
-            Call("Sch_LV_bkset_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { home + "docs" }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+            Call("Sch_LV_bkset_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, others.Concat(new[] { "docs" }).Select(f => home + f).ToArray()), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         }
 
         /// <summary>The docs folder made the backup set's, then backed up into the portable folder with the transfer engine.</summary>
@@ -199,25 +199,33 @@ namespace Backup.Tests
         [Fact]
         public void StopOfAllOperationsEndsTheRunningBackup()
         {
+            Directory.CreateDirectory(home + "many");
             for (int i = 0; i < 400; i++)
-                File.WriteAllText(home + "docs/f" + i + ".txt", new string('x', 2000));
-            AddDocs();
-            string sent = appPath + "portable/alice/" + Environment.MachineName.ToUpper() + home + "docs";
-            var stop = new Timer { Interval = 20, Enabled = true };
-            stop.Tick += (s, e) =>
+                File.WriteAllText(home + "many/f" + i + ".txt", new string('x', 2000));
+            string sent = appPath + "portable/alice/" + Environment.MachineName.ToUpper() + home;
+            using (var hold = new BackupHold(home + "hold", sent + "hold"))
             {
-                if (Directory.Exists(sent) && Directory.GetFiles(sent).Length > 5)
+                AddDocs("many", "hold");
+                var stop = new Timer { Interval = 20, Enabled = true };
+                stop.Tick += (s, e) =>
                 {
-                    stop.Stop();
-                    ui.TerminateAllOperations();
-                }
-            };
-            var yes = new Timer { Interval = 50, Enabled = true };
-            yes.Tick += (s, e) => Application.OpenForms.OfType<UserControls.MessageBoxForm>().ToList().ForEach(f => f.DialogResult = DialogResult.Yes);
-            Call("pictBackupNow_MouseUp", null, Left);
-            yes.Stop();
-            Assert.InRange(Directory.GetFiles(sent).Length, 6, 401);
-            Assert.False(Main_UI.bBackupIsRunning);
+                    if (hold.Reached)
+                    {
+                        stop.Stop();
+                        ui.TerminateAllOperations();
+                        hold.Release();
+                    }
+                };
+                var yes = new Timer { Interval = 50, Enabled = true };
+                yes.Tick += (s, e) => Application.OpenForms.OfType<UserControls.MessageBoxForm>().ToList().ForEach(f => f.DialogResult = DialogResult.Yes);
+                Call("pictBackupNow_MouseUp", null, Left);
+                yes.Stop();
+                stop.Stop();
+                Assert.Equal(2, Directory.GetFiles(sent + "docs").Length);
+                Assert.Single(Directory.GetFiles(sent + "hold"));
+                Assert.False(Directory.Exists(sent + "many"));
+                Assert.False(Main_UI.bBackupIsRunning);
+            }
         }
 
         /// <summary>A backed-up file maps to its local path under the set's item, whatever folder the backup put it in.</summary>
