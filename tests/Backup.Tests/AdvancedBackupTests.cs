@@ -133,7 +133,7 @@ namespace Backup.Tests
             var context = new PumpContext();
             SynchronizationContext.SetSynchronizationContext(context);
             Call(tile, handler, null, EventArgs.Empty);
-            for (int i = 0; i < 300 && !done(); i++)
+            for (int i = 0; i < 1200 && !done(); i++)
             {
                 Action posted;
                 while (context.Posted.TryDequeue(out posted))

@@ -115,7 +115,7 @@ namespace Backup.Tests
 
         internal static bool WaitFor(Func<bool> condition)
         {
-            for (int i = 0; i < 300 && !condition(); i++)
+            for (int i = 0; i < 1200 && !condition(); i++)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);

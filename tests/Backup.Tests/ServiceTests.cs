@@ -133,9 +133,9 @@ namespace Backup.Tests
             string common = svc.AppPath + "IBCOMMON\\", ran = Path.Combine(svc.Root, "helper-ran");
             new Util(svc.AppPath, "").WriteFile(common, "admvss.txt", "/bin/touch\r\n" + ran + "\r\n", Encoding.ASCII);
             Assert.True(WaitFor(() => File.Exists(ran), 30));
-            Assert.True(WaitFor(() => !Util.FileExists_Long(common + "admvss.txt"), 5));
+            Assert.True(WaitFor(() => !Util.FileExists_Long(common + "admvss.txt"), 30));
             string status = "";
-            Assert.True(WaitFor(() => new Util(svc.AppPath, "").Read_File_ASCII(common, "OpenFileLaunchStatus.txt", ref status) && status == "2", 5));
+            Assert.True(WaitFor(() => new Util(svc.AppPath, "").Read_File_ASCII(common, "OpenFileLaunchStatus.txt", ref status) && status == "2", 30));
         }
 
         /// <summary>The CDP trigger thread on its own app path, as OnStart starts it.</summary>

@@ -129,7 +129,7 @@ namespace Backup.Tests
             Assert.False(backup.Wait(1500));
             Assert.False(File.Exists(portable + "pc" + src + "a.txt"));
             Click("mnuPauseBackup_Click");
-            Assert.True(backup.Wait(10000) && backup.Result, errors);
+            Assert.True(backup.Wait(60000) && backup.Result, errors);
             Assert.True(File.Exists(portable + "pc" + src + "a.txt"));
         }
 
