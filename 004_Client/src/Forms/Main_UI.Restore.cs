@@ -207,7 +207,7 @@ namespace Client.Forms
             RunRestore(sSetFile, sVersion);
         }
 
-        /// <summary>Runs UIRestore on the set file with the progress panel shown; returns when the restore has ended.</summary>
+        /// <summary>Runs UIRestore on the set file with the progress panel shown; returns when the restore has ended (and quits when a close stopped it).</summary>
         private void RunRestore(string sSetFile, string sVersion)
         {
             bRestoreIsRunning = true;
@@ -217,12 +217,13 @@ namespace Client.Forms
             pnl_MainUI_ProgRest.Visible = true;
             pnl_MainUI_ProgRest.BringToFront();
             new UIRestore(Handle.ToInt64(), objGlobal).cont_Restore(false, sSetFile, sVersion);
+            if (bCloseAfterBackup)
+                ApplicationClose();
         }
 
-        /// <summary>The end of a restore: the progress panel goes, the tree and list are usable again.</summary>
+        /// <summary>The end of a restore: the progress panel goes, the tree and list are usable again (UIRestore clears the running flag when its run returns, so a close that stopped it quits then).</summary>
         public void RestoreEnd()
         {
-            bRestoreIsRunning = false;
             bRestoreShowProgreesPanel = false;
             SetResetRestoreProgressctl(false);
             pnl_MainUI_ProgRest.Visible = false;
@@ -230,7 +231,7 @@ namespace Client.Forms
             ShowProcessing(false, "");
         }
 
-        /// <summary>The summary of a backup or restore: Yes opens the logs, OK the destination; none for a backup the close stopped.</summary>
+        /// <summary>The summary of a backup or restore: Yes opens the logs, OK the destination; none for a backup or restore the close stopped.</summary>
         public DialogResult DisplaySummary(string sSummary, bool bBackup)
         {
             if (InvokeRequired)

@@ -328,9 +328,9 @@ namespace Client.Forms
         }
 
         /// <summary>
-        /// Saves the window's place and size for the next start and quits. A backup asked to stop still
-        /// runs while its loop (ExecuteThread) pumps the messages and would take the quit: the window
-        /// hides, and the run's end (pictBackup_Now) quits.
+        /// Saves the window's place and size for the next start and quits. A backup or restore asked to stop
+        /// still runs while its loop (ExecuteThread) pumps the messages and would take the quit: the window
+        /// hides, and the run's end (pictBackup_Now, RunRestore) quits.
         /// </summary>
         private void ApplicationClose()
         {
@@ -352,7 +352,7 @@ namespace Client.Forms
             {
                 Write_Trace("ApplicationClose: " + ex.Message);
             }
-            bCloseAfterBackup = bBackupIsRunning;
+            bCloseAfterBackup = bBackupIsRunning || bRestoreIsRunning;
             if (bCloseAfterBackup)
                 Hide();
             else

@@ -565,6 +565,8 @@ namespace Client.Forms
                 // Size and position must be restored before anything below that is laid out from
                 // this.Width and this.Height.
                 LoadFormSizePosition();
+                // A saved size equal to the designer's (1020 x 679) raises no Resize, so the layout runs here too.
+                Form1_Resize(this, EventArgs.Empty);
                 Util objUtil = new Util(GlobalOp.sLogPath, GlobalOp.sEXEPath);
 
                 //During MainUI_Progress, disable all the UI controls except for the Close button.
