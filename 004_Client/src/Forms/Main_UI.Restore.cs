@@ -651,20 +651,20 @@ namespace Client.Forms
             pnl_SearchPage.Visible = true;
         }
 
-        /// <summary>Back from the search or trash list to the backed-up tree (and the blue strip's archive cleanup).</summary>
+        /// <summary>Back from the search or trash list to the backed-up tree (and the blue strip's schedule restore).</summary>
         private void CloseSearchWindow()
         {
             if (!CheckforOperationComplete())
                 return;
             IsSearchWindow = false;
             IsTrashSearch = false;
-            splitContainer2.Panel2Collapsed = false;
+            splitContainer2.Panel2Collapsed = true;
             lbl_Header.Text = "Restore";
             pnl_SearchIcons.Visible = false;
             pnl_SearchPage.Visible = false;
             pnl_TrashIcons.Visible = false;
             pnl_RestoreIcons.Visible = true;
-            pnl_Sync.Visible = !IsNoMirrorPath();
+            pnl_RestoreSch.Visible = true;
             pic_Back.Visible = false;
             listView_Search.Visible = false;
             TreeView_Remote.Visible = true;

@@ -303,16 +303,9 @@ namespace Client.Forms
                 //Backup and restore alignment in blue strip panel
                 pnl_RestoreSch.Location = new Point(lbl_BlueStrip.Width - (pnl_RestoreSch.Width + 15) - pictHelp.Width, 5);
 
-                // Where the restore icons go depends on the IDRIVEAPPLICATION mode. In mode 4 they
-                // are moved further left by the width of pnl_RestoreSch so the two do not overlap.
-                if (Client.Utility.UserDetails.IDRIVEAPPLICATION != 4)
-                {
-                    pnl_RestoreIcons.Location = new Point(lbl_BlueStrip.Width - (pnl_RestoreIcons.Width + 20) - pictHelp.Width, 3);
-                }
-                if (Client.Utility.UserDetails.IDRIVEAPPLICATION == 4)
-                {
-                    pnl_RestoreIcons.Location = new Point(lbl_BlueStrip.Width - (pnl_RestoreIcons.Width + 20) - pictHelp.Width - pnl_RestoreSch.Width, 3);
-                }
+                // The restore icons are moved left by the width of pnl_RestoreSch, which the restore
+                // tree shows beside them in every mode, so the two do not overlap.
+                pnl_RestoreIcons.Location = new Point(lbl_BlueStrip.Width - (pnl_RestoreIcons.Width + 20) - pictHelp.Width - pnl_RestoreSch.Width, 3);
                 
                 // Modes 2 and 3 also place the portable restore panel (refresh and delete, no
                 // trash), which sits 7 px from the top instead of 3; the restore icons show.
