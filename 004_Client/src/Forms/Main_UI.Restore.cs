@@ -216,6 +216,8 @@ namespace Client.Forms
             SetResetRestoreProgressctl(true);
             pnl_MainUI_ProgRest.Visible = true;
             pnl_MainUI_ProgRest.BringToFront();
+            // The run pumps the window's messages until it ends: the button lets go of the mouse first, as Backup now does.
+            pictRestore.Capture = false;
             new UIRestore(Handle.ToInt64(), objGlobal).cont_Restore(false, sSetFile, sVersion);
             if (bCloseAfterBackup)
                 ApplicationClose();
