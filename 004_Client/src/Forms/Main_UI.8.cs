@@ -646,10 +646,10 @@ namespace Client.Forms
 		{
 			try
 			{
-				// Keeps the label right-aligned 20 pixels to the left of the online backup button
-				// whenever its text width changes, for example a 150-pixel label beside a button
-				// at Left 600 is placed at X 430.
-				this.lblStorageSpace.Location = new Point(this.pic_BriveDorOnlineBackup.Left - this.lblStorageSpace.Width - 20, this.pic_BriveDorOnlineBackup.Top + 6);
+				// Keeps the label right-aligned 20 pixels to the left of the quota (its alert icon when shown), or of the
+				// online backup button where the quota is hidden, whenever its text width changes: they share the row.
+				Control anchor = pic_QuotaAlert.Visible ? pic_QuotaAlert : lbl_Quota.Visible ? (Control)lbl_Quota : pic_BriveDorOnlineBackup;
+				this.lblStorageSpace.Location = new Point(anchor.Left - this.lblStorageSpace.Width - 20, this.pic_BriveDorOnlineBackup.Top + 6);
 			}
 			catch
 			{

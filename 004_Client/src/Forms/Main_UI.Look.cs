@@ -188,10 +188,11 @@ namespace Client.Forms
                 pnl_OpMessage.Location = new Point((pnl_OpMessage.Parent.Width - pnl_OpMessage.Width) / 2, (pnl_OpMessage.Parent.Height - pnl_OpMessage.Height) / 2);
         }
 
-        /// <summary>The quota alert icon follows the quota text (the bar stays in the upgrade panel, right of it).</summary>
+        /// <summary>The quota alert icon and the device's space label (left of it) follow the quota text (the bar stays in the upgrade panel, right of it).</summary>
         private void lbl_Quota_LocationChanged(object sender, EventArgs e)
         {
             lbl_Quota_SizeChanged(sender, e);
+            lblStorageSpace_SizeChanged(sender, e);
         }
 
         /// <summary>

@@ -874,6 +874,7 @@ namespace Client.Forms
             this.lblStorageSpace.Text = "";
             this.lblStorageSpace.Click += new System.EventHandler(this.lblStorageSpace_Click);
             this.lblStorageSpace.SizeChanged += new System.EventHandler(this.lblStorageSpace_SizeChanged);
+            this.lblStorageSpace.LocationChanged += new System.EventHandler(this.lblStorageSpace_SizeChanged);
             this.lblStorageSpace.Cursor = System.Windows.Forms.Cursors.Hand;
             // 
             // label4
