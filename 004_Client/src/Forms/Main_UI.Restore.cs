@@ -216,8 +216,9 @@ namespace Client.Forms
             SetResetRestoreProgressctl(true);
             pnl_MainUI_ProgRest.Visible = true;
             pnl_MainUI_ProgRest.BringToFront();
-            // The run pumps the window's messages until it ends: the button lets go of the mouse first, as Backup now does.
-            pictRestore.Capture = false;
+            // The run pumps the window's messages until it ends: the button (or the strip's restore icon of the search
+            // or trash list) lets go of the mouse first, as Backup now does.
+            pictRestore.Capture = Restore_Search.Capture = Restore_Trash.Capture = false;
             new UIRestore(Handle.ToInt64(), objGlobal).cont_Restore(false, sSetFile, sVersion);
             if (bCloseAfterBackup)
                 ApplicationClose();
