@@ -15,7 +15,7 @@ namespace IDComponent.Utility
         {
             try
             {
-                File.WriteAllText(sPath + sFileName, sContent, encoding);
+                File.WriteAllText(ProfileFile(sPath, sFileName), sContent, encoding);
                 return true;
             }
             catch (Exception ex)

@@ -92,7 +92,7 @@ namespace IDComponent.Utility
             return sValue == "1";
         }
 
-        /// <summary>The INI file sFile in the folder sPath; callers give the folder with or without its closing separator.</summary>
+        /// <summary>The file sFile (an INI file, or a text file of WriteFile) in the folder sPath; callers give the folder with or without its closing separator.</summary>
         static string ProfileFile(string sPath, string sFile)
         {
             return string.IsNullOrEmpty(sPath) || sPath.EndsWith("\\") || sPath.EndsWith("/") || sFile.StartsWith("\\") ? sPath + sFile : sPath + "\\" + sFile;

@@ -1386,7 +1386,7 @@ namespace Client.Forms
             string sKeyStatus = "";
             try
             {
-                objUtil.ReadUserProfile(GlobalOp.sLogPath + IBCOMMON + Path.DirectorySeparatorChar + textBox_Username.Text.Trim() + Path.DirectorySeparatorChar, IBWINSERVERINI, ELMERAIDRIVE, "KEYSTATUS", ref sKeyStatus);
+                objUtil.ReadUserProfile(GlobalOp.sLogPath + IBCOMMON + Path.DirectorySeparatorChar + strPvtUserName.Trim() + Path.DirectorySeparatorChar, IBWINSERVERINI, ELMERAIDRIVE, "KEYSTATUS", ref sKeyStatus);
 
                 // The default key needs no input, so it passes immediately.
                 if (rbDefaultKey.Checked)
