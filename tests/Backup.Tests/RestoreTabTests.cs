@@ -245,6 +245,20 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void RestoreFromTheTrashListWritesTheDeletedFileToTheTypedDestination()
+        {
+            var store = new IDComponent.BackupRestore.FileStore(m_Portable);
+            store.Delete(new[] { "/pc" + m_Source + "docs/notes.txt" });
+            Click("pictureBox1_Click");
+            SearchList().Items.Cast<ListViewItem>().Single(i => i.Text.EndsWith("docs/notes.txt")).Checked = true;
+            Field<TextBox>("txtbox_RestoreDestination").Text = m_Source + "../fromtrash";
+            Click("Restore_Trash_Click");
+            store.MoveToOriginal(new[] { "/pc" + m_Source + "docs/notes.txt" });
+            Assert.True(File.Exists(m_Source + "../fromtrash/notes.txt"), Trace());
+            Assert.Equal("notes", File.ReadAllText(m_Source + "../fromtrash/notes.txt"));
+        }
+
+        [Fact]
         public void RefreshRefusedWhileAListingRunsDoesNotBlockTheNextOne()
         {
             Main_UI.m_OperComplete.IsAuthlistComplete = false;

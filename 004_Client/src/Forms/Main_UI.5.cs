@@ -491,7 +491,9 @@ namespace Client.Forms
                         }
                         else if ((UserDetails.IDRIVEAPPLICATION == 2) || (UserDetails.IDRIVEAPPLICATION == 3) || ((UserDetails.IDRIVEAPPLICATION == 4) && (UserDetails.GetUserDetailsObj().bIsRsyncUser)))
                         {
-                            bfilesize = Environment.NewLine + listView_Search.m_ListViewControl.CheckedItems[i].Text + ":" + Util.GetProperBytes(listView_Search.m_ListViewControl.CheckedItems[i].SubItems[1].Text);
+                            // A row of the trash list names the item's original path; the portable folder keeps it
+                            // under .trash/ at that path (where put back takes it from), so the restore reads it there.
+                            bfilesize = Environment.NewLine + (IsTrashSearch ? "/.trash" : "") + listView_Search.m_ListViewControl.CheckedItems[i].Text + ":" + Util.GetProperBytes(listView_Search.m_ListViewControl.CheckedItems[i].SubItems[1].Text);
                         }
 
                         objRestoreItems.Append(bfilesize);
