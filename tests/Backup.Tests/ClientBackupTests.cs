@@ -156,6 +156,23 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void ItemsCheckedBelowTheRootDriveBackUp()
+        {
+            File.WriteAllText(home + "docs/a.txt", "a");
+            File.WriteAllText(home + "notes.txt", "n");
+            TreeViewAdv tree = Get<TreeViewAdv>("_treeView_Local");
+            TreeNodeAdv node = Child(tree.Root.Children[0], "/");
+            foreach (string name in home.Trim('/').Split('/'))
+                node = Child(node, name);
+            Check(Child(node, "docs"));
+            Check(Child(node, "notes.txt"));
+            Assert.Equal(new[] { home + "docs/", home + "notes.txt" }, Get<ListView>("Sch_LV_bkset").Items.Cast<ListViewItem>().Select(i => i.Text.Replace('\\', '/')).OrderBy(t => t));
+            Assert.Contains("Files backed up now: 2", BackupNow());
+            Assert.Equal("a", File.ReadAllText(portable + "docs/a.txt"));
+            Assert.Equal("n", File.ReadAllText(portable + "notes.txt"));
+        }
+
+        [Fact]
         public void BackupWithNothingSelectedIsRefused()
         {
             string message = null;

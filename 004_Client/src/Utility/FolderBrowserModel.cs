@@ -280,10 +280,11 @@ namespace Client.Utility
                         break;
                 }
                 // A bare drive letter from the "My Local" level becomes a root, for example "C"
-                // becomes "C:\"; a root without a letter ("/") is one already.
+                // becomes "C:\"; a root without a letter ("/") is one already and its children are
+                // joined to it as it stands ("/tmp", not "/\tmp").
                 if (path.Length == 1 && path != "/")
                     path = path + ":\\";
-                if (!path.EndsWith("\\"))
+                if (!path.EndsWith("\\") && path != "/")
                     path = path + "\\";
 
                 //  Begin search for '*.*'
@@ -749,8 +750,9 @@ namespace Client.Utility
                                             {
                                                 // Only the drive letter is kept, for example "C:\"
                                                 // becomes "C". GetLocalFolderContents expands it
-                                                // back to "C:\".
-                                                string s = item.Trim().Substring(0, 1);
+                                                // back to "C:\". A root without a letter (a mount
+                                                // point such as "/" or "/mnt/usb") stays whole.
+                                                string s = item.Trim().EndsWith(":\\") ? item.Trim().Substring(0, 1) : item.Trim();
                                                 FolderItem folderitem = new FolderItem(s, node, this);
                                                 items.Add(folderitem);
                                             }
