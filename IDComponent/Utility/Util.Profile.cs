@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
+using System.Threading;
 using IDComponent.AppResource;
 
 namespace IDComponent.Utility
@@ -49,12 +50,15 @@ namespace IDComponent.Utility
         /// <summary>
         /// Writes the key into the section of the INI file sFile of the folder sPath, as
         /// WritePrivateProfileString does: the key or the section is added when missing, the file is created.
+        /// The file is held against the other programs (the client, the tray and the service share Settings.ini)
+        /// from the read to the write, so that no program's key is lost.
         /// </summary>
         public void WriteUserProfile(string sPath, string sFile, string sSection, string sKey, string sValue)
         {
             try
             {
                 lock (profileLock)
+                using (HoldProfile(ProfileFile(sPath, sFile)))
                 {
                     var lines = new List<string>(ReadProfileLines(ProfileFile(sPath, sFile)));
                     int start, end;
@@ -96,6 +100,28 @@ namespace IDComponent.Utility
         static string ProfileFile(string sPath, string sFile)
         {
             return string.IsNullOrEmpty(sPath) || sPath.EndsWith("\\") || sPath.EndsWith("/") || sFile.StartsWith("\\") ? sPath + sFile : sPath + "\\" + sFile;
+        }
+
+        /// <summary>Holds the INI file sFile for one read-change-write: an exclusive lock of the file sFile.lock beside it,
+        /// waited for up to about 10 seconds (FileShare doesn't reach other processes under Mono, a lock does).</summary>
+        static FileStream HoldProfile(string sFile)
+        {
+            for (int i = 0; ; i++)
+            {
+                var hold = new FileStream(sFile + ".lock", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+                try
+                {
+                    hold.Lock(0, 1);
+                    return hold;
+                }
+                catch (IOException)
+                {
+                    hold.Dispose();
+                    if (i == 400)
+                        throw;
+                    Thread.Sleep(25);
+                }
+            }
         }
 
         static string[] ReadProfileLines(string sFile)

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Text;
 using System.Threading;
@@ -104,6 +105,26 @@ namespace Backup.Tests
             }
             Assert.Equal("3", File.ReadAllText(m_App + "backup_term.txt").Trim('\0', '\uFEFF', ' '));
             Assert.Equal("0", m_Util.CustomXMLReadTagValue(m_Common, "ScheduleData.txt", "status"));
+        }
+
+        [Fact]
+        public void TwoProgramsWritingSettingsAtOnceKeepEveryKey()
+        {
+            // Two processes (as the client and the tray at a login) write 200 keys each into Settings.ini at the same time.
+            var writers = new Process[2];
+            for (int p = 0; p < 2; p++)
+                writers[p] = Process.Start(new ProcessStartInfo("csharp", "-r:" + typeof(Util).Assembly.Location + " -e 'for (int i = 0; i < 200; i++) new IDComponent.Utility.Util()" +
+                    ".WriteUserProfile(@\"" + m_Common + "\", \"Settings.ini\", \"Settings\", \"key" + p + "_\" + i, \"1\");'") { UseShellExecute = false });
+            foreach (Process writer in writers)
+                writer.WaitForExit();
+            string value = "";
+            for (int i = 0; i < 400; i++)
+            {
+                m_Util.ReadUserProfile(m_Common, "Settings.ini", "Settings", "key" + i / 200 + "_" + i % 200, ref value);
+                Assert.Equal("1", value);
+            }
+            m_Util.ReadUserProfile(m_Common, "Settings.ini", "Settings", "UserName", ref value);
+            Assert.Equal("alice", value);
         }
 
         [Fact]
