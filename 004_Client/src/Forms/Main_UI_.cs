@@ -941,8 +941,9 @@ namespace Client.Forms
             try
             {
                 // When MainUIMAX is "1", the saved size is ignored and the window fills the
-                // primary working area at (0,0). The bounds before maximizing are kept for
-                // restoring later.
+                // primary working area at (0,0), set at once: a height set alone runs the layout,
+                // whose DoEvents makes Mono lose a width set after it. The bounds before
+                // maximizing are kept for restoring later.
                 objUtil.ReadUserProfile(objGlobalOp.sLogPath + IBCOMMON + "\\", IBWINIDRIVEINI, "NDPI", "MainUIMAX", ref strMaxFlag);
                 objUtil.ReadUserProfile(objGlobalOp.sLogPath + IBCOMMON + "\\", IBWINIDRIVEINI, "NDPI", "MainUIWidth", ref strWidth);
 
@@ -950,9 +951,7 @@ namespace Client.Forms
                 {
                     this.pic_Maximize.Image = Backup.Properties.Resources.ide_ico_fitsize_nor;
                     this.m_prvFormPosition = this.Bounds;
-                    this.Height = Screen.PrimaryScreen.WorkingArea.Height;
-                    this.Width = Screen.PrimaryScreen.WorkingArea.Width;
-                    this.Location = new Point(0, 0);
+                    this.Bounds = new Rectangle(Point.Empty, Screen.PrimaryScreen.WorkingArea.Size);
                     m_WindowMaximized = true;
                 }
                 else if ((strWidth != "" && strWidth != "0"))
