@@ -425,9 +425,10 @@ namespace Client.Forms
                 pic_UsernameDownArrow.Location = new Point(this.Width - (vSpaceFromRight + 20), 14);
                 int vSpaceFromRight1 = this.Width - pic_UsernameDownArrow.Location.X;
                 lbl_UserName.Location = new Point(this.Width - (vSpaceFromRight1 + lbl_UserName.Width), lbl_UserName.Location.Y);
-                // The upgrade panel sits 15 px under the top-right panel and 6 px from the
-                // window's right edge.
-                pnl_Upgrade.Location = new Point((this.Width - (pnl_Upgrade.Width + 6)), pnl_TopRight.Bottom + 15);
+                // The help panel sits 6 px from the window's right edge and the upgrade panel 15 px
+                // under the top-right panel, just left of it, so neither covers the other.
+                pnl_Help.Left = this.Width - (pnl_Help.Width + 6);
+                pnl_Upgrade.Location = new Point(pnl_Help.Left - pnl_Upgrade.Width, pnl_TopRight.Bottom + 15);
 
                 if (Client.Utility.UserDetails.IDRIVEAPPLICATION == 2 ||
                     Client.Utility.UserDetails.IDRIVEAPPLICATION == 3)
