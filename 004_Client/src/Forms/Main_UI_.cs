@@ -425,9 +425,10 @@ namespace Client.Forms
                 pic_UsernameDownArrow.Location = new Point(this.Width - (vSpaceFromRight + 20), 14);
                 int vSpaceFromRight1 = this.Width - pic_UsernameDownArrow.Location.X;
                 lbl_UserName.Location = new Point(this.Width - (vSpaceFromRight1 + lbl_UserName.Width), lbl_UserName.Location.Y);
-                // The upgrade panel sits 15 px under the top-right panel and 6 px from the
-                // window's right edge.
-                pnl_Upgrade.Location = new Point((this.Width - (pnl_Upgrade.Width + 6)), pnl_TopRight.Bottom + 15);
+                // The help panel sits 6 px from the window's right edge and the upgrade panel 15 px
+                // under the top-right panel, just left of it, so neither covers the other.
+                pnl_Help.Left = this.Width - (pnl_Help.Width + 6);
+                pnl_Upgrade.Location = new Point(pnl_Help.Left - pnl_Upgrade.Width, pnl_TopRight.Bottom + 15);
 
                 if (Client.Utility.UserDetails.IDRIVEAPPLICATION == 2 ||
                     Client.Utility.UserDetails.IDRIVEAPPLICATION == 3)
@@ -941,8 +942,9 @@ namespace Client.Forms
             try
             {
                 // When MainUIMAX is "1", the saved size is ignored and the window fills the
-                // primary working area at (0,0). The bounds before maximizing are kept for
-                // restoring later.
+                // primary working area at (0,0), set at once: a height set alone runs the layout,
+                // whose DoEvents makes Mono lose a width set after it. The bounds before
+                // maximizing are kept for restoring later.
                 objUtil.ReadUserProfile(objGlobalOp.sLogPath + IBCOMMON + "\\", IBWINIDRIVEINI, "NDPI", "MainUIMAX", ref strMaxFlag);
                 objUtil.ReadUserProfile(objGlobalOp.sLogPath + IBCOMMON + "\\", IBWINIDRIVEINI, "NDPI", "MainUIWidth", ref strWidth);
 
@@ -950,9 +952,7 @@ namespace Client.Forms
                 {
                     this.pic_Maximize.Image = Backup.Properties.Resources.ide_ico_fitsize_nor;
                     this.m_prvFormPosition = this.Bounds;
-                    this.Height = Screen.PrimaryScreen.WorkingArea.Height;
-                    this.Width = Screen.PrimaryScreen.WorkingArea.Width;
-                    this.Location = new Point(0, 0);
+                    this.Bounds = new Rectangle(Point.Empty, Screen.PrimaryScreen.WorkingArea.Size);
                     m_WindowMaximized = true;
                 }
                 else if ((strWidth != "" && strWidth != "0"))
