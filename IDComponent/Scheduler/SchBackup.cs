@@ -100,19 +100,23 @@ namespace IDComponent.Scheduler
 
         /// <summary>
         /// The transfer starts here: the files listed in sFilesFrom go through the transfer engine
-        /// (IDComponent.BackupRestore.Backup) to the user's account, signed in with the password the
-        /// login stored (IBCOMMON\&lt;user&gt;\&lt;user&gt;.txt).
+        /// (IDComponent.BackupRestore.Backup) to the portable folder where the client's Backup now sends them
+        /// (&lt;drive&gt;\StrPortablePath\&lt;user&gt;\&lt;computer&gt;\ on the drive it saved as PortableDrive), else to
+        /// the user's account, signed in with the password the login stored (IBCOMMON\&lt;user&gt;\&lt;user&gt;.txt).
         /// </summary>
         bool RunBackup(string sUser, string sFilesFrom, string sCaller, string sOperation, int iState, bool bFlag)
         {
             string sErrors = "";
             string sSession = "";
+            string sDrive = "";
+            objUtil.ReadUserProfile(APPPATH + IBCOMMON + "\\", objUtil.IBWINIDRIVEINI, objUtil.ELMERAIDRIVE, "PortableDrive", ref sDrive);
+            string sPortable = sDrive == "" ? "" : (Path.IsPathRooted(sDrive) ? sDrive.TrimEnd('/', '\\') + "\\" : sDrive + ":\\") + IDCommon.Resources.GetResource("StrPortablePath") + "\\" + sUser + "\\";
             Util.CreateTimeStampFile(ref sSession);
             var strucParams = new GlobalType.StructParams
             {
                 sUsername = sUser, sPassword = objUtil.ReadStoredPassword(sUser), sOpType = "Backup",
                 OpName = iState == (int)CurrentSchedulerState.SystemState.CDP_BACKUP ? "cdp" : "schbackup",
-                sDestination = "/", sBksetFile = sFilesFrom, sAppDataPath = APPPATH, sExePath = EXEPATH, sCLUTempPath = "BackupTemp",
+                sDestination = sPortable == "" ? "/" : sPortable + objUtil.GetCompName(sUser) + "\\", sPortablePath = sPortable, sBksetFile = sFilesFrom, sAppDataPath = APPPATH, sExePath = EXEPATH, sCLUTempPath = "BackupTemp",
                 sCLUCloseFile = SCH_TERM_FILE, sSessionFile = sSession
             };
             bool bDone = new BackupRestore.Backup().DoBackup(strucParams, ref sErrors, 0, null);

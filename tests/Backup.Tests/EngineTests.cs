@@ -83,6 +83,16 @@ namespace Backup.Tests
                 new SchBackup(appPath, appPath).ExecuteSchBackup("test", "backup", 25, false);
                 Assert.Equal("1", File.ReadAllText(Path.Combine(root, due.TrimStart('/'))));
                 Assert.Equal("2", new Util(appPath, appPath).CustomXMLReadTagValue(appPath + "IBCOMMON\\", "ScheduleData.txt", "status"));
+                // With the client's drive saved the run lands in its portable folder and index, as its Backup now does.
+                string drive = NewFolder();
+                new Util(appPath, appPath).WriteUserProfile(appPath + "IBCOMMON\\", "Settings.ini", "Settings", "PortableDrive", drive);
+                ScheduleAt(appPath, "Due", -1);
+                new SchBackup(appPath, appPath).ExecuteSchBackup("test", "backup", 25, false);
+                Assert.Equal("changed", File.ReadAllText(drive + "BackupSuite/alice/" + Environment.MachineName.ToUpper() + due));
+                var ldb = new PortableEVSLDBOPerations(appPath, appPath);
+                ldb.DB_InitializeDB(appPath, "alice", 0);
+                Assert.Equal("7", ldb.DB_GetUsedQuotaFromLDB());
+                ldb.DB_UnInitializeDB();
             }
             finally
             {
@@ -121,6 +131,10 @@ namespace Backup.Tests
                 Assert.Equal(new[] { 1, 2 }, versions.Select(v => v.Version));
                 Assert.Contains(Directory.GetFiles(appPath + "IBCOMMON/Session/Backup"),
                     log => IDComponent.Log.LogManager.Instance.GetLogSummarySection(log).Contains("Files backed up now: 1"));
+                string drive = NewFolder();
+                util.WriteUserProfile(ibcommon, "Settings.ini", "Settings", "PortableDrive", drive);
+                util.WriteFile(ibcommon + "alice\\", "TempCDPList.txt", local + Environment.NewLine, Encoding.Unicode);
+                Assert.True(WaitFor(() => File.Exists(drive + "BackupSuite/alice/" + Environment.MachineName.ToUpper() + local)));
             }
             finally
             {
