@@ -57,10 +57,11 @@ namespace IDComponent.Utility
         {
             try
             {
+                string sIniFile = ProfileFile(sPath, sFile);
                 lock (profileLock)
-                using (HoldProfile(ProfileFile(sPath, sFile)))
+                using (HoldProfile(sIniFile))
                 {
-                    var lines = new List<string>(ReadProfileLines(ProfileFile(sPath, sFile)));
+                    var lines = new List<string>(ReadProfileLines(sIniFile));
                     int start, end;
                     FindSection(lines.ToArray(), sSection, out start, out end);
                     string entry = sKey + "=" + sValue;
@@ -79,7 +80,7 @@ namespace IDComponent.Utility
                         else
                             lines.Insert(end, entry);
                     }
-                    File.WriteAllLines(ProfileFile(sPath, sFile), lines.ToArray());
+                    File.WriteAllLines(sIniFile, lines.ToArray());
                 }
             }
             catch (Exception ex)
