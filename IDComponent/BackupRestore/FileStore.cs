@@ -78,7 +78,7 @@ namespace IDComponent.BackupRestore
     public class FileStore : IFileStore
     {
         private const string VERSIONS = ".versions";
-        private const string TRASH = ".trash";
+        public const string TRASH = ".trash";
         private readonly string m_Root;
         private readonly string m_AsideRoot;
         public long TotalQuota;

@@ -493,7 +493,7 @@ namespace Client.Forms
                         {
                             // A row of the trash list names the item's original path; the portable folder keeps it
                             // under .trash/ at that path (where put back takes it from), so the restore reads it there.
-                            bfilesize = Environment.NewLine + (IsTrashSearch ? "/.trash" : "") + listView_Search.m_ListViewControl.CheckedItems[i].Text + ":" + Util.GetProperBytes(listView_Search.m_ListViewControl.CheckedItems[i].SubItems[1].Text);
+                            bfilesize = Environment.NewLine + (IsTrashSearch ? "/" + IDComponent.BackupRestore.FileStore.TRASH : "") + listView_Search.m_ListViewControl.CheckedItems[i].Text + ":" + Util.GetProperBytes(listView_Search.m_ListViewControl.CheckedItems[i].SubItems[1].Text);
                         }
 
                         objRestoreItems.Append(bfilesize);
