@@ -147,7 +147,7 @@ namespace BackupTray
             Directory.CreateDirectory(LOCALPATH + IBCOMMON + "\\");
             objUtil = new Util(LOCALPATH, FILEPATHNAME);
             // Checked before any window exists, so a second tray ends at once.
-            if (IsOtherInstanceRunning())
+            if (Util.IsOtherInstanceRunning(LOCALPATH + IBCOMMON + "\\", "BackupTray"))
                 Environment.Exit(0);
 
             InitializeComponent();
@@ -169,33 +169,6 @@ namespace BackupTray
             }
             if (strStartArg == "senderr")
                 Shown += (s, e) => OpenSendErrReport();
-        }
-
-        /// <summary>
-        /// One tray at a time: the named mutex of Main holds only inside one process under Mono, so
-        /// the tray also keeps its process id in IBCOMMON\BackupTray.pid. Another live BackupTray
-        /// process under that id means another tray runs; otherwise the file takes this process's id.
-        /// </summary>
-        private bool IsOtherInstanceRunning()
-        {
-            string sPidFile = LOCALPATH + IBCOMMON + "\\BackupTray.pid";
-            int nSelf = Process.GetCurrentProcess().Id, nPid;
-            try
-            {
-                if (File.Exists(sPidFile) && int.TryParse(File.ReadAllText(sPidFile).Trim(), out nPid) && nPid != nSelf)
-                {
-                    string sCmdLine = "/proc/" + nPid + "/cmdline";
-                    Process other = Process.GetProcessById(nPid);
-                    if (!other.HasExited && (other.ProcessName == "BackupTray" || (File.Exists(sCmdLine) && File.ReadAllText(sCmdLine).Contains("BackupTray.exe"))))
-                        return true;
-                }
-            }
-            catch (ArgumentException)
-            {
-                // No process has that id any more.
-            }
-            File.WriteAllText(sPidFile, nSelf.ToString());
-            return false;
         }
 
         #region Settings

@@ -41,6 +41,33 @@ namespace IDComponent.Utility
         }
 
         /// <summary>
+        /// One copy of a program at a time: a named mutex holds only inside one process under Mono, so the
+        /// program also keeps its process id in sFolder\&lt;exe name&gt;.pid. Another live process of that
+        /// program under that id means another copy runs; otherwise the file takes this process's id.
+        /// </summary>
+        public static bool IsOtherInstanceRunning(string sFolder, string sExeName)
+        {
+            string sPidFile = sFolder + sExeName + ".pid";
+            int nSelf = Process.GetCurrentProcess().Id, nPid;
+            try
+            {
+                if (File.Exists(sPidFile) && int.TryParse(File.ReadAllText(sPidFile).Trim(), out nPid) && nPid != nSelf)
+                {
+                    Process other = Process.GetProcessById(nPid);
+                    if (!other.HasExited && IsProcessOf(other, sExeName))
+                        return true;
+                }
+            }
+            catch (ArgumentException)
+            {
+                // No process has that id any more.
+            }
+            Directory.CreateDirectory(sFolder);
+            File.WriteAllText(sPidFile, nSelf.ToString());
+            return false;
+        }
+
+        /// <summary>
         /// True when the process runs the program of the name: its own name, or under Mono, where a managed
         /// program runs as the runtime (mono-sgen), the .exe among the runtime's arguments.
         /// </summary>

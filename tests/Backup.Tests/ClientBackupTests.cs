@@ -118,6 +118,11 @@ namespace Backup.Tests
             File.WriteAllText(home + "pics/p.jpg", "p");
             File.WriteAllText(home + "notes.txt", "v1");
             File.WriteAllText(home + "other.txt", "o");
+            // A last write time whose file time has the top bit of its low half set.
+            DateTime written = DateTime.Today.AddHours(9);
+            while ((written.ToFileTime() & 0x80000000L) == 0)
+                written = written.AddSeconds(1);
+            File.SetLastWriteTime(home + "other.txt", written);
             TreeViewAdv tree = Get<TreeViewAdv>("_treeView_Local");
             Get<FolderBrowserModel>("m_FBLocalModel").EnumMyFilesSet.Add(appPath + "home");
             tree.SelectedNode = tree.Root.Children[0];
@@ -126,6 +131,7 @@ namespace Backup.Tests
             Check(Child(homeNode, "docs"));
             Check(Child(homeNode, "pics"));
             Check(Child(homeNode, "notes.txt"));
+            Assert.Equal(written.ToString(), ((BaseItem)Child(homeNode, "other.txt").Tag).Date);
             Assert.Equal(3, Get<ListView>("Sch_LV_bkset").Items.Count);
             Assert.Equal(CheckState.Indeterminate, ((BaseItem)homeNode.Tag).IsChecked);
             ui.AddItemExcludeList("file", ((BaseItem)Child(Child(homeNode, "docs"), "skip.txt").Tag).ItemPath);

@@ -261,7 +261,7 @@ namespace Backup.Tests
             using (Process other = Process.Start(new ProcessStartInfo("sleep", "30") { UseShellExecute = false }))
             {
                 File.WriteAllText(pidFile, other.Id.ToString());
-                Assert.False((bool)Call("IsOtherInstanceRunning"));
+                Assert.False(Util.IsOtherInstanceRunning(m_Common, "BackupTray"));
                 other.Kill();
             }
             Assert.Equal(Process.GetCurrentProcess().Id.ToString(), File.ReadAllText(pidFile));

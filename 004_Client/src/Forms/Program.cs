@@ -30,7 +30,7 @@ namespace Client.Forms
 
                 using (mutex = new Mutex(false, "Global\\" + appGuid + appId))
                 {
-                    if (!mutex.WaitOne(0, false))
+                    if (!mutex.WaitOne(0, false) || Util.IsOtherInstanceRunning(Util.GetLocalPath() + ResourceDictionary.Resources.GetResource("IBCOMMON") + "\\", "Client"))
                         return;
                     Application.Run(new Main_UI(strExternalArgs, mutex));
                 }

@@ -335,9 +335,9 @@ namespace Client.Utility
                                     {
                                         // FILETIME is two 32-bit halves of a 64-bit count of
                                         // 100-ns ticks since 1601. The high half is shifted left
-                                        // 32 bits and the low half added. Out-of-range values
+                                        // 32 bits and the low half added as unsigned. Out-of-range values
                                         // throw, and the date is then left empty.
-                                        DateTime oDate = DateTime.FromFileTime((((long)f.ftLastWriteTime.dwHighDateTime) << 32) + f.ftLastWriteTime.dwLowDateTime);
+                                        DateTime oDate = DateTime.FromFileTime((((long)f.ftLastWriteTime.dwHighDateTime) << 32) + (uint)f.ftLastWriteTime.dwLowDateTime);
                                         sDate = oDate.ToString();
                                     }
                                     catch (Exception)
@@ -369,7 +369,7 @@ namespace Client.Utility
                                         FileSize = ((((long)f.nFileSizeHigh) << 32) + f.nFileSizeLow);
                                         try
                                         {
-                                            DateTime oDate = DateTime.FromFileTime((((long)f.ftLastWriteTime.dwHighDateTime) << 32) + f.ftLastWriteTime.dwLowDateTime);
+                                            DateTime oDate = DateTime.FromFileTime((((long)f.ftLastWriteTime.dwHighDateTime) << 32) + (uint)f.ftLastWriteTime.dwLowDateTime);
                                             sDate = oDate.ToString();
                                         }
                                         catch (Exception)
