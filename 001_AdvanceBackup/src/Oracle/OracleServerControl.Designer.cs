@@ -218,7 +218,12 @@ namespace AdvanceBackup.Oracle
                     MessageBoxForm.Show("Failed to perform the Oracle database restore operation. \r\nClick on the 'View Error Log' button to view the details.");
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex)
+            {
+                sError = ex.ToString();
+                Util util = new Util(ApplicationDetails.AppDataPath, ApplicationDetails.ExePath);
+                util.Write_Trace("Error in bgOracleRestore_DoWork. Reason : " + ex.ToString());
+            }
         }
 
         private void btnOracleRestore_Click(object sender, EventArgs e)
