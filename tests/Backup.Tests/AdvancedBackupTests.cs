@@ -229,6 +229,12 @@ namespace Backup.Tests
             Assert.Equal("rows", File.ReadAllText(Path.Combine(m_Root, "sql/MSSQLSERVER/Sales2.mdf")));
             Assert.Contains("Sales2\t", File.ReadAllText(Path.Combine(m_Root, "sql/MSSQLSERVER/databases.txt")));
             Assert.True(Field<Button>(tile, "btnViewErrorLog").Visible);
+
+            // The selected first dump removed: the dump that is now first shows its details.
+            list.Items[0].Selected = true;
+            Call(tile, "RemoveDMPFile", 0);
+            Assert.Equal("Bad", Field<TextBox>(tile, "txtDatabaseName").Text);
+            Assert.Equal("[Bad].dmp", Field<Label>(tile, "lblDMPFileName").Text);
         }
 
         [Fact]

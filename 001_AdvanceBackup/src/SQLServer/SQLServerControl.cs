@@ -752,6 +752,7 @@ namespace AdvanceBackup.SQLServer
                     txtRstDataFileName.Text = string.Empty;
                     txtRstLogFileName.Text = string.Empty;
                     bLoading = true;
+                    selectedIndex = -1;
                     if (lvwRstDatabases.m_ListViewControl.Items.Count > 0)
                     {
                         // Selects the row before the removed one, or the new first row when the
