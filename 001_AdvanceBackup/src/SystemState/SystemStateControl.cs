@@ -305,6 +305,7 @@ namespace AdvanceBackup.SystemState
                 // Start the process.           
                 Process process = Process.Start(processStartInfo);
                 StreamReader st = process.StandardOutput; // Wait for the completion of the activities.
+                st.ReadToEnd();
                 do
                 {
                     System.Threading.Thread.Sleep(1);
@@ -346,7 +347,7 @@ namespace AdvanceBackup.SystemState
                 string seventTxtPath = string.Format(@"{0}\{1}\{2}", sLocalAppPath, "IBCOMMON", sEventTxt);
                 Util.Delete(false, seventTxtPath);
                 if (!File.Exists(seventTxtPath))
-                    File.CreateText(seventTxtPath);
+                    File.CreateText(seventTxtPath).Dispose();
                 string sReadInputPath = string.Format(@"{0}\{1}", sLocalAppPath, sInputfileName);
                 Util.Delete(false, sReadInputPath);
 
