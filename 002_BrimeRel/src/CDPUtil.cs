@@ -168,7 +168,7 @@ namespace BrimeRel
                     {
                         objUtil.ReadBackupSetContent(BACKUPSET_NAME, strUserName, ref Global.g_arrDefBackupsetItems);
                     }
-                    catch { }
+                    catch { strSetFileTime = ""; }
                 }
                 Global.g_lLMD4BSD = strSetFileTime;
 
