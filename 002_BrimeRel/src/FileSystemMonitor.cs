@@ -289,6 +289,10 @@ namespace BrimeRel
                             System.Threading.Thread.Sleep(5000);
                             continue;
                         }
+                        if (readBytes == 0)
+                        {
+                            continue;
+                        }
                     }
                     catch
                     {
@@ -390,7 +394,7 @@ namespace BrimeRel
             SafeFileHandle objFileHandle = null;
             try
             {
-                objFileHandle = CreateFile(FilePath, EFileAccess.FILE_READ_DATA | EFileAccess.FILE_WRITE_DATA, EFileShare.Read | EFileShare.Write | EFileShare.Delete, IntPtr.Zero, ECreationDisposition.OpenExisting, EFileAttributes.BackupSemantics, IntPtr.Zero);
+                objFileHandle = CreateFile(FilePath, EFileAccess.FILE_READ_ATTRIBUTES, EFileShare.Read | EFileShare.Write | EFileShare.Delete, IntPtr.Zero, ECreationDisposition.OpenExisting, EFileAttributes.BackupSemantics, IntPtr.Zero);
                 if (objFileHandle.IsInvalid)
                 {
                     return false;
