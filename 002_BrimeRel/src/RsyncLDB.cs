@@ -59,7 +59,14 @@ namespace BrimeRel
             while (true)
             {
                 Thread.Sleep(10000);
-                objUtilLDB.AutoRsyncLDBRestore(GUID);
+                try
+                {
+                    objUtilLDB.AutoRsyncLDBRestore(GUID);
+                }
+                catch (Exception exc)
+                {
+                    objUtil.Write_Trace("ERROR MonitorLDBRecreation:" + exc.ToString());
+                }
             }
         }
 
