@@ -279,6 +279,12 @@ namespace BackupTray
                             lblInErrorCount.Text = Convert.ToString(nTotErrCnt) + " files";
                             lblBackedUpCount.Text = Convert.ToString(nTotBkdCnt) + " files";
 
+                            lblInSync.Visible = true;
+                            lblInSyncCount.Visible = true;
+                            lblBackedUp.Visible = true;
+                            lblBackedUpCount.Visible = true;
+                            lblMore.Visible = true;
+
                             objUtil.ReadUserProfile(LOCALPATH + IBCOMMON +
                                                     "\\", IBWINIDRIVEINI,
                                                     ELMERAIDRIVE, "ABORT_REASON_sch", ref strValue);  
