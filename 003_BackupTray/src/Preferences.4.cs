@@ -774,10 +774,10 @@ namespace BackupTray
                 {
                     sBitInfo = sBitInfo + "\r\n";
                 }
-                // If the file is missing or empty, sRemString is empty and Substring(2) throws, so
-                // the method returns false. Content of exactly two characters is replaced by the
+                // If the file is missing or empty, sRemString is empty and only the new value is
+                // written. Content of two characters or fewer is replaced by the
                 // new value alone.
-                sAppend = sBitInfo + sRemString.Substring(2);
+                sAppend = sBitInfo + (sRemString.Length > 2 ? sRemString.Substring(2) : "");
                 objUtil.WriteFile(LOCALPATH + "\\" + IBCOMMON + "\\", sFileName, sAppend, Encoding.Unicode);
                 return true;
             }
