@@ -929,7 +929,7 @@ namespace BackupTray
             public byte wProductType;
             public byte wReserved;
         }
-        [DllImport("kernel32.dll")]
+        [DllImport("kernel32.dll", CharSet = CharSet.Auto)]
         private static extern bool GetVersionEx(ref OSVERSIONINFOEX osVersionInfo);
 
         /// <summary>
