@@ -128,13 +128,17 @@ namespace Client.ClientTORBETOROperations
                     thrBackupEnum = new Thread(() => ThreadMethod(objExecute, objEngine, strucOptType, strucSearch, strucRename));
                 }
                 // If the abort or cancel flags are already set, the thread is never started and
-                // COMPLETE stays false.
+                // COMPLETE is set here instead.
                 if (!objGlobal.OPER_ABORT && !objGlobal.OPER_CANCEL)
                 {
                     // STATUS is raised just before Start so GetBackupThreadStatus reports running
                     // without a gap.
                     THREAD_ENGINE_STATUS = true;
                     thrBackupEnum.Start();
+                }
+                else
+                {
+                    THREAD_ENGINE_COMPLETE = true;
                 }
             }
             catch (Exception ex)
@@ -143,6 +147,9 @@ namespace Client.ClientTORBETOROperations
                 Util m_util = new Util(m_GlobalOperation.sLogPath, m_GlobalOperation.sEXEPath);
                 m_util.Write_Trace("Error in backup thread creation - " + ex.ToString());
                 m_util = null;
+                THREAD_ENGINE_ERROR = true;
+                THREAD_ENGINE_STATUS = false;
+                THREAD_ENGINE_COMPLETE = true;
             }
         }
         public delegate void AuthListOutputHandler(string authlist);
@@ -331,9 +338,10 @@ namespace Client.ClientTORBETOROperations
             {
                 THREAD_ENGINE_ERROR = true;
             }
-            // STATUS is not cleared on this path, so GetBackupThreadStatus keeps returning true
-            // after a backup or restore ends.
+            // STATUS is cleared here, so GetBackupThreadStatus returns false after a backup or
+            // restore ends.
             THREAD_ENGINE_COMPLETE = true;
+            THREAD_ENGINE_STATUS = false;
         }
 
         //Entry point for back ground thread
@@ -374,8 +382,8 @@ namespace Client.ClientTORBETOROperations
                 LaunchThread(objExecute, objEngine, strucOptType, strucSearch, strucRename, otherRestore);
                 int iCounter = 0;
                 // Polls every 2 ms and pumps messages about every 40 ms, so the window stays
-                // responsive while this call blocks. If the thread never started, COMPLETE stays
-                // false and this loop does not end.
+                // responsive while this call blocks. If the thread never started, LaunchThread has
+                // already set COMPLETE so this loop ends.
                 while (true)
                 {
                     iCounter++;
