@@ -111,8 +111,8 @@ namespace Client.ClientTORBETOROperations
                         Application.DoEvents();
                     }
                     // If the worker failed, m_RysncSize stays empty and the message box shows an
-                    // empty size; this branch never sets m_TotalSpaceUsed, so the return value is
-                    // whatever an earlier call left.
+                    // empty size; m_TotalSpaceUsed takes the same value, so an empty size is returned.
+                    m_TotalSpaceUsed = m_RysncSize;
                     m_MainUI.ShowProcessing(false, "Calculating Folder Size");
                     MessageBoxForm.Show(IDComponent.Utility.Util.GetMsg("Folder Size: {0}", m_RysncSize, ""), "", MessageBoxFormButtons.OK);
                 }
