@@ -232,6 +232,8 @@ namespace Backup.Tests
 
             Click("pictureBox1_Click");
             Assert.True(1 == SearchList().Items.Count, Trace());
+            Click("pictureBox3_Click");
+            Assert.False(Field<Panel>("pnl_OpMessage").Visible, "nothing ticked to move back, and the processing indicator stays");
             SearchList().Items[0].Checked = true;
             Click("pictureBox3_Click");
             Assert.True(File.Exists(stored + "memo.txt"), Trace());

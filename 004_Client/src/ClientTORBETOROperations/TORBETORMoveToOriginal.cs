@@ -117,8 +117,8 @@ namespace Client.ClientTORBETOROperations
 
 
                     // Nothing runs and no message is traced when the file list cannot be written
-                    // or nothing is ticked. The processing indicator shown above is left on in
-                    // that case.
+                    // or nothing is ticked. The processing indicator shown above is turned off
+                    // below in that case.
                     if (WritetoMoveFile(m_GlobalOp, objUtil))
                     {
                         if (objET.ThreadInterface(m_GlobalOp, objSearchMethods, objRenameDetail, ref sVerificationCheck, false))
@@ -190,6 +190,7 @@ namespace Client.ClientTORBETOROperations
                     // Reached on success and on every handled failure, so the next
                     // move-to-original is not blocked. Select-all is cleared because the checked
                     // rows may have been removed.
+                    ShowProcessing(false);
                     Client.Forms.Main_UI.m_OperComplete.IsMTOComplete = true;
                     this.listview_Search.ChkSelectAll = false;
                 }
