@@ -94,6 +94,8 @@ namespace Client.ClientTORBETOROperations
 
 
                         objEngine.sDestPath = m_UIForm.txtbox_RestoreDestination.Text;
+                        if (!objEngine.sDestPath.EndsWith("\\"))
+                            objEngine.sDestPath += "\\";
                     }
                 }
                 else
