@@ -1017,7 +1017,7 @@ namespace Client.Forms
                     // halves; masking the low word and shifting the high word gives X and Y, and
                     // they must be mapped to client space before being compared against the grip
                     // size.
-                    Point pos = new Point(m.LParam.ToInt32() & 0xffff, m.LParam.ToInt32() >> 16);
+                    Point pos = new Point((short)(m.LParam.ToInt32() & 0xffff), m.LParam.ToInt32() >> 16);
                     pos = this.PointToClient(pos);
                     // Corners are tested before edges so that a point within cGrip of two borders
                     // reports a diagonal resize; if the edge tests ran first, corners would only
