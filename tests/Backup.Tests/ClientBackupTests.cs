@@ -193,6 +193,17 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void AutomaticSelectionListsAFolderInsideAnotherOnce()
+        {
+            List<string> special = Get<TreeViewControl>("TVControl").EnumMyFilesSet;
+            special.Clear();
+            special.AddRange(new[] { appPath + "home", appPath + "home\\docs", appPath + "missing" });
+            OnDialog<UserControls.MessageBoxForm>(f => f.DialogResult = DialogResult.Yes);
+            Call("lbl_WaterMarkBkpset_Click", null, EventArgs.Empty);
+            Assert.Equal(new[] { home }, Get<ListView>("Sch_LV_bkset").Items.Cast<ListViewItem>().Select(i => i.Text.Replace('\\', '/')));
+        }
+
+        [Fact]
         public void StopEndsTheBackupWithTheFilesSentSoFar()
         {
             for (int i = 0; i < 6; i++)

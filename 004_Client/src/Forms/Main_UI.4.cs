@@ -335,8 +335,10 @@ namespace Client.Forms
                     System.Threading.Thread.Sleep(1);
                     bool value = false;
 
-                    for (int j = i + 1; j < Array.Length; j++)
+                    for (int j = 0; j < Array.Length; j++)
                     {
+                        if (j == i)
+                            continue;
                         System.Threading.Thread.Sleep(1);
 
                         // Every 50 comparisons the message pump runs, so large lists do not freeze
