@@ -106,10 +106,10 @@ namespace Client.Forms
                             foreach (string sLine in sAllLines)
                             {
                                 // TrimStart removes any number of leading slashes, so
-                                // "/Encrypted_Data/x" and "Encrypted_Data/x" are both caught. The
-                                // trailing slash in the match means a bare "Encrypted_Data" entry,
-                                // or one with a different case, is not blocked here.
-                                if (sLine.TrimStart('/').IndexOf("Encrypted_Data/") == 0)
+                                // "/Encrypted_Data/x" and "Encrypted_Data/x" are both caught. A
+                                // '/' is added first, so a bare "Encrypted_Data" entry is caught
+                                // too; one with a different case is not blocked here.
+                                if ((sLine.TrimStart('/') + "/").IndexOf("Encrypted_Data/") == 0)
                                 {
                                     ShowProcessing(false, "Sharing");
                                     MessageBoxForm.Show("File / folder sharing is not allowed for 'Encrypted_Data' folder.", "", MessageBoxFormButtons.OK);
@@ -220,13 +220,12 @@ namespace Client.Forms
                     string Pth = TreeView_Remote.m_treeViewAdv.SelectedNode.ToString();
 
                     
-                    // The Encrypted_Data test runs on the node text before it is normalised.
-                    // Backslash-separated text therefore only matches if it already uses '/' after
-                    // the leading slashes.
+                    // The Encrypted_Data test runs on the node text with backslashes turned into
+                    // '/' and a trailing '/' added, so the folder node itself is matched as well.
                     if (UserDetails.GetUserDetailsObj().bIsRsyncUser)
                     {
                         #region BlockQuotaEncryptedItems
-                        if (Pth.TrimStart('/').IndexOf("Encrypted_Data/") == 0)
+                        if ((Pth.Replace("\\", "/").TrimStart('/') + "/").IndexOf("Encrypted_Data/") == 0)
                         {
                             ShowProcessing(false, "Sharing");
                             MessageBoxForm.Show("File / folder sharing is not allowed for 'Encrypted_Data' folder.", "", MessageBoxFormButtons.OK);
