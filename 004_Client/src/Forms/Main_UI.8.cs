@@ -277,6 +277,7 @@ namespace Client.Forms
 			{
 				// The list is rebuilt on every drop-down, so drives plugged in or removed since
 				// the last open are picked up.
+				string selectedDrive = this.cmbbox_PortableDrive.Text;
 				this.cmbbox_PortableDrive.Items.Clear();
 				string[] logicalDrives = Environment.GetLogicalDrives();
 				foreach (string text in logicalDrives)
@@ -291,6 +292,11 @@ namespace Client.Forms
 					// catch block and stops adding further drives.
 					DriveInfo driveInfo = new DriveInfo(text2);
 					this.cmbbox_PortableDrive.Items.Add(text2);
+				}
+				int selectedIndex = this.cmbbox_PortableDrive.Items.IndexOf(selectedDrive);
+				if (selectedIndex >= 0)
+				{
+					this.cmbbox_PortableDrive.SelectedIndex = selectedIndex;
 				}
 			}
 			catch (Exception ex)
