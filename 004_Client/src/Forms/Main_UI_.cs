@@ -126,9 +126,9 @@ namespace Client.Forms
                 if (m.Msg == 0x84)
                 {
                     // The screen position is packed into LParam, with X in the low 16 bits and Y
-                    // in the high 16 bits. The X mask does not sign-extend, so a negative X on a
-                    // monitor left of the primary one comes out as a large positive number.
-                    Point pt = new Point(m.LParam.ToInt32() & 0x0000FFFF, m.LParam.ToInt32() >> 16);
+                    // in the high 16 bits. The X value is cast to short so a negative X on a
+                    // monitor left of the primary one keeps its sign.
+                    Point pt = new Point((short)(m.LParam.ToInt32() & 0x0000FFFF), m.LParam.ToInt32() >> 16);
 
                     // The hit-test arrives in screen coordinates, but the bands are measured
                     // against ClientSize, so the point is converted first.
