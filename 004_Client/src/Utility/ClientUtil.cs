@@ -390,7 +390,7 @@ namespace Client.Utility
                         {
                             if (sDbSyncstatus.Equals("2"))
                             {
-                                _objUtilty.ReadUserProfile(OpRyn.sAppPath + IBCOMMON + "\\", IBWINIDRIVEINI, ELMERAIDRIVE,
+                                _objUtilty.ReadUserProfile(OpRyn.sAppPath + _objUtilty.IBCOMMON + "\\", _objUtilty.IBWINIDRIVEINI, _objUtilty.ELMERAIDRIVE,
                                                               "ReCalculateCurrentUser", ref strData);
 
                                 // With status "2", a Quota call needs at least one day since the
