@@ -7,9 +7,8 @@ namespace Client.Utility
     public static class Extensions
     {
         /// <summary>
-        /// Items of different types compare as -1 in both directions, so the comparer is
-        /// inconsistent; any exception from Sort is swallowed and the list may be left partly
-        /// ordered.
+        /// Items of different types are ordered by their type's full name; any exception from
+        /// Sort is swallowed and the list may be left partly ordered.
         /// </summary>
         public static void SortEx(this List<BaseItem> lst)
         {
@@ -17,7 +16,7 @@ namespace Client.Utility
             {
                 lst.Sort((left, right) =>
                 {
-                    int result = -1;
+                    int result = string.CompareOrdinal(left.GetType().FullName, right.GetType().FullName);
                     if (left.GetType() == right.GetType())
                     {
                         // Same-type items are ordered by Name with a culture-sensitive compare; a
