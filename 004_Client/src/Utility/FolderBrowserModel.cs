@@ -935,6 +935,7 @@ namespace Client.Utility
                                 sTempFile = node.ItemPath;
                                 ReplaceSpecialChars(ref sTempFile);
                                 bool bExpander = false;
+                                bool bListingStarted = true;
                                 // A "More..." node continues its parent's listing. The parent
                                 // becomes the node, and reading resumes at the saved seek
                                 // position.
@@ -958,6 +959,11 @@ namespace Client.Utility
                                     {
                                         StartCLUThread(node, oUtil, oGlobalOp, ref path, TORBETOROpCallback);
                                     }
+                                    else
+                                    {
+                                        bListingStarted = false;
+                                        path = GetBrowsePath(node);
+                                    }
                                 }
                                 else
                                 {
@@ -966,8 +972,11 @@ namespace Client.Utility
 
                                 // The background handler builds child paths from strPath and
                                 // attaches new items to parentNode.
-                                strPath = path;
-                                parentNode = node;
+                                if (bListingStarted)
+                                {
+                                    strPath = path;
+                                    parentNode = node;
+                                }
 
                                 if (!bExpander)
                                 {
@@ -1140,6 +1149,7 @@ namespace Client.Utility
                                             {
                                                 Client.Forms.Main_UI.m_OperComplete.IsAuthlistComplete = true;
                                                 m_mainUI.TreeView_Remote.Cursor = Cursors.Arrow;
+                                                m_mainUI.TreeView_Remote.Enabled = true;
                                                 m_mainUI.ShowProcessing(false, "Retrieving data");
                                                 if(bLoadRestoreSet)
                                                     m_mainUI.LoadRestoreSet();
@@ -1148,6 +1158,7 @@ namespace Client.Utility
                                         {
                                             Client.Forms.Main_UI.m_OperComplete.IsAuthlistComplete = true;
                                             m_mainUI.TreeView_Remote.Cursor = Cursors.Arrow;
+                                            m_mainUI.TreeView_Remote.Enabled = true;
                                             m_mainUI.ShowProcessing(false, "Retrieving data");
                                             if (bLoadRestoreSet)
                                                 m_mainUI.LoadRestoreSet();
@@ -1217,6 +1228,14 @@ namespace Client.Utility
             System.Threading.Thread CLUTHread = new System.Threading.Thread(new System.Threading.ThreadStart(() => GetAuthList(itemPath, GlobalOp, callBack, parent.Name)));
             CLUTHread.Start();
         }
+        private string GetBrowsePath(BaseItem parent)
+        {
+            if (parent.ItemPath == "My Account" && parent.Parent == null)
+                return string.Empty;
+            if (parent.nPortable == 2 || parent.nPortable == 3)
+                return (parent.ItemPath == "My Device" ? "\\" : parent.ItemPath + "\\").TrimStart('\\');
+            return parent.ItemPath != "" ? parent.ItemPath + "\\" : string.Empty;
+        }
         public List<Device> devices { get; set; }
         /// <summary>
         /// Loads the device list used to give folders device names. Any failure, including a
@@ -1257,9 +1276,9 @@ namespace Client.Utility
         }
 
         /// <summary>
-        /// Runs on the listing thread once GetAuthList finishes. It marks the listing done, copies
-        /// the output for later "More..." reads, flushes the remaining buckets, and restores the
-        /// UI.
+        /// Runs on the listing thread once GetAuthList finishes. It copies the output for later
+        /// "More..." reads, marks the listing done (also when that fails), flushes the remaining
+        /// buckets, and restores the UI.
         /// </summary>
         private void TORBETORResponseReceived(IAsyncResult asyncResult)
         {
@@ -1290,7 +1309,6 @@ namespace Client.Utility
                 else
                     tmpLogFile = oGlobalOp.sAppPath + "\\" + oGlobalOp.sLocalTemp + "\\" + sBrowsePath.Trim(new char[] { '\\' }).Replace("\\", "_") + "_" + m_TreeType + ".txt";
                 string sOutputFile = oGlobalOp.sAppPath + "\\" + oGlobalOp.sLocalTemp + "\\" + oGlobalOp.sOutputLog;
-                bDataReceiveCompleted = true;
                 bFailAuthlist = !oCallBackResult.IsSuccess;
                 if (File.Exists(sOutputFile))
                 {
@@ -1298,10 +1316,11 @@ namespace Client.Utility
                     // expander reads after completion can find it.
                     File.Copy(sOutputFile, tmpLogFile, true);
                 }
+                bDataReceiveCompleted = true;
                 AddNodesToTreeView();
             }
             catch (Exception ex) { Write_Trace("TORBETORResponseReceived : " + ex.Message); }
-            finally {  HideProgressStatus(); }
+            finally { bDataReceiveCompleted = true; HideProgressStatus(); }
         }
 
         /// <summary>
