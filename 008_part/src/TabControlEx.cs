@@ -6,7 +6,7 @@ using System.Drawing;
 
 
 /// <summary>
-/// A left-stacked tab control drawn entirely in OnPaint from static picture sets chosen by
+/// A left-stacked tab control drawn entirely in OnPaint from picture sets chosen by
 /// SetControlType. The selected tab uses its _sel picture, with shadows drawn beside and under its
 /// page.
 /// </summary>
@@ -320,7 +320,7 @@ public class TabControlEx : TabControl
     private void AssignImagesFromResource(string controlType)
     {
         // The comparison ignores case through ToLower, so "Preferences" from DrawTabButton
-        // matches. Each branch assigns only as many tabs as its window uses, and the other static
+        // matches. Each branch assigns only as many tabs as its window uses, and the other
         // Tab fields keep what an earlier call left, or null. Any unlisted string, including
         // "MainGUI", gets the six-tab set in the last branch.
         if (controlType.ToLower() == "preferences")
@@ -450,21 +450,21 @@ public class TabControlEx : TabControl
     static Image shadowdown = null;
     static Image shadowRight = null;
     /// <summary>
-    /// Shared by all instances. They stay null until some instance paints for the first time, and
+    /// Held by each instance. They stay null until this instance paints for the first time, and
     /// the sets for two or four tabs leave the higher ones untouched.
     /// </summary>
-    static Image Tab1 = null;
-    static Image Tab1_sel = null;
-    static Image Tab2 = null;
-    static Image Tab2_sel = null;
-    static Image Tab3 = null;
-    static Image Tab3_sel = null;
-    static Image Tab4 = null;
-    static Image Tab4_sel = null;
-    static Image Tab5 = null;
-    static Image Tab5_sel = null;
-    static Image Tab6 = null;
-    static Image Tab6_sel = null;
+    Image Tab1 = null;
+    Image Tab1_sel = null;
+    Image Tab2 = null;
+    Image Tab2_sel = null;
+    Image Tab3 = null;
+    Image Tab3_sel = null;
+    Image Tab4 = null;
+    Image Tab4_sel = null;
+    Image Tab5 = null;
+    Image Tab5_sel = null;
+    Image Tab6 = null;
+    Image Tab6_sel = null;
 
     //Added for backup tab rectangle size
     Rectangle Tab1Rect;
@@ -657,9 +657,9 @@ public class TabControlEx : TabControl
 
         try
         {
-            // Pictures and shadow brushes are static and shared by every instance, but this flag
-            // belongs to one instance. Each control therefore reloads the shared set on its own
-            // first paint, and the set loaded last is the one every instance draws with.
+            // Tab pictures and this flag belong to one instance, so each control loads its own
+            // set on its own first paint. The shadow pictures and brushes are static and the
+            // same for every type.
             if (onceAssign == 0)
             {
                 onceAssign = 1;
