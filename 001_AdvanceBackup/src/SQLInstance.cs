@@ -701,12 +701,11 @@ namespace AdvanceBackup
                 RestorePersonal.UseShellExecute = false;
                 RestorePersonal.ErrorDialog = false;
                 RestorePersonal.CreateNoWindow = true;
-                // Standard output is redirected but never read. A helper that writes more than the
-                // pipe buffer holds blocks on the write, and this wait loop then never ends.
                 RestorePersonal.RedirectStandardOutput = true;
 
                 Process pro = Process.Start(RestorePersonal);
                 StreamReader myStreamReader = pro.StandardOutput;
+                myStreamReader.ReadToEnd();
                 do { Thread.Sleep(1); } while (pro.HasExited == false);
 
 
@@ -732,6 +731,7 @@ namespace AdvanceBackup
 
                 Process pro = Process.Start(RestorePersonal);
                 StreamReader myStreamReader = pro.StandardOutput;
+                myStreamReader.ReadToEnd();
                 do { Thread.Sleep(1); } while (pro.HasExited == false);
             }
             catch (Exception)
@@ -752,6 +752,7 @@ namespace AdvanceBackup
 
                 Process pro = Process.Start(RestorePersonal);
                 StreamReader myStreamReader = pro.StandardOutput;
+                myStreamReader.ReadToEnd();
                 do { Thread.Sleep(1); } while (pro.HasExited == false);
             }
             catch (Exception)
