@@ -9,7 +9,7 @@ using IDComponent.AppResource;
 namespace IDComponent.Utility
 {
     /// <summary>
-    /// The members the client (004) calls: sizes and conversions, the registry, the client's work files
+    /// The members the client calls: sizes and conversions, the registry, the client's work files
     /// and links. The backup-set XML members belong to the backup tab's issue.
     /// </summary>
     public partial class Util

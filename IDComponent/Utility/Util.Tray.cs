@@ -5,7 +5,7 @@ using IDComponent.AppResource;
 
 namespace IDComponent.Utility
 {
-    /// <summary>The members the tray (003) calls: its account and folder checks and the release date.</summary>
+    /// <summary>The members the tray calls: its account and folder checks and the release date.</summary>
     public partial class Util
     {
         /// <summary>The date the running program was built, as MM/dd/yyyy.</summary>

@@ -1,4 +1,4 @@
-// Example host of the Server tab (part 001): the client removes that tab for its application id, so this form
+// Example host of the Server tab (AdvanceBackup): the client removes that tab for its application id, so this form
 // hosts AdvanceBackup.AdvancedBackup as the client's Server tab does, with the details the client sets after
 // login, and shows the header, a way back to the tiles and the scheduler requests of the screens.
 //   AdvancedBackup [user]     (default user: alice)

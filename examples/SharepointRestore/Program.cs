@@ -1,4 +1,4 @@
-// Example host of SharepointLib (part 007 has none in the repo): it calls the library as a SharePoint
+// Example host of SharepointLib (it has none in the repo): it calls the library as a SharePoint
 // restore screen would. It lists the farm (web applications, site collections, subsites and their lists),
 // then opens a backup folder as the restore tree, walks down to one item and restores it into a web.
 //   SharepointRestore <backup folder> <item path> <destination web url>

@@ -1,5 +1,5 @@
 // Stand-in for the outside list-view extender code (ListViewExtender, ListViewImageColumn,
-// ListViewColumnMouseEventArgs): written here from its callers in 005_LogViewerControl; only the
+// ListViewColumnMouseEventArgs): written here from its callers in LogViewerControl; only the
 // members they call. Its namespace is the one the callers import with the list control.
 using System;
 using System.Collections.Generic;

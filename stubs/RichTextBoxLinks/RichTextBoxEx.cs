@@ -1,5 +1,5 @@
 // Stand-in for the outside library RichTextBoxLinks (RichTextBoxEx): written here from its callers
-// in 005_LogViewerControl; only the members they call.
+// in LogViewerControl; only the members they call.
 using System;
 using System.Collections.Generic;
 using System.Drawing;

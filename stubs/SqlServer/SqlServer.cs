@@ -1,4 +1,4 @@
-// Stand-in for the SQL Server helper programs of the SQL tile (001 SQLInstance.cs), IB_ID_SQLBACKUPEXE (this
+// Stand-in for the SQL Server helper programs of the SQL tile (AdvanceBackup SQLInstance.cs), IB_ID_SQLBACKUPEXE (this
 // program as SQLBackup.exe) and IB_ID_SQLDBLISTEXE (as SQLDBList.exe), and for the SQL Server they command:
 // no SQL Server runs here. The server is a data folder, $SQLSERVER_DATA or else SqlServerData beside this
 // program: a folder per instance ("HOST\NAME" is NAME, the default instance MSSQLSERVER) whose databases.txt

@@ -1,5 +1,5 @@
 /*
- * Stand-in for SQLSrvBackup.dll, the SQL Server backup library of the SQL tile (001 SQLInstance.cs), under Mono
+ * Stand-in for SQLSrvBackup.dll, the SQL Server backup library of the SQL tile (AdvanceBackup SQLInstance.cs), under Mono
  * on Linux. It is not Windows code: gcc builds it as an ELF library under the Windows name, which Mono loads
  * from the install folder for [DllImport("SQLSrvBackup.dll")], and the tile's component check finds it there.
  * It works on the SQL Server stand-in's data folder (SqlServer.cs): $SQLSERVER_DATA, else SqlServerData beside

@@ -1,4 +1,4 @@
-// Stand-in for the System State helper of the System State tile (IB_ID_SYSTEMBKPEXE, 001 SystemStateControl.cs),
+// Stand-in for the System State helper of the System State tile (IB_ID_SYSTEMBKPEXE, AdvanceBackup SystemStateControl.cs),
 // which on Windows backs up and restores the system state through the host's backup feature. Here the system
 // state is the folder $SYSTEMSTATE_ROOT (else SystemStateRoot beside this program), one folder a component
 // (Registry, BootFiles, ...). The input is SysStateInput.dat beside this program, in Unicode, fields ending in

@@ -1,4 +1,4 @@
-// Stand-in for the outside multi-column tree control that the client (004) uses under the
+// Stand-in for the outside multi-column tree control that the client uses under the
 // namespaces TreeView.Controls.Tree and TreeView.Model. That library is not part of the repository
 // and no package serves it, so this small replacement is written from the client's own calls and
 // has only the members they use: a tree with columns that reads its nodes through ITreeModel when a

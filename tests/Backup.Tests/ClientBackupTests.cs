@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Backup.Tests
 {
-    /// <summary>The client's Backup tab (issue #18): the main window as Program makes it, shown, its user logged in.</summary>
+    /// <summary>The client's Backup tab: the main window as Program makes it, shown, its user logged in.</summary>
     [Collection("AppPath")]
     public class ClientBackupTests : IDisposable
     {

@@ -14,7 +14,7 @@ using Xunit;
 namespace Backup.Tests
 {
     /// <summary>
-    /// The client's quota, re-index, archive cleanup, Scheduler and Logs jobs (issue #20): the main window as Program
+    /// The client's quota, re-index, archive cleanup, Scheduler and Logs jobs: the main window as Program
     /// makes it, shown, its user logged in, the files backed up with its Backup now into a portable folder.
     /// </summary>
     [Collection("AppPath")]

@@ -46,7 +46,7 @@ namespace Backup.Tests
             Directory.Delete(m_Data, true);
         }
 
-        /// <summary>Writes a session log under Session\folder and its record in the log index, as 004's WriteLog does.</summary>
+        /// <summary>Writes a session log under Session\folder and its record in the log index, as the client's WriteLog does.</summary>
         private string WriteLog(string folder, string operation, DateTime start, string text, int files = 2)
         {
             string session = string.Empty;

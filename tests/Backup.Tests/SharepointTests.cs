@@ -9,7 +9,7 @@ using Xunit;
 namespace Backup.Tests
 {
     /// <summary>
-    /// 007's Sharepoint class over a farm (the SharePoint stand-in's farm.xml) and a backup folder made here.
+    /// SharepointLib's Sharepoint class over a farm (the SharePoint stand-in's farm.xml) and a backup folder made here.
     /// </summary>
     public class SharepointTests : IDisposable
     {
@@ -38,7 +38,7 @@ namespace Backup.Tests
 
         readonly string root = Path.Combine(Path.GetTempPath(), "sptest" + Guid.NewGuid().ToString("N"));
         readonly string farm, backup, site, common;
-        // 007 keeps its logs beside the program (here the test host's folder): the folder goes again if a test made it.
+        // SharepointLib keeps its logs beside the program (here the test host's folder): the folder goes again if a test made it.
         readonly bool madeCommon;
 
         public SharepointTests()

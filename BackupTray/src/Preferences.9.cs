@@ -753,7 +753,7 @@ namespace BackupTray
         #endregion
     }
 
-    /// <summary>The picture tab control of 008 under the name the tray's designer uses.</summary>
+    /// <summary>The picture tab control of TabControls under the name the tray's designer uses.</summary>
     public class TabControlEx : global::TabControlEx
     {
     }
