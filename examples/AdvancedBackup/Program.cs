@@ -44,7 +44,7 @@ namespace AdvancedBackupExample
             advancedBackup1.RefreshSchedulerScreen += () => lblHeader.Text += " (scheduled jobs refreshed)";
             Controls.Add(advancedBackup1);
             Controls.Add(top);
-            // As the client after login (Main_UI_.cs, Main_UI.4.cs): app data folder, install folder and user, and the
+            // As the client after login (Main_UI.FormEvents.cs, Main_UI.BackupSetList.cs): app data folder, install folder and user, and the
             // app data folder in the install folder's IBLocalAppPath.txt, where the SQL restore reads it.
             System.IO.File.WriteAllText(Application.StartupPath + "\\IBLocalAppPath.txt", Util.GetLocalPath(), System.Text.Encoding.Unicode);
             advancedBackup1.ApplicationDetails = new AppDetails()
