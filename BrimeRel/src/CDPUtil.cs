@@ -129,7 +129,7 @@ namespace BrimeRel
                 if (Util.FileExists_Long(BackupsetFile))
                 {
                     FileInfo finfo = new FileInfo(BackupsetFile);                    
-                    strSetFileTime = finfo.LastWriteTime.ToString("MM/dd/yyyy H:mm:ss").ToString();
+                    strSetFileTime = finfo.LastWriteTime.ToString("MM/dd/yyyy H:mm:ss");
                     if (strSetFileTime == Global.g_lLMD4BSD)
                     {
                         return true;

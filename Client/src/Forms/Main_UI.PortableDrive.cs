@@ -437,7 +437,7 @@ namespace Client.Forms
 						{
 							// Show command 1 restores the window to its normal size if it was
 							// minimised, and SetForegroundWindow then gives it focus.
-							Main_UI.ShowWindow(num, 1);
+							Main_UI.ShowWindow(num, SW_SHOWNORMAL);
 							Main_UI.SetForegroundWindow(num);
 						}
 					}
@@ -457,7 +457,7 @@ namespace Client.Forms
 						}
 						else
 						{
-							Main_UI.ShowWindow(num, 1);
+							Main_UI.ShowWindow(num, SW_SHOWNORMAL);
 							Main_UI.SetForegroundWindow(num);
 						}
 					}

@@ -533,7 +533,7 @@ namespace Client.Forms
 
                     // A show command of 1 is SW_SHOWNORMAL, which restores a minimised window
                     // before SetForegroundWindow.
-                    ShowWindow(WindowName, 1);
+                    ShowWindow(WindowName, SW_SHOWNORMAL);
                     SetForegroundWindow(WindowName);
                     Application.DoEvents();
                 }
