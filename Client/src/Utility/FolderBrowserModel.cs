@@ -1211,15 +1211,12 @@ namespace Client.Utility
                     itemPath = parent.ItemPath + "\\";
                 if (!itemPath.StartsWith("\\"))
                     itemPath = "\\" + itemPath;
-                if (itemPath.StartsWith("\\"))
-                    path = itemPath.TrimStart('\\');
             }
             else
             {
                 itemPath = parent.ItemPath;
-                if (itemPath != "")
-                    path = itemPath + "\\";
             }
+            path = GetBrowsePath(parent);
             // The listing runs on its own thread. The lambda captures itemPath after it has been
             // set above.
             // The listing's lines are attached under these as they arrive, so they are set first.
@@ -1228,6 +1225,10 @@ namespace Client.Utility
             System.Threading.Thread CLUTHread = new System.Threading.Thread(new System.Threading.ThreadStart(() => GetAuthList(itemPath, GlobalOp, callBack, parent.Name)));
             CLUTHread.Start();
         }
+        /// <summary>
+        /// The path a listing of parent gives its children, ending in a backslash: empty for the
+        /// account and device roots, else the item's path (without a leading backslash).
+        /// </summary>
         private string GetBrowsePath(BaseItem parent)
         {
             if (parent.ItemPath == "My Account" && parent.Parent == null)
