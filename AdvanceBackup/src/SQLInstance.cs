@@ -207,8 +207,7 @@ namespace AdvanceBackup
                 Util.Delete(false, AppPath + "SqlLaunchStatus.txt");
 
                 // Empty credentials become a literal pair of quotes so the helper still receives
-                // an argument in that position; unlike the restore command, username and password
-                // are not quoted here.
+                // an argument in that position; other values are quoted, as in the restore command.
                 if (Username == "")
                 {
                     Username = "\"\"";
@@ -239,14 +238,14 @@ namespace AdvanceBackup
                 // The argument order is positional for the helper: mode 1, server, bracketed
                 // database, user, password, dump folder, app folder, the four log file names, then
                 // three empty quoted arguments.
-                cmd = @"""" + folder + IB_ID_SQLBACKUPEXE + " " + @"""" + "1 " + @"""" + this.ServerName + @"""" + " " + @"""" + "[" + Database + "]" + @"""" + " " + Username + " " + Password + " " + @"""" + szDevicePhyPath + @"""" + " " + @"""" + AppPath + @"""" + " " + OutputLog + " " + ErrorLog + " " + statusFile + " " + TraceFile + "  " + @"""" + @"""" + " " + @"""" + @"""" + " " + @"""" + @"""";
+                cmd = @"""" + folder + IB_ID_SQLBACKUPEXE + " " + @"""" + "1 " + @"""" + this.ServerName + @"""" + " " + @"""" + "[" + Database + "]" + @"""" + " " + (Username == "\"\"" ? Username : @"""" + Username + @"""") + " " + (Password == "\"\"" ? Password : @"""" + Password + @"""") + " " + @"""" + szDevicePhyPath + @"""" + " " + @"""" + AppPath + @"""" + " " + OutputLog + " " + ErrorLog + " " + statusFile + " " + TraceFile + "  " + @"""" + @"""" + " " + @"""" + @"""" + " " + @"""" + @"""";
                 string traceCmd = cmd;
-                // The password is masked before tracing. The match needs spaces on both sides, so
-                // a password that also appears elsewhere in the command (for example inside a
-                // path) is replaced there too.
+                // The password is masked before tracing. The match needs its quotes and spaces on
+                // both sides, so a password that also appears elsewhere in the command as a quoted
+                // argument is replaced there too.
                 if (!string.IsNullOrEmpty(Password) && Password != "\"\"")
                 {
-                    traceCmd = cmd.Replace(" " + Password + " ", " **** ");
+                    traceCmd = cmd.Replace(" \"" + Password + "\" ", " **** ");
                 }
                 profilepath.Write_Trace("SQL Cmdline : " + traceCmd);
 
@@ -386,15 +385,13 @@ namespace AdvanceBackup
                             // The error log is cleared before each run, so its presence afterwards
                             // means this database failed.
                             Util.Delete(false, AppPath + "\\" + ErrorLog);
-                            ShellExecuteforSQlExchange((Application.StartupPath + "\\" + IB_ID_SQLBACKUPEXE),cmd);
+                            bool bStarted = ShellExecuteforSQlExchange((Application.StartupPath + "\\" + IB_ID_SQLBACKUPEXE),cmd);
                             if (File.Exists(AppPath+ "\\" +ErrorLog))
                             {
                                 ReadErrorfile(AppPath + "\\" + ErrorLog);
                             }
-                            // Success is reported as the absence of the helper's error log. If the
-                            // helper cannot start, the failure is swallowed and the database still
-                            // counts as restored.
-                            callback(new SqlProgress(restorepath, (!File.Exists(AppPath + "\\" + ErrorLog))));
+                            // Success is reported as a helper that started and left no error log.
+                            callback(new SqlProgress(restorepath, bStarted && (!File.Exists(AppPath + "\\" + ErrorLog))));
                             break;
                         }
                     }
@@ -653,6 +650,7 @@ namespace AdvanceBackup
                         tmpDmp.sRstLogName = "";
                         tmpDmp.sRstLogPath = "";
                     }
+                    tmpDmp.sDMPName = Database;
                     tmpDmp.sRstDataBaseName = dbname;
                     m_Dmplist.Add(tmpDmp);
                 }
@@ -689,9 +687,9 @@ namespace AdvanceBackup
 
         /// <summary>
         /// Runs the helper hidden and blocks the calling thread until it exits. There is no
-        /// timeout, so a helper that never exits hangs the caller.
+        /// timeout, so a helper that never exits hangs the caller. False when it can't be started.
         /// </summary>
-        public static void ShellExecuteforSQlExchange(String Executepath, String sCmdLine)
+        public static bool ShellExecuteforSQlExchange(String Executepath, String sCmdLine)
         {
 
             try
@@ -711,7 +709,8 @@ namespace AdvanceBackup
 
             }
             catch (Exception)
-            { }
+            { return false; }
+            return true;
         }
 
         public void GetFilelistforVista(string sServerName, string sUsername, string sPassword, string Exepath)

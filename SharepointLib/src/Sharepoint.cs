@@ -610,7 +610,8 @@ namespace SharepointLib
 
                                 // When the site's "Sites" key lists entries, the loop runs once
                                 // per entry. Every pass builds the same manifest path from the
-                                // node text, so the result equals that of the else branch.
+                                // node text, and only the first parse returns the root node, so
+                                // the result equals that of the else branch.
                                 if (!string.IsNullOrEmpty(SelectedSites) && SelectedSites != "#")
                                 {
                                     string[] sWebSiteName = SelectedSites.Split(new string[] { "#" }, StringSplitOptions.RemoveEmptyEntries);
@@ -639,9 +640,7 @@ namespace SharepointLib
 
                                         if (File.Exists(path + "\\Manifest.xml"))
                                         {
-                                            // Assignment, not AddRange, so only the last manifest
-                                            // parsed is kept.
-                                            lstSPNodeData = ParseManifestFile(path + "\\Manifest.xml", spNode);
+                                            lstSPNodeData.AddRange(ParseManifestFile(path + "\\Manifest.xml", spNode));
                                         }
                                     }
 
@@ -713,7 +712,7 @@ namespace SharepointLib
         {
             // Picks between a full import and a partial import. Nothing happens unless the backup
             // folder is longer than 3 characters (more than a bare drive root) and both URLs
-            // contain "http". It always returns true; import errors are swallowed further down.
+            // contain "http". It returns true; an import error is thrown to the caller.
             SPSecurity.CodeToRunElevated gwb = null;
 
             try
@@ -1219,11 +1218,13 @@ namespace SharepointLib
                     SPImport import = new SPImport(importSettings);
                     import.Run();
                 }
-                catch
+                catch (Exception)
                 {
+                    File.Copy(path + "\\Manifest_org.xml", path + "\\Manifest.xml", true);
+                    throw;
                 }
-                // Puts the unfiltered manifest back whether the import succeeded or not, so the
-                // next partial restore starts from the full one.
+                // Puts the unfiltered manifest back whether the import succeeded or not (above when
+                // it failed), so the next partial restore starts from the full one.
                 File.Copy(path + "\\Manifest_org.xml", path + "\\Manifest.xml", true);
 
                 
@@ -1242,8 +1243,8 @@ namespace SharepointLib
         private void SharePointRestore(string backupfolder, string srcwebsite, string destwebsite)
         {
             // Imports the whole backup subfolder for srcwebsite into destwebsite, using the same
-            // URL-to-folder mapping as GetNodeData. Errors during import are swallowed, so the
-            // "Completed" trace lines are written even when the import fails.
+            // URL-to-folder mapping as GetNodeData. An import error reaches the caller, and the
+            // "Completed" trace lines are not written.
             SPSecurity.RunWithElevatedPrivileges(delegate()
             {
                 Writetrace("Started the Restore of website : Source:: " + srcwebsite + " Destination:: " + destwebsite, "1");
@@ -1299,8 +1300,9 @@ namespace SharepointLib
                     SPImport import = new SPImport(importSettings);
                     import.Run();
                 }
-                catch
+                catch (Exception)
                 {
+                    throw;
                 }
                 Writetrace("Completed the Restore of website : Source:: " + srcwebsite + " Destination:: " + destwebsite, "1");
                 Writetrace("Completed the Restore of website : Source:: " + srcwebsite + " Destination:: " + destwebsite, "3");

@@ -55,7 +55,15 @@ namespace SharepointRestore
                         Console.WriteLine("Restoring " + path + " of " + site.Text + " into " + destination);
                         string log = Application.StartupPath + "\\IBCOMMON\\IBShareptrestore.txt";
                         File.Delete(log);
-                        sp.RestoreSPData(backup, destination, site.Text, node, path + "/");
+                        try
+                        {
+                            sp.RestoreSPData(backup, destination, site.Text, node, path + "/");
+                        }
+                        catch (Exception ex)
+                        {
+                            Console.WriteLine("The restore failed: " + ex.Message);
+                            return 1;
+                        }
                         if (!File.Exists(log))
                         {
                             Console.WriteLine("Nothing restored: the library wrote no import log (the destination must be an http URL)");

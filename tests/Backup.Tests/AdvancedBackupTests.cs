@@ -230,6 +230,13 @@ namespace Backup.Tests
             Assert.Contains("Sales2\t", File.ReadAllText(Path.Combine(m_Root, "sql/MSSQLSERVER/databases.txt")));
             Assert.True(Field<Button>(tile, "btnViewErrorLog").Visible);
 
+            // A helper that can't be started fails the restore.
+            string helper = Path.Combine(Application.StartupPath, "SQLBackup.exe");
+            File.Move(helper, helper + ".off");
+            try { Restore(tile, "btnRestore_Click", () => !tile.IsRestoreInProgress); }
+            finally { File.Move(helper + ".off", helper); }
+            Assert.Equal("Failed", list.Items[0].SubItems[3].Text);
+
             // The selected first dump removed: the dump that is now first shows its details.
             list.Items[0].Selected = true;
             Call(tile, "RemoveDMPFile", 0);

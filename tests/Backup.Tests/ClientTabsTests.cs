@@ -131,10 +131,17 @@ namespace Backup.Tests
             var yes = new Timer { Interval = 50, Enabled = true };
             yes.Tick += (s, e) => Application.OpenForms.OfType<UserControls.MessageBoxForm>().ToList().ForEach(f => f.DialogResult = DialogResult.Yes);
             Call("mnu_Reindex_Click", null, EventArgs.Empty);
-            yes.Stop();
             Assert.Equal("12", UsedInIndex());
             new PortableEVSLDBOPerations(appPath, appPath).DB_GetDatabaseOperations(appPath, "alice", "/pc" + home + "docs", "term.txt", appPath + "found.txt", "'a.txt'", "search", store, new GlobalType.SearchMethods());
             Assert.Equal("/pc" + home + "docs/a.txt", File.ReadAllText(appPath + "found.txt"));
+            Assert.True(Main_UI.m_OperComplete.IsReindexingComplete);
+
+            // A reindex that fails (its output file can't be written) ends: the click returns.
+            File.Delete(appPath + "IDTEMP/OutputFile.txt");
+            Directory.CreateDirectory(appPath + "IDTEMP/OutputFile.txt");
+            Call("mnu_Reindex_Click", null, EventArgs.Empty);
+            yes.Stop();
+            Directory.Delete(appPath + "IDTEMP/OutputFile.txt");
             Assert.True(Main_UI.m_OperComplete.IsReindexingComplete);
         }
 

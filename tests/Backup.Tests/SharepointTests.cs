@@ -132,6 +132,10 @@ namespace Backup.Tests
             Assert.Equal("/sites/team", nodes[1].Text);
             // Expanding the site again adds no second root.
             Assert.Empty(sp.GetNodeData(nodes[0], "", backup));
+            // A site whose Sites key lists two subsites still shows its root once.
+            File.AppendAllText(Path.Combine(backup, "spbackup.ini"), "[http://127.0.0.1/sites/team]\nSites=projects#wiki#\n");
+            Sharepoint again = new Sharepoint();
+            Assert.Equal("/sites/team", again.GetNodeData(again.ParseBackupData(backup + "\\spbackup.ini")[0], "", backup).Single().Text);
 
             var top = sp.GetNodeData(nodes[1], "/sites/team", backup);
             // "Doc" is a child of its own, though "Docs" holds its name.
@@ -164,6 +168,10 @@ namespace Backup.Tests
             string[] trace = File.ReadAllLines(session);
             Assert.StartsWith("Started the Restore of website : Source:: http://127.0.0.1/sites/team", trace[0]);
             Assert.StartsWith("Completed the Restore", trace[1]);
+
+            // A failed import reaches the caller and logs no "Completed".
+            Assert.Throws<FileNotFoundException>(() => sp.RestoreSPData(backup, "http://127.0.0.1/sites/none", nodes[0].Text, nodes[1], "/sites/team/"));
+            Assert.StartsWith("Started the Restore", File.ReadAllLines(session).Last());
         }
 
         [Fact]
@@ -178,7 +186,7 @@ namespace Backup.Tests
             string full = File.ReadAllText(Path.Combine(site, "Manifest.xml"));
 
             // A destination that is not in the farm fails the import; the manifest stays whole for the next try.
-            sp.RestoreSPData(backup, "http://127.0.0.1/sites/none", nodes[0].Text, call, item);
+            Assert.Throws<FileNotFoundException>(() => sp.RestoreSPData(backup, "http://127.0.0.1/sites/none", nodes[0].Text, call, item));
             Assert.Equal(full, File.ReadAllText(Path.Combine(site, "Manifest.xml")));
 
             sp.RestoreSPData(backup, "http://127.0.0.1/sites/restore", nodes[0].Text, call, item);

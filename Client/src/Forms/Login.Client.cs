@@ -36,7 +36,7 @@ namespace Client.Forms
         [System.Runtime.InteropServices.DllImport("User32.dll")]
         public static extern int FindWindow(string lpClassName, string lpWindowName);
         [System.Runtime.InteropServices.DllImport("User32.dll")]
-        public static extern Int32 SendMessage(int hWnd, int Msg);
+        public static extern Int32 SendMessage(int hWnd, int Msg, int wParam, int lParam);
         [System.Runtime.InteropServices.DllImport("user32.dll", SetLastError = true)]
         static extern bool BringWindowToTop(int hWnd);
         [System.Runtime.InteropServices.DllImport("user32.dll")]
@@ -1061,7 +1061,10 @@ namespace Client.Forms
 
                 // The login call runs on a worker thread while this thread pumps messages, so the
                 // window keeps repainting. The results come back only through m_bContLogin_retVal
-                // and m_ContLogin_Error, and they are read only after the worker has ended.
+                // and m_ContLogin_Error, and they are read only after the worker has ended. They
+                // are reset first, so a worker that fails before setting them counts as failed.
+                m_bContLogin_retVal = false;
+                m_ContLogin_Error = "";
                 Thread th = new Thread(() =>
                 {
                     Execute_Cont_Login(sUserName, sPassword);
@@ -2174,7 +2177,7 @@ namespace Client.Forms
                     // read it while handling WM_PREF.
                     objUtil.WriteUserProfile(GlobalOp.sAppPath + IBCOMMON + Path.DirectorySeparatorChar +
                                              Path.DirectorySeparatorChar, IBWINIDRIVEINI, ELMERAIDRIVE, "WM_PREF", "1");
-                    SendMessage(iptr, WM_PREF);
+                    SendMessage(iptr, WM_PREF, 0, 0);
                     Login.SetForegroundWindow(iptr);
                     Application.DoEvents();
                 }
@@ -2283,7 +2286,7 @@ namespace Client.Forms
                     {
                         IDComponent.Utility.Util objUtil = new Util(Glb.sAppPath, Glb.sEXEPath);
                         objUtil.WriteUserProfile(Glb.sAppPath + IBCOMMON + @"\", IBWINIDRIVEINI, ELMERAIDRIVE, "WM_PREF_PROXY", "1");
-                        SendMessage(iptr, WM_PREF_PROXY);
+                        SendMessage(iptr, WM_PREF_PROXY, 0, 0);
                     }
                 }                
                 else if (lblMessage.Text.Contains("www.brivedor.com"))

@@ -43,8 +43,7 @@ namespace Client.Utility
         }
         /// <summary>
         /// Returns true only when the output log has more than two split entries and a timestamp
-        /// file was created. Every other path returns false, and the database is closed on the
-        /// exception path.
+        /// file was created. Every other path returns false, and every path closes the database.
         /// </summary>
         public bool OperationWriteLog(IDComponent.Utility.Util objUtil, GlobalOperation m_GlobalOp, DateTime strSartTime)
         {
@@ -92,8 +91,8 @@ namespace Client.Utility
                 bool sFilestatus = objUtil.ReadUTF8file(m_GlobalOp.sAppPath + m_GlobalOp.sLocalTemp + "\\", m_GlobalOp.sOutputLog, out sData);
                 Util.CreateXMLTimeStampFile(sTimestampFile, ref xmlfilename);
                 ldbobj = new ServerEVSLDBOperations(m_GlobalOp.sAppPath, m_GlobalOp.sEXEPath);
-                // The database is opened before the output log is validated. Early returns of
-                // false skip DB_UnInitializeDB; only the success and exception paths close it.
+                // The database is opened before the output log is validated, and every path out
+                // closes it.
                 ldbobj.DB_InitializeDB(m_GlobalOp.sAppPath, m_GlobalOp.sUsername, 0);
                 if (sFilestatus && sData != "")
                 {
@@ -287,9 +286,11 @@ namespace Client.Utility
                             }
                             return true;
                         }
+                        ldbobj.DB_UnInitializeDB();
                         return false;
                     }
                 }
+                ldbobj.DB_UnInitializeDB();
                 return false;
             }
             catch (Exception)
@@ -586,9 +587,9 @@ namespace Client.Utility
                 backupForm.ShowProcessing(false, "Re-Indexing Database");
 
                 // Sleeps 20 ms at a time and pumps messages so the form stays responsive and the
-                // output events can be handled. The loop has no timeout: it ends only when
-                // DB_RecreateDatabase returns true.
-                while (!IsReindexComplete)
+                // output events can be handled. The loop has no timeout: it ends when
+                // DB_RecreateDatabase returns true, or at once when the run failed.
+                while (evsoutput && !IsReindexComplete)
                 {
                     System.Threading.Thread.Sleep(20);
                     System.Windows.Forms.Application.DoEvents();
