@@ -52,6 +52,7 @@ namespace BackupTray
                 }
                 objUtil.ReadUserProfile(LOCALPATH + IBCOMMON + "\\" + strUserName + "\\", IBWINSERVERINI, ELMERAIDRIVE, "ACCTYPE", ref sAccType);
                 string sRestUrl = string.Empty;
+                string sPostData = string.Empty;
                 string sServer = string.Empty;
                 string strServerName = string.Empty;
                 if (IDRIVEAPPLICATION == 1 || IDRIVEAPPLICATION == 2)
@@ -95,17 +96,18 @@ namespace BackupTray
                 {
                     if (!String.IsNullOrEmpty(sAccType) && sAccType == "IBWIN")
                     {
-                        sRestUrl = ResourceDictionary.Resources.GetResource("ServerParametersrsync") + strUserName+ "&pwd=" + System.Web.HttpUtility.UrlEncode(sEncPwd) + "&op_type=" + sType;
+                        sRestUrl = ResourceDictionary.Resources.GetResource("ServerParametersrsync") + strUserName;
                     }
                     else
                     {
-                        sRestUrl = ResourceDictionary.Resources.GetResource("ServerParameters") + strUserName + "&pwd=" + System.Web.HttpUtility.UrlEncode(sEncPwd) + "&op_type=" + sType;
+                        sRestUrl = ResourceDictionary.Resources.GetResource("ServerParameters") + strUserName;
                     }
+                    sPostData = "pwd=" + System.Web.HttpUtility.UrlEncode(sEncPwd) + "&op_type=" + sType;
 
                 }
                 bProxyStatus = GetProxyStatus();
                 HttpConnect objHttpConnect = new HttpConnect(LOCALPATH, FILEPATHNAME);
-                if (objHttpConnect.ExecutePost(sServer, sRestUrl, "", bProxyStatus, "GET", out sResult))
+                if (objHttpConnect.ExecutePost(sServer, sRestUrl, sPostData, bProxyStatus, "POST", out sResult))
                 {
                     sResult = sResult.Trim(new char[] { '\n', '\r' });
                     if (sResult.Contains("SUCCESS:"))

@@ -255,6 +255,37 @@ namespace Backup.Tests
         }
 
         [Fact]
+        public void AccountLinkPostsThePasswordInTheBodyNotTheUrl()
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            string host = "127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port, key = "127.0.0.1:" + StorageServer.Server.DefaultPort, old;
+            free.Stop();
+            using (var listener = new System.Net.HttpListener())
+            {
+                listener.Prefixes.Add("http://" + host + "/");
+                listener.Start();
+                // A token reply with no account type opens no page.
+                var request = listener.GetContextAsync().ContinueWith(t =>
+                {
+                    string seen = t.Result.Request.RawUrl + " " + new StreamReader(t.Result.Request.InputStream).ReadToEnd();
+                    byte[] reply = Encoding.UTF8.GetBytes("SUCCESS:tok");
+                    t.Result.Response.Close(reply, false);
+                    return seen;
+                });
+                ResourceDictionary.Resources.Replacements.TryGetValue(key, out old);
+                ResourceDictionary.Resources.Replacements[key] = host;
+                ResourceDictionary.Resources.LoadResources(2);
+                Ini("StatusKey", "1");
+                typeof(Preferences).GetField("IDRIVEAPPLICATION", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(m_Tray, (int)Values.eElmeRa); // as Preferences_Load sets it
+                Click("mnuBriveDorWebsite_Click");
+                if (old == null) ResourceDictionary.Resources.Replacements.TryRemove(key, out old); else ResourceDictionary.Resources.Replacements[key] = old;
+                Assert.True(request.Wait(30000));
+                Assert.Equal("/account/web?uid=user1 pwd=pw&op_type=home", request.Result);
+            }
+        }
+
+        [Fact]
         public void StalePidFileDoesNotStopTheStart()
         {
             string pidFile = (m_Common + "BackupTray.pid").Replace('\\', '/');

@@ -2073,9 +2073,7 @@ namespace Client.Forms
             try
             {
                 string sIBServer = ResourceDictionary.Resources.GetResource("Server");
-                string sIBServerParam = ResourceDictionary.Resources.GetResource("ServerParameters") + GlobalOp.sUsername + @"&pwd=" +
-                                                     HttpUtility.UrlEncode(GlobalOp.sPassword) +
-                                                     @"&op_type=account";
+                string sIBServerParam = ResourceDictionary.Resources.GetResource("ServerParameters") + GlobalOp.sUsername;
                 // For app types 3 and 4 the server comes from the user's profile. With no server
                 // name recorded, the home link opens instead.
                 if (UserDetails.IDRIVEAPPLICATION == 3 || UserDetails.IDRIVEAPPLICATION == 4)
@@ -2094,9 +2092,7 @@ namespace Client.Forms
                         else
                         {
                             sIBServer = "www.elmera.com";
-                            sIBServerParam = ResourceDictionary.Resources.GetResource("ServerParametersrsync") + GlobalOp.sUsername + @"&pwd=" +
-                                                     HttpUtility.UrlEncode(GlobalOp.sPassword) +
-                                                     @"&op_type=account";
+                            sIBServerParam = ResourceDictionary.Resources.GetResource("ServerParametersrsync") + GlobalOp.sUsername;
                         }
                     }
                     else
@@ -2110,7 +2106,7 @@ namespace Client.Forms
                 }
                 bProxy = GlobalOp.GetProxyStatus();                
                 IDComponent.Connect.HttpConnect objConnect = new IDComponent.Connect.HttpConnect(LOCALPATH, FILEPATHNAME);
-                if (objConnect.ExecutePost(sIBServer, sIBServerParam, "", bProxy, "GET", out strData))
+                if (objConnect.ExecutePost(sIBServer, sIBServerParam, @"pwd=" + HttpUtility.UrlEncode(GlobalOp.sPassword) + @"&op_type=account", bProxy, "POST", out strData))
                 {
                     // Only CR and LF are trimmed from the ends of the reply. The token after
                     // "SUCCESS:" is appended to the success link.

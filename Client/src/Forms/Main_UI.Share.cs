@@ -307,10 +307,10 @@ namespace Client.Forms
                             }
 
                 // The form action resource is expected to end where the username goes. The
-                // password is URL-encoded and appended as "&pwd=". A false return means the
-                // request itself did not complete, and it is handled the same way as a non-success
-                // reply.
-                if (httpObj.ExecutePost(strLocation, strFormAction + objGlobal.sUsername + "&pwd=" + HttpUtility.UrlEncode(objGlobal.sPassword), strupdatestring, blUseProxy, "POST", out strCGIResult))
+                // password is URL-encoded and posted after the share data as "&pwd=". A false
+                // return means the request itself did not complete, and it is handled the same way
+                // as a non-success reply.
+                if (httpObj.ExecutePost(strLocation, strFormAction + objGlobal.sUsername, strupdatestring + "&pwd=" + HttpUtility.UrlEncode(objGlobal.sPassword), blUseProxy, "POST", out strCGIResult))
                 {
                     // Surrounding line breaks are trimmed first, so the token that remains can be
                     // appended straight to the link.
