@@ -303,6 +303,9 @@ namespace Backup.Tests
                     node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == name);
                 }
                 node.Checked = true;
+                Field<ComboBox>(tile, "cmbDestination").Text = "http://127.0.0.1/sites/none";
+                Restore(tile, "btnRestore_Click", () => !tile.IsRestoreInProgress);
+                Assert.Equal("Unable to complete the SharePoint restore operation.", m_Messages.Last());
                 Field<ComboBox>(tile, "cmbDestination").Text = "http://127.0.0.1/sites/restore";
                 Restore(tile, "btnRestore_Click", () => !tile.IsRestoreInProgress);
                 Assert.Equal("SharePoint restore operation has completed.", m_Messages.Last());

@@ -353,8 +353,21 @@ namespace AdvanceBackup.SharePoint
         {
             var args = (object[])e.Argument;
             Util.Delete(false, RestoreLog);
+            // A failed import doesn't stop the other items; the first failure is reported at the end.
+            Exception failure = null;
             foreach (NodeInfo item in (List<NodeInfo>)args[0])
-                sp.RestoreSPData((string)args[1], (string)args[2], item.Site, item.Node, item.Path == string.Empty ? string.Empty : item.Path + "/");
+            {
+                try
+                {
+                    sp.RestoreSPData((string)args[1], (string)args[2], item.Site, item.Node, item.Path == string.Empty ? string.Empty : item.Path + "/");
+                }
+                catch (Exception ex)
+                {
+                    failure = failure ?? ex;
+                }
+            }
+            if (failure != null)
+                throw failure;
         }
 
         private void bgRestore_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
