@@ -1218,14 +1218,12 @@ namespace SharepointLib
                     SPImport import = new SPImport(importSettings);
                     import.Run();
                 }
-                catch (Exception)
+                finally
                 {
+                    // Puts the unfiltered manifest back whether the import succeeded or not, so the
+                    // next partial restore starts from the full one.
                     File.Copy(path + "\\Manifest_org.xml", path + "\\Manifest.xml", true);
-                    throw;
                 }
-                // Puts the unfiltered manifest back whether the import succeeded or not (above when
-                // it failed), so the next partial restore starts from the full one.
-                File.Copy(path + "\\Manifest_org.xml", path + "\\Manifest.xml", true);
 
                 
                 Writetrace("Completed the Restore of website : Source:: " + srcwebsite + " Destination:: " + DestWebsite, "1");
